@@ -1,0 +1,290 @@
+/*
+ * Lets a Windows Forms control drive a native map view through raw pointers into the xgl, mvc and
+ * topo structures. Most methods pass a value to a native routine, then set reloadTiles and call
+ * Invalidate so the next paint redraws. Strings bound for native code are copied into unmanaged
+ * ANSI memory and freed once the call returns. mouseCoordinate turns a control pixel into dropLat
+ * and dropLon. Keys and the two timers also write into native state and request a repaint.
+ */
+using System;
+using MapView;
+using System.Runtime.InteropServices;
+using System.Drawing;
+using System.Drawing.Printing;
+using Microsoft.Win32;
+using System.Windows.Forms;
+#pragma warning disable 1591 // hide comments no-doc warning
+
+namespace GLMapView
+{
+	public unsafe class GLC : MVControl
+	{
+		HDC__* m_hDC;
+		HGLRC__* m_hglrc;
+		/// <summary>
+		/// Every method that touches xgl first checks it for null. Its first int holds the printing
+		/// flag, the int at byte 4 holds the print profile and the int at byte 24 is cleared by the
+		/// flash timer.
+		/// </summary>
+		XGLMapView *xgl, xglOverview;
+		Cursor closeHandCursor;
+		Cursor openHandCursor;
+		Cursor pointingHandCursor;
+		Cursor pencilDownCursor;
+		Cursor pencilUpCursor;
+		Cursor pencilAddCursor;
+		Cursor pencilEraseCursor;
+		protected MapViewControls *mvc;
+		protected int ignoreDrag;
+		protected int finishDrag;
+		protected TracerClient *tc;
+		protected ValueType lastReloadSize;
+		protected System.Windows.Forms.Timer popupTimer;
+		protected System.Windows.Forms.Timer flashTimer;
+		protected System.Timers.Timer animateTimer;
+		protected XItem *popupItem;
+		protected XItem *menuPopup;
+		protected int animateCount;
+		protected int animateType;
+		protected int animateDx;
+		protected int animateDy;
+		protected Coord *animateTargetCoord;
+		protected int mapSelectResetOnIndex;
+		protected int mapSelectDrag;
+		protected int mapSelectPreviousTool;
+		protected int drawing;
+		protected int mouseWasDragged;
+		protected double selectionInitialLat;
+		protected double selectionInitialLon;
+
+		public override void TimerEvent()
+		{
+		}
+
+		public override void tmpPrint(string filename)
+		{
+			// The ANSI copy is freed right after th returns.
+			sbyte* num = (sbyte*)(void*)Marshal.StringToHGlobalAnsi(filename);
+			Module1.th(xgl, num);
+			IntPtr ptr = new IntPtr();
+			ptr = new IntPtr((void*)num);
+			Marshal.FreeHGlobal(ptr);
+		}
+
+		public override void mouseCoordinate(int x, int y)
+		{
+			int num = Module1.qo(-1);
+			double width2 = Size.Width;
+			// The x fraction is multiplied by the width again below, so the screen x is just x +
+			// num3.
+			double num2 = (double)x / width2;
+			int height = Size.Height;
+			// Subtracting half the width makes pixel 0 the left edge of a view centred on the
+			// second double of mvParams. For example, an 800-pixel width with sa giving 10400
+			// yields num3 = 10000, so x = 500 becomes 10500.
+			int num3 = Module1.sa(*((double *)mvParams + 1), num) - Size.Width / 2;
+			int num4 = Module1.rz(*(double *)mvParams, num) - Size.Height / 2;
+			Size size2;
+			size2 = Size;
+			width2 = (double)size2.Width * num2 + num3;
+			Size size3;
+			size3 = Size;
+			// The same is done vertically, using the first double of mvParams and rz.
+			double num5 = (double)size3.Height * ((double)y / (double)height) + (double)num4;
+			// The map pixels are truncated to int before ry and rx convert them.
+			dropLon = Module1.ry((int)width2, num);
+			dropLat = Module1.rx((int)num5, num);
+		}
+
+		public override void newTileAvailable()
+		{
+			// While refreshes are deferred, the value 2 records that a tile arrived, and nothing
+			// is redrawn.
+			if (deferNewTileRefresh >= 1)
+			{
+				deferNewTileRefresh = 2;
+				return;
+			}
+			Module1.sg(xgl, 0);
+			reloadTiles = 1;
+			Invalidate();
+		}
+
+		public override void setMode(int mode)
+		{
+			if (xgl != null)
+			{
+				Module1.rs(xgl, mode);
+				Module1.sg(xgl, 0);
+				reloadTiles = 1;
+				Invalidate();
+			}
+		}
+
+		public override void setPrinting(int printing)
+		{
+			if (xgl != null)
+			{
+				// The old flag is kept so that the reload and repaint happen only when the value
+				// really changes.
+				int num = *((int *)xgl);
+				*((int *)xgl) = printing;
+				if (num != printing)
+				{
+					Module1.sg(xgl, 0);
+					Module1.rr(printing);
+					reloadTiles = 1;
+					Invalidate();
+				}
+			}
+		}
+
+		public override void setPrintProfile(string oid)
+		{
+			// The unmanaged copy is freed in both branches.
+			sbyte* num = (sbyte*)(void*)Marshal.StringToHGlobalAnsi(oid);
+			XTopo *xTopo = Module1.getXTopo();
+			if (xTopo != null && xgl != null)
+			{
+				// The value qn returns is stored at byte 4 of xgl.
+				uint num2 = (uint)Module1.qn((XTrip*)((byte *)xTopo + 8), num);
+				IntPtr ptr = new IntPtr();
+				ptr = new IntPtr((void*)num);
+				Marshal.FreeHGlobal(ptr);
+				*(int *)((byte *)xgl + 4) = (int)num2;
+				Invalidate();
+			}
+			else
+			{
+				IntPtr ptr2 = new IntPtr();
+				ptr2 = new IntPtr((void*)num);
+				Marshal.FreeHGlobal(ptr2);
+			}
+		}
+
+		public override void cancelTritonMap()
+		{
+			Module1.kv = 1;
+		}
+
+		private void InitializeComponent()
+		{
+		}
+
+		protected override void OnPaintBackground(System.Windows.Forms.PaintEventArgs e)
+		{
+		}
+
+		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+		protected override bool IsInputKey(System.Windows.Forms.Keys keyData)
+		{
+			// Claiming Left and Right as input keys lets OnKeyDown receive them instead of focus
+			// navigation.
+			if (keyData == System.Windows.Forms.Keys.Left)
+			{
+				return true;
+			}
+			if (keyData == System.Windows.Forms.Keys.Right)
+			{
+				return true;
+			}
+			return base.IsInputKey(keyData);
+		}
+
+		protected override void OnKeyDown(System.Windows.Forms.KeyEventArgs e)
+		{
+			base.OnKeyDown(e);
+			XTopo *xTopo = Module1.getXTopo();
+			if (xTopo != null)
+			{
+				switch (e.KeyCode)
+				{
+				case Keys.Left:
+					// The control repaints only when sd returns a nonnegative value. Backspace and
+					// Delete share the call to sc.
+					if (Module1.sd((XTrip*)((byte *)xTopo + 8), -1) >= 0)
+					{
+						Invalidate();
+					}
+					break;
+				case Keys.Right:
+					if (Module1.sd((XTrip*)((byte *)xTopo + 8), 1) >= 0)
+					{
+						Invalidate();
+					}
+					break;
+				case Keys.Back:
+				case Keys.Delete:
+					if (Module1.sc((XTrip*)((byte *)xTopo + 8)) >= 0)
+					{
+						Invalidate();
+					}
+					break;
+				}
+			}
+		}
+
+		protected override void OnGotFocus(System.EventArgs e)
+		{
+		}
+
+		public void popupTimerEvent(object obj, System.EventArgs eventArgs)
+		{
+			// The timer is stopped first, so each start fires only once.
+			popupTimer.Stop();
+			*(int *)((byte *)mvc + 772) = (int)popupItem;
+			reloadTiles = 1;
+			Invalidate();
+		}
+
+		public void flashTimerEvent(object obj, System.EventArgs eventArgs)
+		{
+			flashTimer.Stop();
+			if (xgl != null)
+			{
+				*((int *)xgl + 6) = 0;
+			}
+			Invalidate();
+		}
+
+		protected override void Dispose(bool b)
+		{
+			// Both branches only pass the flag on to the base class.
+			if (b)
+			{
+				try
+				{
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+				base.Dispose(false);
+			}
+		}
+	}
+}
+
+/// <summary>
+/// A 4-byte native string handle; Copy and Destroy forward to native routines.
+/// </summary>
+[Microsoft.VisualC.MiscellaneousBits(64)]
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 4)]
+[System.Runtime.CompilerServices.NativeCppClass]
+[Microsoft.VisualC.DebugInfoInPDB]
+internal struct XString
+{
+	[System.Runtime.CompilerServices.SpecialName]
+	public static unsafe void Copy(XString *target, XString *source)
+	{
+		Module1.ps(target, source);
+	}
+
+	[System.Runtime.CompilerServices.SpecialName]
+	public unsafe static void Destroy(XString *target)
+	{
+		Module1.um(target);
+	}
+}

@@ -1,0 +1,1952 @@
+/*
+ * Binds managed code to native entry points in the C runtime, Win32, GDI, OpenGL, ATL, the raster
+ * and image libraries and the map viewer's own classes. It also keeps the state that links the
+ * module's startup and shutdown to the application domain. Startup stores a phase message in a GC
+ * handle so that a failure can be reported with it, and counts users in du. Shutdown drops that
+ * count once and runs the exit callbacks. The other helpers read and write native structs at fixed
+ * byte offsets, treat pointers as 32-bit values, and take the archive direction from bit 0 of a
+ * flags word.
+ */
+#pragma warning disable 0465
+using System;
+using System.Security;
+using System.Diagnostics;
+using System.Reflection;
+using System.Reflection.Emit;
+using System.Windows.Forms;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Runtime.ConstrainedExecution;
+using Microsoft.VisualC;
+
+
+
+/// <summary>
+/// Every member is static, so the fields below form one set of module-wide state shared by the
+/// startup, shutdown and struct helpers. The extern declarations hold no state of their own.
+/// </summary>
+internal class Module1
+{
+    /// <summary>
+    /// Once-flag for mv. mv swaps in 1 with Interlocked.Exchange and goes on only if the old value
+    /// was 0, so repeated or concurrent unload events run the exit callback and the du decrement at
+    /// most once until mf puts the flag back to 0.
+    /// </summary>
+    [FixedAddressValueType()]
+    internal static int cy;
+    /// <summary>
+    /// Progress state that mk resets to NotStarted. dg, dl and dp below follow the same pattern
+    /// with mi, mh and mj.
+    /// </summary>
+    [FixedAddressValueType()]
+    internal static d.Progress.State db;
+    [FixedAddressValueType()]
+    internal static bool dd;
+    [FixedAddressValueType()]
+    internal static d.Progress.State dg;
+    /// <summary>
+    /// Gate for mv: while it is 0, mv returns without doing anything. me sets it to 0, so calling
+    /// me before an unload event turns off that event's cleanup.
+    /// </summary>
+    [FixedAddressValueType()]
+    internal static int di;
+    [FixedAddressValueType()]
+    internal static d.Progress.State dl;
+    [FixedAddressValueType()]
+    internal static d.Progress.State dp;
+    /// <summary>
+    /// Capacity of the exit table in entries. _initatexit_app_domain sets it to 32 for a 128-byte
+    /// buffer, which is 128 divided by 4 bytes per 32-bit function pointer.
+    /// </summary>
+    [FixedAddressValueType()]
+    internal static UInt32 __exit_list_size_app_domain;
+    /// <summary>
+    /// A d.m slot kept at a fixed address. no and nr reach such slots only through their first four
+    /// bytes, which hold either a GC handle value or 0.
+    /// </summary>
+    [FixedAddressValueType()]
+    internal static d.m eg;
+
+    /// <summary>
+    /// Start of the exit-callback table. It holds the value returned by _encode_pointer, not the
+    /// raw buffer address, so the address must be recovered with _decode_pointer before any entry
+    /// is read or written.
+    /// </summary>
+    [FixedAddressValueType()]
+    internal unsafe static delegate*<void>* __onexitbegin_app_domain;
+    /// <summary>
+    /// End of the used part of the table. Init sets it equal to the start, which is how an empty
+    /// table looks.
+    /// </summary>
+    [FixedAddressValueType()]
+    internal unsafe static delegate*<void>* __onexitend_app_domain;
+
+    /// <summary>
+    /// Every extern below binds to the entry point named in its attribute. ThisCall imports take
+    /// the native object pointer as their first parameter. SuppressUnmanagedCodeSecurity drops the
+    /// runtime's stack-walking permission check on each call. Where SetLastError=true is given, the
+    /// marshaller saves the Win32 error code after the call for Marshal.GetLastWin32Error.
+    /// </summary>
+    [DllImport("", EntryPoint="?_getFiberPtrId@@YAPAXXZ", CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    public static extern unsafe void* _getFiberPtrId();
+
+    [DllImport("", EntryPoint="", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern void _amsg_exit(Int32 p0);
+
+    [DllImport("", EntryPoint="__security_init_cookie", CallingConvention=CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
+    public static extern void __security_init_cookie();
+
+    /// <summary>
+    /// Blocks the calling thread for the given number of milliseconds; a value of 0 only gives up
+    /// the rest of the current time slice.
+    /// </summary>
+    [DllImport("kernel32.dll", EntryPoint="Sleep", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern void Sleep(UInt32 p0);
+
+    /// <summary>
+    /// mx calls this overload with the phase message that nd reads back from its handle, plus the
+    /// exception it caught, or null for a non-CLS exception.
+    /// </summary>
+    [DllImport("", EntryPoint="?pl@@YAXPBDP1AVException@System@@@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern void pl(string p0, System.Exception p1);
+
+    [DllImport("", EntryPoint="?pl@@YAXPBD@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern void pl(string p0);
+
+    [DllImport("", EntryPoint="?pm@@YAXXZ", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern void pm();
+
+    /// <summary>
+    /// mw passes the exception that started the failure first and the one thrown during cleanup
+    /// second, using null as the second when the cleanup threw a non-CLS exception.
+    /// </summary>
+    [DllImport("", EntryPoint="?pn@@YAXP1AVException@System@@0@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern void pn(System.Exception p0, System.Exception p1);
+
+    /// <summary>
+    /// mq passes a new EventHandler that wraps mv.
+    /// </summary>
+    [DllImport("", EntryPoint="?po@@YAXP1AVEventHandler@System@@@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern void po(System.EventHandler p0);
+
+    /// <summary>
+    /// mt calls this only while ec is set and then clears ec, so it runs once per startup.
+    /// </summary>
+    [DllImport("", EntryPoint="_cexit", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern void _cexit();
+
+    [DllImport("", EntryPoint="terminate", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern void terminate();
+
+    [DllImport("", EntryPoint="_encode_pointer", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void* _encode_pointer(void* p0);
+
+    [DllImport("", EntryPoint="_decode_pointer", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void* _decode_pointer(void* p0);
+
+    [DllImport("", EntryPoint="_encoded_null", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void* _encoded_null();
+
+    [DllImport("", EntryPoint="__FrameUnwindFilter", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
+
+    [DllImport("ATL71.dll", EntryPoint="?GetPureCount@?$CSimpleMap@PBDPAVIGISymbol@@U?$CSymbolMapHelper@PAPBDPAV2@@@ATL@@QBEHXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 pq(XMapStringToPtr* p0);
+
+    [DllImport("ATL71.dll", EntryPoint="?GetStartPosition@?$CSimpleMap@PBDPAVIGISymbol@@U?$CSymbolMapHelper@PAPBDPAV2@@@ATL@@QBEPAU__POSITION@@XZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe __POSITION* pr(XMapStringToPtr* p0);
+
+    /// <summary>
+    /// ps is declared four times against four different entry points. C# picks one by argument
+    /// types, so passing an SByte* instead of an XString*, or adding an argument, quietly switches
+    /// which native routine runs. The same holds for the overload sets qi, ql, qo, rj, sf and ul.
+    /// </summary>
+    [DllImport("ATL71.dll", EntryPoint="??0CString@ATL@@QAE@ABV01@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe XString* ps(XString* p0);
+
+    [DllImport("ATL71.dll", EntryPoint="?GetLength@CString@ATL@@QBEHXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 pt(XString* p0);
+
+    [DllImport("ATL71.dll", EntryPoint="?GetString@CString@ATL@@QBEPBDXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe SByte* pu(XString* p0);
+
+    [DllImport("ATL71.dll", EntryPoint="?ConnFix@CString@ATL@@QAEPADH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 pv(XString* p0, SByte* p1);
+
+    [DllImport("ATL71.dll", EntryPoint="?SetAt@CString@ATL@@QAEXHD@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe SByte pw(XString* p0, Int32 p1);
+
+    [DllImport("tiffimage.dll", EntryPoint="?GetDeviceContext@XImage@@QBEPAUHDC__@@XZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe HDC__* px(XImage* p0);
+
+    [DllImport("", EntryPoint="?GetCurPos@MapViewControls@@QAEHXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 py(MapViewControls* p0);
+
+    [DllImport("", EntryPoint="_get_ct_appdomain", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern Int32 pz();
+
+    [DllImport("msvcr71.dll", EntryPoint="_unlock", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 qa(SByte* p0);
+
+    [DllImport("msvcr71.dll", EntryPoint="_lock", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe SByte* qb(Int32 p0);
+
+    [DllImport("", EntryPoint="??0FileDownload@@QAE@ABVCString@ATL@@0PAVIEventListener@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe XFileDownload* qc(XFileDownload* p0, XString* p1, XString* p2, XEventListener* p3);
+
+    [DllImport("Raster.DLL", EntryPoint="?GetRuntimeClass@XObject@@UBEPAUXRuntimeClass@@XZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe XRuntimeClass* qd(XObject* p0);
+
+    [DllImport("msvcr71.dll", EntryPoint="??2@YAPAXI@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void* qe(UInt32 p0);
+
+    /// <summary>
+    /// pf calls qf when bit 0 of the archive flags is set and qg when it is clear, so both must
+    /// agree on how the element count is laid out in the archive stream.
+    /// </summary>
+    [DllImport("Raster.DLL", EntryPoint="?ReadCount@XArchive@@QAEIXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe UInt32 qf(XArchive* p0);
+
+    [DllImport("Raster.DLL", EntryPoint="?WriteCount@XArchive@@QAEXI@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void qg(XArchive* p0, UInt32 p1);
+
+    [DllImport("", EntryPoint="??1FileDownload@@QAE@XZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void qh(XFileDownload* p0);
+
+    [DllImport("ATL71.dll", EntryPoint="?ConcTrim@CString@ATL@@SAABV12@ABV12@ABVCSimpleStringT@2@@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe XString* qi(XString* p0, XString* p1, XString* p2);
+
+    [DllImport("ATL71.dll", EntryPoint="?ReverseFind@CString@ATL@@QBEHD@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 qj(XString* p0, SByte p1);
+
+    [DllImport("ATL71.dll", EntryPoint="?Format@CString@ATL@@QAAXPBDZZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe XString* qk(XString* p0, XString* p1, Int32 p2);
+
+    /// <summary>
+    /// ql has three overloads whose last argument is a double, an Int32 or a second XString*. A
+    /// literal 1 picks the Int32 version and 1.0 picks the double version.
+    /// </summary>
+    [DllImport("", EntryPoint="?ByeBye@XTopo@@QAEXABVCString@ATL@@N@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void ql(XTopo* p0, XString* p1, double p2);
+
+    [DllImport("", EntryPoint="?AddMarker@XTrip@@QAEPAVIItem@@PBD@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe XItem* qn(XTrip* p0, SByte* p1);
+
+    [DllImport("msvcr71.dll", EntryPoint="?delete_ATLvector@@YAXPAX@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 qo(SByte* p0);
+
+    [DllImport("", EntryPoint="??0RouteScale@@QAE@AAVRoute@@PAPAVRouteComponent@@ABVCString@ATL@@22@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe RouteScale* qp(Route* p0, RouteComponent** p1, XString* p2, XString* p3, XString* p4);
+
+    [DllImport("", EntryPoint="?segmentOut@XTrip@@QAAXABVCString@ATL@@0PBD@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void qq(XTrip* p0, XString* p1, XString* p2, XString* p3);
+
+    [DllImport("", EntryPoint="?Draw@XGLMapView@@QBEXABVIItem@@HHHH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void qr(XGLMapView* p0, XItem* p1, Int32 p2, Int32 p3, Int32 p4, Int32 p5);
+
+    [DllImport("", EntryPoint="?getCaption@IItem@@QAE?AVCString@ATL@@XZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe XString* qs(XItem* p0, XString* p1);
+
+    [DllImport("", EntryPoint="?DisplayMap@XTrip@@QAEXABVIItem@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void qt(XTrip* p0, XItem* p1);
+
+    [DllImport("", EntryPoint="?NewVisibleImage@XGLMapView@@QAEXXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void qu(XGLMapView* p0);
+
+    [DllImport("", EntryPoint="pthread_mutex_destroy", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 pthread_mutex_destroy(pthread_mutex_t_** p0);
+
+    [DllImport("", EntryPoint="?cooperative_mode@GpsManager@@QAEIXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 qv(GpsManager* p0);
+
+    [DllImport("", EntryPoint="?getTile@TileManager@@QAEPAVXBuffer@@ABVCString@ATL@@PAHH2@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe XBuffer* qx(TileManager* p0, XString* p1, Int32* p2, Int32 p3, Int32* p4);
+
+    [DllImport("", EntryPoint="?GetNextAssoc@?$CSimpleMap@PBDPAVIGISymbol@@U?$CSymbolMapHelper@PAPBDPAV2@@@ATL@@QAEXAAPAU__POSITION@@AAPBDAAPAVIGISymbol@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void qy(XMapStringToPtr* p0, __POSITION** p1, XString* p2, void** p3);
+
+    [DllImport("tiffimage.dll", EntryPoint="?Read@XBuffer@@QAEHPAD@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 qz(XBuffer* p0, SByte* p1);
+
+    [DllImport("ATL71.dll", EntryPoint="?Format@CString@ATL@@QAAXPB_WZZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe XString* ps(XString* p0, SByte p1, Int32 p2);
+
+    [DllImport("", EntryPoint="?QueryImage@XGLMapView@@QAEXPAU?$CMap@GGPAVXImage@@U?$CElementTraits@G@ATL@@@ATL@@P10@V?$CDefaultHashTraits@G@3@V?$CDefaultPtrTraits@PAU__POSITION@@@3@V?$CElementTraits@P6APAVXImage@@H@Z@3@@ATL@@PAV?$CAtlMap@GGPAVXImage@@U?$CElementTraits@G@ATL@@@2@PAU52@ABVRect@@HAAU?$CMap@GGPAVXImage@@U?$CElementTraits@G@ATL@@@ATL@@5H@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void rb(XGLMapView* p0, XMapStringToPtr* p1, XMapStringToPtr* p2, XMapStringToPtr* p3, XMapStringToPtr* p4);
+
+    [DllImport("", EntryPoint="?UpdateImage@XGLMapView@@QAEXABVDRect@@HPAU?$CMap@GGPAVXImage@@U?$CElementTraits@G@ATL@@@ATL@@P10@V?$CDefaultHashTraits@G@3@V?$CDefaultPtrTraits@PAU__POSITION@@@3@V?$CElementTraits@P6APAVXImage@@H@Z@3@@ATL@@PAU52@PAV?$CAtlMap@GGPAVXImage@@U?$CElementTraits@G@ATL@@@2@1@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void rc(XGLMapView* p0, DRect p1, Int32 p2, XMapStringToPtr* p3, XMapStringToPtr* p4, XMapStringToPtr* p5);
+
+    [DllImport("", EntryPoint="unlink", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 unlink(SByte* p0);
+
+    [DllImport("", EntryPoint="?deleteExpired@TileManager@@QAEXH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void rd(TileManager* p0, Int32 p1);
+
+    [DllImport("", EntryPoint="?InitialStartDetect@GpsManager@@QAEHABVCString@ATL@@H@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 re(GpsManager* p0, XString* p1, Int32 p2);
+
+    [DllImport("", EntryPoint="?ByeBye@XTopo@@QAENABVCString@ATL@@N@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe double rf(XTopo* p0, XString* p1, double p2);
+
+    [DllImport("", EntryPoint="??1?$CMap@GGPAVXImage@@U?$CElementTraits@G@ATL@@@ATL@@UAE@XZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void rg(XMapStringToPtr* p0);
+
+    [DllImport("", EntryPoint="?GetValueAt@?$CAtlMap@GGPAVXImage@@U?$CElementTraits@G@ATL@@@ATL@@QAEPAPAVXImage@@HH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe XMapStringToPtr* rh(XMapStringToPtr* p0, Int32 p1);
+
+    [DllImport("ATL71.dll", EntryPoint="?Format@CString@ATL@@QAAXPBD@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe XString* ri(XString* p0, XString* p1, Int32 p2);
+
+    [DllImport("kernel32.dll", EntryPoint="lstrcmpW", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 rj(XString* p0, SByte p1);
+
+    /// <summary>
+    /// The pthread calls take the address of a pthread_mutex_t_* handle. Init fills that handle,
+    /// lock and unlock must be paired on the same handle from the same thread, and destroy must not
+    /// run while the mutex is locked.
+    /// </summary>
+    [DllImport("", EntryPoint="pthread_mutex_init", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 pthread_mutex_init(pthread_mutex_t_** p0, pthread_mutexattr_t_** p1);
+
+    [DllImport("", EntryPoint="?getGpsManager@@YAPAVGpsManager@@XZ", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe GpsManager* getGpsManager();
+
+    [DllImport("msvcr71.dll", EntryPoint="?malloc@@YAPAXI@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void* malloc(UInt32 p0);
+
+    [DllImport("", EntryPoint="?StartRequest@FileDownload@@QAEXPBD@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void rk(XImage* p0);
+
+    [DllImport("opengl32.dll", EntryPoint="?wglDeleteContext@@YGHPAUHGLRC__@@@Z", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 wglDeleteContext(HGLRC__* p0);
+
+    [DllImport("", EntryPoint="?Write@XImage@@QAE?AW4Result@1@PAD1HPAVXProgress@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 rl(XImage* p0, SByte* p1, XImageFileFormat p2, Int32 p3);
+
+    /// <summary>
+    /// Returns 0 when the path exists with the requested access mode and -1 otherwise; mode 0
+    /// checks only that the path exists.
+    /// </summary>
+    [DllImport("", EntryPoint="_access", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 access(SByte* p0, Int32 p1);
+
+    /// <summary>
+    /// Creates a single directory level. It returns -1 if the parent is missing or the directory
+    /// already exists.
+    /// </summary>
+    [DllImport("msvcr71.dll", EntryPoint="_mkdir", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 _mkdir(SByte* p0);
+
+    [DllImport("", EntryPoint="?getTileStorage@XTopo@@QAEABVCString@ATL@@0@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe XString* rm(XTopo* p0, XString* p1);
+
+    [DllImport("ATL71.dll", EntryPoint="?ConcTrim@CString@ATL@@SAABV12@ABV12@PBD@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe XString* qi(XString* p0, XString* p1, SByte* p2);
+
+    [DllImport("", EntryPoint="?GoToLatLon@XGLMapView@@QAEXAAVMapViewControls@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void rn(XGLMapView* p0);
+
+    [DllImport("", EntryPoint="?Move@XGLMapView@@QAEXH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void ro(XGLMapView* p0, Int32 p1);
+
+    /// <summary>
+    /// Both current-context queries report the calling thread's state and return null when no
+    /// rendering context is current on that thread.
+    /// </summary>
+    [DllImport("opengl32.dll", EntryPoint="?wglGetCurrentDC@@YGPAUHDC__@@XZ", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe HDC__* wglGetCurrentDC();
+
+    [DllImport("opengl32.dll", EntryPoint="?wglGetCurrentContext@@YGPAUHGLRC__@@XZ", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe HGLRC__* wglGetCurrentContext();
+
+    [DllImport("tiffimage.dll", EntryPoint="?Load@XImage@@QAEHXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 rp(XImage* p0);
+
+    [DllImport("", EntryPoint="?Clip@XImage@@QAEPAV1@HHH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe XImage* rq(XImage* p0, Int32 p1, Int32 p2, Int32 p3);
+
+    [DllImport("", EntryPoint="?getXPrintInfo@@YAPAUXPrintInfo@@XZ", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe XPrintInfo* getXPrintInfo();
+
+    [DllImport("", EntryPoint="?setWindingNumber@@YAXH@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern void rr(Int32 p0);
+
+    [DllImport("", EntryPoint="?setSelectedRouteId@XGLMapView@@QAEXH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void rs(XGLMapView* p0, Int32 p1);
+
+    [DllImport("", EntryPoint="?ByeBye@XTopo@@QAEXABVCString@ATL@@H@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void ql(XTopo* p0, XString* p1, Int32 p2);
+
+    [DllImport("", EntryPoint="?GetMVParam@XGLMapView@@QAEXPAUMVParams@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void rt(MVParams* p0);
+
+    [DllImport("", EntryPoint="?SetLoadPage@MapViewControls@@QAEHHH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 ru(MapViewControls* p0, Int32 p1, Int32 p2);
+
+    [DllImport("", EntryPoint="?getHMLCoord2@@YAPADNN@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe SByte* rv(double p0, double p1);
+
+    [DllImport("", EntryPoint="?VisibleRoute@XGLMapView@@QAEHABVCString@ATL@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 rw(XGLMapView* p0, XString* p1);
+
+    [DllImport("", EntryPoint="?Metric2LongitudePixels@@YANHH@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern double rx(Int32 p0, Int32 p1);
+
+    [DllImport("", EntryPoint="?Metric2LatitudePixels@@YANHH@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern double ry(Int32 p0, Int32 p1);
+
+    [DllImport("", EntryPoint="?getCellBarPix@@YAHNH@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern Int32 rz(double p0, Int32 p1);
+
+    [DllImport("", EntryPoint="?getPixelMetric@@YAHNH@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern Int32 sa(double p0, Int32 p1);
+
+    [DllImport("", EntryPoint="?Abs1973@@YAHH@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern Int32 qo(Int32 p0);
+
+    [DllImport("", EntryPoint="?SetXdem@XTrip@@QAEHABVCString@ATL@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 sb(XTrip* p0, XString* p1);
+
+    [DllImport("", EntryPoint="?xdem@XTrip@@QAEHXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 sc(XTrip* p0);
+
+    [DllImport("", EntryPoint="?enableXDEM@XTrip@@QAEXH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 sd(XTrip* p0, Int32 p1);
+
+    [DllImport("", EntryPoint="?AdjustPositions@XTrip@@QAEXABUDRect@@H@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void se(XTrip* p0, DRect p1, Int32 p2);
+
+    [DllImport("ATL71.dll", EntryPoint="?Format@CString@ATL@@SA?AV12@ABV12@ZZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe XString* sf(XString* p0, SByte* p1);
+
+    [DllImport("", EntryPoint="?startAnimation@XGLMapView@@QAEXH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void sg(XGLMapView* p0, Int32 p1);
+
+    [DllImport("", EntryPoint="?GetNextRecord@MapViewControls@@QAEHHH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 sh(MapViewControls* p0, Int32 p1, Int32 p2);
+
+    [DllImport("msvcr71.dll", EntryPoint="abs", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern Int32 abs(Int32 p0);
+
+    [DllImport("", EntryPoint="?Touch@XTopo@@QAEXABVCString@ATL@@H@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 si(XTopo* p0, XString* p1, Int32 p2);
+
+    [DllImport("kernel32.dll", EntryPoint="lstrcmpA", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 rj(XString* p0, SByte* p1);
+
+    [DllImport("", EntryPoint="?Metric2UTM@@YAXAAN000@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 sj(MVParams* p0, double p1, double p2);
+
+    [DllImport("", EntryPoint="?SetCurPos@MapViewControls@@QAEHHH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 sk(MapViewControls* p0, Int32 p1, Int32 p2);
+
+    [DllImport("", EntryPoint="?getRecordCount@MapViewControls@@QAEHXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 sl(MapViewControls* p0);
+
+    [DllImport("", EntryPoint="?GetPrevRecord@MapViewControls@@QAEHHH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 sm(MapViewControls* p0, Int32 p1, Int32 p2);
+
+    [DllImport("", EntryPoint="?InsertMarker@XTrip@@QAEHPAVIItem@@H@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 sn(XTrip* p0, XItem* p1, Int32 p2);
+
+    [DllImport("", EntryPoint="?AddMarker@XTrip@@QAEXNNPBD@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void so(XTrip* p0, double p1, double p2, XString* p3);
+
+    [DllImport("", EntryPoint="?applyScale@XTrip@@QAEXABUDRect@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void sp(XTrip* p0);
+
+    [DllImport("", EntryPoint="?SetDefaultFocusPosition@XTrip@@QAEXNN@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void sq(XTrip* p0, double p1, double p2);
+
+    [DllImport("", EntryPoint="?DisplayMap@XTrip@@QAEHXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 sr(XTrip* p0);
+
+    [DllImport("", EntryPoint="?TopoMessageBox@@YAHPBD0I@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 TopoMessageBox(SByte* p0, SByte* p1, UInt32 p2);
+
+    [DllImport("", EntryPoint="?Align@XTrip@@QAEHNNPAVIItem@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 ss(XTrip* p0, double p1, double p2, XItem* p3);
+
+    [DllImport("", EntryPoint="?Align@XTrip@@QAEHABUDRect@@PAVIItem@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 st(XTrip* p0, DRect p1, XItem* p2);
+
+    [DllImport("", EntryPoint="?HideMarker@XTrip@@QAEXPAVIItem@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void su(XTrip* p0, XItem* p1);
+
+    [DllImport("", EntryPoint="?AlignRoute@XTrip@@QAEXPAVIItem@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void sv(XTrip* p0, XItem* p1);
+
+    [DllImport("", EntryPoint="?SetSpecRecord@MapViewControls@@QAEHHH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 sw(MapViewControls* p0, Int32 p1, Int32 p2);
+
+    [DllImport("", EntryPoint="?getLocation@IItem@@QAE?AVCString@ATL@@XZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe XString* sx(XItem* p0, XString* p1);
+
+    [DllImport("ATL71.dll", EntryPoint="?SpanIncluding@CString@ATL@@QBE?AV12@ABV12@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe XString* sf(XString* p0, XString* p1);
+
+    [DllImport("", EntryPoint="?getAnno1@IItem@@QAE?AVCString@ATL@@XZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe XString* sy(XItem* p0, XString* p1);
+
+    [DllImport("", EntryPoint="?Right@CString@ATL@@QBE?AV12@H@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe XString* sz(XString* p0, XString* p1, Int32 p2);
+
+    [DllImport("", EntryPoint="?MoveMarkerTo@XTrip@@QAEPAVIItem@@ABUCoord@StemMapView@topo@@NPAV23@HH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe XItem* ta(XTrip* p0, Coord p1, double p2, XItem* p3, Int32 p4, Int32 p5);
+
+    [DllImport("", EntryPoint="?getErrorRecovery@@YAHPAD@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 tb(SByte* p0);
+
+    [DllImport("", EntryPoint="?OGDCoord@@YAXPAUMVParams@@AAVCoord@StemMapView@topo@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Coord* td(MVParams* p0, Coord* p1, Int32 p2, Int32 p3);
+
+    [DllImport("", EntryPoint="?LatLon2Metric@@YAHAAVCoord@StemMapView@topo@@AAN1HU_GUID@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 te(MVParams* p0, Coord p1, double* p2, double* p3, Int32 p4);
+
+    [DllImport("", EntryPoint="?setMyCurr@XGLMapView@@QAEXABUCoord@StemMapView@topo@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void tf(XGLMapView* p0, Coord p1);
+
+    [DllImport("", EntryPoint="?getInchesBarPix@@YAHNH@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern Int32 tg(double p0, double p1, Int32 p2);
+
+    [DllImport("", EntryPoint="?ReadXMLString@XBuffer@@QAE_NPBD@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void th(XGLMapView* p0, SByte* p1);
+
+    [DllImport("", EntryPoint="?SelectAdView@MapViewControls@@QAEXPAUAlternateViewInfo@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void ti(MapViewControls* p0, AlternateViewInfo* p1);
+
+    [DllImport("", EntryPoint="?GetMapViewControls@XGLMapView@@QAEXAAVMapViewControls@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void tj(XGLMapView* p0, MapViewControls* p1);
+
+    [DllImport("", EntryPoint="?GetNumRecords@MapViewControls@@QAEHXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 tk(MapViewControls* p0);
+
+    [DllImport("", EntryPoint="??0MapViewControls@@QAE@ABV0@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe MapViewControls* tl(MapViewControls* p0);
+
+    [DllImport("", EntryPoint="?Paint@XGLMapView@@QBEXXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void tn(XGLMapView* p0);
+
+    /// <summary>
+    /// Writes as many Int32 values as the queried parameter yields, so the buffer must be large
+    /// enough for that parameter. It reads from the rendering context current on the calling
+    /// thread.
+    /// </summary>
+    [DllImport("opengl32.dll", EntryPoint="?glGetIntegerv@@YGXIPAH@Z", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void glGetIntegerv(UInt32 p0, Int32* p1);
+
+    [DllImport("opengl32.dll", EntryPoint="?wglCreateContext@@YGPAUHGLRC__@@PAUHDC__@@@Z", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe HGLRC__* wglCreateContext(HDC__* p0);
+
+    /// <summary>
+    /// A pixel format can be set only once on a given window's device context. The usual order is
+    /// ChoosePixelFormat, optionally DescribePixelFormat to inspect the result, SetPixelFormat,
+    /// then wglCreateContext and wglMakeCurrent.
+    /// </summary>
+    [DllImport("gdi32.dll", EntryPoint="?SetPixelFormat@@YGHPAUHDC__@@HPBUtagPIXELFORMATDESCRIPTOR@@@Z", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 SetPixelFormat(HDC__* p0, Int32 p1, tagPIXELFORMATDESCRIPTOR* p2);
+
+    [DllImport("gdi32.dll", EntryPoint="?DescribePixelFormat@@YGHPAUHDC__@@HIPAUtagPIXELFORMATDESCRIPTOR@@@Z", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 DescribePixelFormat(HDC__* p0, Int32 p1, UInt32 p2, tagPIXELFORMATDESCRIPTOR* p3);
+
+    /// <summary>
+    /// The imports that set SetLastError=true have their error codes saved by the marshaller, and
+    /// Marshal.GetLastWin32Error returns them. Calling this import instead reads whatever value the
+    /// thread holds at the moment it runs.
+    /// </summary>
+    [DllImport("kernel32.dll", EntryPoint="GetLastError", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern UInt32 GetLastError();
+
+    [DllImport("gdi32.dll", EntryPoint="?ChoosePixelFormat@@YGHPAUHDC__@@PBUtagPIXELFORMATDESCRIPTOR@@@Z", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 ChoosePixelFormat(HDC__* p0, tagPIXELFORMATDESCRIPTOR* p1);
+
+    [DllImport("", EntryPoint="pthread_mutex_unlock", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 pthread_mutex_unlock(pthread_mutex_t_** p0);
+
+    /// <summary>
+    /// Presents the back buffer of a double-buffered device context. glFlush below only pushes
+    /// queued commands and does not swap.
+    /// </summary>
+    [DllImport("gdi32.dll", EntryPoint="?SwapBuffers@@YGHPAUHDC__@@@Z", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 SwapBuffers(HDC__* p0);
+
+    [DllImport("opengl32.dll", EntryPoint="?glFlush@@YGXXZ", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern void glFlush();
+
+    [DllImport("", EntryPoint="?MyLoadIdentity@MapViewControls@@QAEXPAUMVParams@@HH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void to(MapViewControls* p0, MVParams* p1, Int32 p2, Int32 p3);
+
+    [DllImport("", EntryPoint="?GetVisibleCriteria@XGLMapView@@QAEXABV1@HAAD@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void tp(XGLMapView* p0, Int32 p1, XGLMapView* p2);
+
+    [DllImport("", EntryPoint="?NextScale@XGLMapView@@QAEXH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void tq(XGLMapView* p0, Int32 p1);
+
+    [DllImport("", EntryPoint="?SetMap@MapViewControls@@QAEXHH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void tr(XGLMapView* p0, Int32 p1, Int32 p2);
+
+    [DllImport("", EntryPoint="?GetOppoCoord@@YAXPAUMVParams@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void ts(MVParams* p0);
+
+    [DllImport("", EntryPoint="?GetReferenceMap@TileManager@@QAEXPBDPAD@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void tt(SByte* p0, SByte* p1);
+
+    [DllImport("", EntryPoint="?rawAddReferenceMap@XTopo@@QAEXABVCString@ATL@@0@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void ql(XTopo* p0, XString* p1, XString* p2);
+
+    [DllImport("", EntryPoint="?BuildTileFilename@TileManager@@QAE?AVCString@ATL@@ABV23@0@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe XString* tu(XTopo* p0, XString* p1, XString* p2, XString* p3);
+
+    [DllImport("ATL71.dll", EntryPoint="??4CString@ATL@@QAEABV01@PBD@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe XString* ps(XString* p0, SByte* p1);
+
+    [DllImport("", EntryPoint="?setBuildTable@XGLMapView@@QAEXI@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void tv(XGLMapView* p0, Int32 p1);
+
+    /// <summary>
+    /// Takes a bitmask of the buffers to clear and acts on the context current on the calling
+    /// thread, so wglMakeCurrent must bind the context on that thread first.
+    /// </summary>
+    [DllImport("opengl32.dll", EntryPoint="?glClear@@YGXI@Z", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern void glClear(UInt32 p0);
+
+    /// <summary>
+    /// Binds the context to the calling thread only; passing null as the context releases the one
+    /// that is current.
+    /// </summary>
+    [DllImport("opengl32.dll", EntryPoint="?wglMakeCurrent@@YGHPAUHDC__@@PAUHGLRC__@@@Z", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 wglMakeCurrent(HDC__* p0, HGLRC__* p1);
+
+    [DllImport("", EntryPoint="?dev_printf@@YAXHPBDZZ", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 tw(Int32 p0, SByte* p1);
+
+    [DllImport("", EntryPoint="pthread_mutex_lock", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 pthread_mutex_lock(pthread_mutex_t_** p0);
+
+    [DllImport("", EntryPoint="??0TracerClient@@QAE@XZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe TracerClient* tx(TracerClient* p0);
+
+    [DllImport("", EntryPoint="??0XGLMapView@@QAE@XZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe XGLMapView* ty(XGLMapView* p0);
+
+    [DllImport("", EntryPoint="?getGMapPathFloatName@XTopo@@QBE?AVCString@ATL@@ABV23@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe XString* tz(XTopo* p0, XString* p1);
+
+    [DllImport("", EntryPoint="?getXTopo@@YAPAVXTopo@@XZ", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe XTopo* getXTopo();
+
+    [DllImport("", EntryPoint="?Close@XBuffer@@QAEXXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void ua(XBuffer* p0);
+
+    [DllImport("", EntryPoint="?SetMinGrowTo@XBuffer@@QAEPAV1@H@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe XBuffer* ub(XBuffer* p0, Int32 p1);
+
+    /// <summary>
+    /// sqrt returns NaN for negative input. floor rounds toward negative infinity, so floor(-1.5)
+    /// is -2. fabs clears the sign.
+    /// </summary>
+    [DllImport("msvcr71.dll", EntryPoint="sqrt", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern double sqrt(double p0);
+
+    [DllImport("msvcr71.dll", EntryPoint="floor", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern double floor(double p0);
+
+    [DllImport("msvcr71.dll", EntryPoint="fabs", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern double fabs(double p0);
+
+    [DllImport("", EntryPoint="?SouthChkLatLonFloat@@YAXAAN0@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void uc(MVParams* p0, Coord p1);
+
+    [DllImport("", EntryPoint="?GetOppoMap@@YAXPAUMVParams@@0@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void ud(MVParams* p0, MVParams* p1);
+
+    [DllImport("", EntryPoint="?GetCoreParam@XGLMapView@@QAEPAUMVParams@@XZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe MVParams* ue(XGLMapView* p0);
+
+    [DllImport("", EntryPoint="?NewMap@@YAHPAUMVParams@@HH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 uf(MVParams* p0, Int32 p1, Int32 p2);
+
+    [DllImport("", EntryPoint="?DoAction@IManagedEventDispatch@@QAEXHH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void ug(XGLMapView* p0, Int32 p1, Int32 p2);
+
+    /// <summary>
+    /// Returns null on failure. With a null window handle it returns the context for the whole
+    /// screen.
+    /// </summary>
+    [DllImport("user32.dll", EntryPoint="GetDC", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe HDC__* GetDC(HWND__* p0);
+
+    [DllImport("", EntryPoint="??4CMarkup@@QAE?AV0@ABV0@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void uh(CMarkup* p0, CMarkup* p1);
+
+    [DllImport("msvcr71.dll", EntryPoint="??3@YAXPAX@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void ui(void* p0);
+
+    /// <summary>
+    /// pf and pj call this with count times 32 bytes when bit 0 of the archive flags is set, and
+    /// call uk with the same size when the bit is clear.
+    /// </summary>
+    [DllImport("Raster.DLL", EntryPoint="?Read@XArchive@@QAEIPAXI@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe UInt32 uj(XArchive* p0, void* p1, UInt32 p2);
+
+    [DllImport("Raster.DLL", EntryPoint="?Write@XArchive@@QAEXPAXI@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void uk(XArchive* p0, void* p1, UInt32 p2);
+
+    [DllImport("msvcr71.dll", EntryPoint="free", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void free(void* p0);
+
+    [DllImport("msvcr71.dll", EntryPoint="?__delDispatch@@YAPAXI@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void* @new(UInt32 p0);
+
+    [DllImport("msvcr71.dll", EntryPoint="?__newDispatch@@YAXPAX@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void delete(void* p0);
+
+    [DllImport("ATL71.dll", EntryPoint="??4CString@ATL@@QAEABV01@ABVCSimpleStringT@1@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe XString* ul(XString* p0, XString* p1);
+
+    [DllImport("ATL71.dll", EntryPoint="??4CString@ATL@@QAEABV01@PB_W@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe XString* ul(XString* p0, SByte* p1);
+
+    /// <summary>
+    /// pa and pc pass a GLMapView.CTMArgs pointer here after a cast, so the start of CTMArgs has to
+    /// be laid out as an XString.
+    /// </summary>
+    [DllImport("ATL71.dll", EntryPoint="?Empty@CString@ATL@@QAEXXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void um(XString* p0);
+
+    [DllImport("ATL71.dll", EntryPoint="??0CString@ATL@@QAE@ABV01@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe XString* ps(XString* p0, XString* p1);
+
+    /// <summary>
+    /// True whenever __native_dllmain_reason holds anything other than uint.MaxValue. lx tests the
+    /// same value for the opposite case.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool lt()
+    {
+        return !(__native_dllmain_reason == uint.MaxValue);
+    }
+
+    /// <summary>
+    /// True only when __native_dllmain_reason is 1.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool lu()
+    {
+        return (__native_dllmain_reason == 1);
+    }
+
+    /// <summary>
+    /// True only when __native_dllmain_reason is 0.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool lv()
+    {
+        return (__native_dllmain_reason == 0);
+    }
+
+    /// <summary>
+    /// Same test as lt, applied to __native_vcclrit_reason.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool lw()
+    {
+        return !(__native_vcclrit_reason == uint.MaxValue);
+    }
+
+    /// <summary>
+    /// True if __native_dllmain_reason is uint.MaxValue or __native_vcclrit_reason is not;
+    /// otherwise true only when the dllmain reason is neither 1 nor 0. Example: dllmain reason 1
+    /// with vcclrit reason uint.MaxValue gives false, and dllmain reason 2 with the same vcclrit
+    /// value gives true.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool lx()
+    {
+        return ((__native_dllmain_reason == uint.MaxValue) || (!(__native_vcclrit_reason == uint.MaxValue))? true: !((__native_dllmain_reason == 1) || (__native_dllmain_reason == 0)));
+    }
+
+    /// <summary>
+    /// Does not read cookie and always returns 0.
+    /// </summary>
+    internal unsafe static System.Int32 ly(void* cookie)
+    {
+        GC.KeepAlive((object)int.MaxValue);
+        return 0;
+    }
+
+    /// <summary>
+    /// True when lz() holds and dr is false, or when ma() holds, dt is false and
+    /// __native_startup_state is 0. mt sets both dr and dt to false, so after mt runs the answer
+    /// depends only on lz, ma and the startup state.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool mb()
+    {
+        return (lz() && !dr) || (ma() && !dt && (int)__native_startup_state == 0);
+    }
+
+    /// <summary>
+    /// Reports ds unchanged.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool mc()
+    {
+        return ds;
+    }
+
+    /// <summary>
+    /// Setting di to 0 makes every later mv call return without acting.
+    /// </summary>
+    internal static void me()
+    {
+        di = 0;
+    }
+
+    /// <summary>
+    /// Putting cy back to 0 re-arms mv, so the next unload event runs its cleanup and decrements du
+    /// again.
+    /// </summary>
+    internal static void mf()
+    {
+        cy = 0;
+    }
+
+    internal static void mg()
+    {
+        dd = false;
+    }
+
+    internal static void mh()
+    {
+        dl = d.Progress.State.NotStarted;
+    }
+
+    internal static void mi()
+    {
+        dg = d.Progress.State.NotStarted;
+    }
+
+    internal static void mj()
+    {
+        dp = d.Progress.State.NotStarted;
+    }
+
+    internal static void mk()
+    {
+        db = d.Progress.State.NotStarted;
+    }
+
+    /// <summary>
+    /// b must already hold a GC handle from na, because nc looks the handle up from b's first four
+    /// bytes. The message is set before md runs, so if md fails, nd on the same b returns this
+    /// default-appdomain text.
+    /// </summary>
+    internal unsafe static void mm(d.LanguageSupport* b)
+    {
+        nc((h*)b, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        md();
+    }
+
+    /// <summary>
+    /// Stores the unload-registration message first and then passes po an EventHandler over mv. A
+    /// failure inside po is therefore reported with this text through nd, and mv itself does
+    /// nothing until di is nonzero.
+    /// </summary>
+    [DebuggerStepThrough()]
+    internal unsafe static void mq(d.LanguageSupport* b)
+    {
+        nc((h*)b, "The C++ module failed to load during registration for the unload events.\n");
+        po(new EventHandler(mv));
+    }
+
+    /// <summary>
+    /// Calls _app_exit_callback directly. Unlike mv it has no cy or di guard, so every call runs
+    /// the callback.
+    /// </summary>
+    internal static void ms()
+    {
+        _app_exit_callback();
+    }
+
+    /// <summary>
+    /// Ignores cookie and always returns 0. It runs _exit_callback and then clears dr. Only if ec
+    /// is set does it call _cexit, return __native_startup_state to __uninitialized and clear ec,
+    /// so a second call skips _cexit. dt is cleared last in either case.
+    /// </summary>
+    internal unsafe static System.Int32 mt(void* cookie)
+    {
+        _exit_callback();
+        dr = false;
+        if (ec)
+        {
+            _cexit();
+            __native_startup_state = __enative_startup_state.__uninitialized;
+            ec = false;
+        }
+
+        dt = false;
+        return 0;
+    }
+
+    /// <summary>
+    /// Prepared ahead of time and marked as not corrupting state, so it can run as an unload
+    /// handler under constrained execution. It acts only if di is nonzero and this call is the
+    /// first to swap cy from 0 to 1. It then drops du by one, runs _app_exit_callback, and calls mu
+    /// only if the count reached 0. Example: with du at 2 the count falls to 1 and mu is skipped;
+    /// with du at 1 it reaches 0 and mu runs after the callback.
+    /// </summary>
+    [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+    [PrePrepareMethod()]
+    internal static void mv(object source, EventArgs arguments)
+    {
+        if (di != 0 && System.Threading.Interlocked.Exchange(ref cy, 1) == 0)
+        {
+            bool lastUser;
+            // The decrement happens before the callback, so the last-user result is fixed even if
+            // _app_exit_callback throws and mu is never reached.
+            lastUser = System.Threading.Interlocked.Decrement(ref du) == 0;
+            _app_exit_callback();
+            if (lastUser)
+            {
+                mu();
+            }
+        }
+    }
+
+    /// <summary>
+    /// Undo path for a startup that already incremented du. It drops the count, runs the exit
+    /// callback through ms and calls mu if this was the last user. Exceptions from that cleanup are
+    /// caught and handed to pn along with innerException, so they do not escape and mx still
+    /// reports its original failure afterwards. b is not used.
+    /// </summary>
+    [DebuggerStepThrough()]
+    [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+    internal unsafe static void mw(d.LanguageSupport* b, System.Exception innerException)
+    {
+        try
+        {
+            bool lastUser;
+            lastUser = System.Threading.Interlocked.Decrement(ref du) == 0;
+            ms();
+            if (lastUser)
+            {
+                mu();
+            }
+        }
+        catch (System.Exception ex)
+        {
+            pn(innerException, ex);
+        }
+        catch
+        {
+            // A catch with no type also takes non-CLS exceptions, which have no System.Exception
+            // object, so null goes in their place.
+            pn(innerException, (System.Exception)null);
+        }
+    }
+
+    /// <summary>
+    /// Module startup with failure handling. dq records whether du was incremented, so the catch
+    /// blocks undo the increment through mw only when it really happened. They then report through
+    /// pl, using the message nd reads back from b, which is the last text any nc call stored there
+    /// before the failure.
+    /// </summary>
+    [DebuggerStepThrough()]
+    [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
+    internal unsafe static void mx(d.LanguageSupport* b)
+    {
+        bool dq;
+        dq = false;
+        RuntimeHelpers.PrepareConstrainedRegions();
+        try
+        {
+            // The generic text is stored first, so a failure that happens before any more specific
+            // message is set is still reported with something. nc requires b to already hold a
+            // handle from na.
+            nc((h*)b, "The C++ module failed to load.\n");
+            // The increment and the setting of dq sit in the finally of an empty try under
+            // PrepareConstrainedRegions, so a thread abort cannot land between them and leave du
+            // raised while dq is still false.
+            RuntimeHelpers.PrepareConstrainedRegions();
+            try
+            {
+            }
+
+            finally
+            {
+                System.Threading.Interlocked.Increment(ref du);
+                dq = true;
+            }
+
+            // mr runs only after du counts this user, so any exception from it reaches the catch
+            // blocks, which lower the count again through mw.
+            mr(b);
+        }
+        catch (System.Exception ex)
+        {
+            // If the exception came before the increment, dq is still false and du is left alone.
+            if (dq)
+            {
+                mw(b, ex);
+            }
+
+            pl(nd((h*)b), ex);
+        }
+        catch
+        {
+            if (dq)
+            {
+                mw(b, (System.Exception)null);
+            }
+
+            pl(nd((h*)b), (System.Exception)null);
+        }
+    }
+
+    /// <summary>
+    /// Constructor-style: gives b a fresh GC handle through na and returns the same pointer. mz is
+    /// the matching release.
+    /// </summary>
+    internal unsafe static d.LanguageSupport* my(d.LanguageSupport* b)
+    {
+        na((h*)b);
+        return b;
+    }
+
+    /// <summary>
+    /// Frees the handle that my created; b's slot reads 0 afterwards.
+    /// </summary>
+    internal unsafe static void mz(d.LanguageSupport* b)
+    {
+        nb((h*)b);
+    }
+
+    /// <summary>
+    /// Allocates a normal GC handle with no target and stores it as a 32-bit int in the first four
+    /// bytes of b. nb, nc and nd all read the handle back from there, so b must point to at least
+    /// four writable bytes. ToInt32 throws OverflowException if the handle value does not fit in 32
+    /// bits.
+    /// </summary>
+    [DebuggerStepThrough()]
+    internal unsafe static h* na(h* b)
+    {
+        System.IntPtr iptr;
+        iptr = (IntPtr)GCHandle.Alloc(null);
+        *(int*)b = iptr.ToInt32();
+        return b;
+    }
+
+    /// <summary>
+    /// Frees the handle stored in b and writes 0 back, so the string it held can be collected. Call
+    /// it once per na; on a second call the stored 0 is no longer a valid handle.
+    /// </summary>
+    [DebuggerStepThrough()]
+    internal unsafe static void nb(h* b)
+    {
+        System.IntPtr iptr;
+        System.Runtime.InteropServices.GCHandle handle;
+        iptr = new IntPtr(*(int*)b);
+        handle = (GCHandle)iptr;
+        handle.Free();
+        *(int*)b = 0;
+    }
+
+    /// <summary>
+    /// Replaces the handle's target with t and returns b so calls can be chained. The handle keeps
+    /// t alive until the next nc or nb. Example: after na and then nc(b, "x"), nd(b) returns "x".
+    /// </summary>
+    [DebuggerStepThrough()]
+    internal unsafe static h* nc(h* b, string t)
+    {
+        System.IntPtr iptr;
+        iptr = new IntPtr(*(int*)b);
+        System.Runtime.InteropServices.GCHandle handle = (GCHandle)iptr;
+        handle.Target = t;
+        return b;
+    }
+
+    /// <summary>
+    /// Returns the handle's current target as a string. Right after na, before any nc, that target
+    /// is null.
+    /// </summary>
+    internal unsafe static System.String nd(h* b)
+    {
+        System.IntPtr iptr;
+        iptr = new IntPtr(*(int*)b);
+        return (string)((GCHandle)iptr).Target;
+    }
+
+    /// <summary>
+    /// Hands the address of nk to _atexit_m_appdomain. Taking &amp;nk requires nk to be a static
+    /// method whose signature matches the function-pointer type that call expects.
+    /// </summary>
+    internal unsafe static void nj()
+    {
+        _atexit_m_appdomain(&nk);
+    }
+
+    /// <summary>
+    /// Runs nf only when ng reports false, then asks ng again, so the result says whether
+    /// initialization holds after this call. Once ng is true, later calls skip nf.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    [DebuggerStepThrough()]
+    internal static bool nn()
+    {
+        if (!ng())
+        {
+            nf();
+        }
+
+        return ng();
+    }
+
+    /// <summary>
+    /// Acts only when nn succeeds. It takes 128 bytes of unmanaged memory, stores the encoded
+    /// address in ej, sets ek equal to it to mark an empty table, and sets ei to 32 entries (128 /
+    /// 4 bytes). It returns 1 in that case and 0 otherwise. The buffer is not freed here, and
+    /// AllocHGlobal throws OutOfMemoryException rather than returning 0.
+    /// </summary>
+    [DebuggerStepThrough()]
+    internal unsafe static System.Int32 _initatexit_m()
+    {
+        int Res;
+        Res = 0;
+        if (nn() == true)
+        {
+            System.IntPtr landingZone;
+            landingZone = Marshal.AllocHGlobal(128);
+            ej = (delegate*<void>*)_encode_pointer(landingZone.ToPointer());
+            ek = ej;
+            ei = 32;
+            Res = 1;
+        }
+
+        return Res;
+    }
+
+    /// <summary>
+    /// Does the same setup as _initatexit_m but for the __onexit*_app_domain fields. It returns 1
+    /// even when nn fails and nothing is allocated, so its result cannot tell those two cases
+    /// apart.
+    /// </summary>
+    [DebuggerStepThrough()]
+    internal unsafe static System.Int32 _initatexit_app_domain()
+    {
+        if (nn() == true)
+        {
+            System.IntPtr landingZone;
+            landingZone = Marshal.AllocHGlobal(128);
+            Module1.__onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(landingZone.ToPointer());
+            Module1.__onexitend_app_domain = Module1.__onexitbegin_app_domain;
+            Module1.__exit_list_size_app_domain = 32;
+        }
+
+        return 1;
+    }
+
+    /// <summary>
+    /// Zeroes the handle slot before ns runs, so ns starts from the empty value 0 rather than
+    /// whatever the memory held.
+    /// </summary>
+    [DebuggerStepThrough()]
+    internal unsafe static void no(d.m* b, object value)
+    {
+        *(int*)b = 0;
+        ns(b, value);
+    }
+
+    /// <summary>
+    /// Reads the slot's first four bytes; 0 means no handle and gives null. Any other value is
+    /// turned back into a GCHandle and returned boxed as a ValueType, so callers cast it back to
+    /// GCHandle to reach the target.
+    /// </summary>
+    [DebuggerStepThrough()]
+    internal unsafe static System.ValueType nr(d.m* b)
+    {
+        UInt32 handleValue = (uint)(*(int*)b);
+        if (handleValue != 0)
+        {
+            System.IntPtr iptr = new IntPtr(handleValue);
+            return (ValueType)GCHandle.FromIntPtr(iptr);
+        }
+
+        return null;
+    }
+
+    /// <summary>
+    /// Module handle of the module that defines d.ThisModule; nu resolves method tokens against it.
+    /// </summary>
+    [DebuggerStepThrough()]
+    internal static System.ModuleHandle nt()
+    {
+        return typeof(d.ThisModule).Module.ModuleHandle;
+    }
+
+    /// <summary>
+    /// The argument is never called. Its value is cast to int and used as a metadata method token
+    /// in that module, and the resolved method's native entry point comes back as a function
+    /// pointer. A value that is not a method token of this module makes ResolveMethodHandle throw.
+    /// </summary>
+    [DebuggerStepThrough()]
+    internal unsafe static delegate*<void*> nu(delegate*<void*> methodToken)
+    {
+        System.IntPtr ptr;
+        System.RuntimeMethodHandle handle;
+        System.ModuleHandle modHandle = nt();
+        handle = modHandle.ResolveMethodHandle((int)methodToken);
+        ptr = handle.GetFunctionPointer();
+        return (delegate*<void*>)ptr.ToPointer();
+    }
+
+    /// <summary>
+    /// Reads the 32-bit value at byte offset 12 of the native XPtrList. nv, nw, nx and ny hard-code
+    /// that struct's layout, so any change to the native layout has to be mirrored in these
+    /// offsets.
+    /// </summary>
+    internal unsafe static System.Int32 nv(XPtrList* b)
+    {
+        return *(int*)((uint)b + 12);
+    }
+
+    /// <summary>
+    /// Takes the node pointer at offset 4, the same one nx returns, and gives the address 8 bytes
+    /// into that node, where ny also finds a node's data. Example: a node at 0x1000 gives 0x1008.
+    /// The pointer is not checked, so a 0 at offset 4 yields the address 8.
+    /// </summary>
+    internal unsafe static void** nw(XPtrList* b)
+    {
+        return (void**)(*(int*)((uint)b + 4) + 8);
+    }
+
+    /// <summary>
+    /// The pointer at offset 4 is the first node; returning it as a __POSITION* gives the starting
+    /// position for ny.
+    /// </summary>
+    internal unsafe static __POSITION* nx(XPtrList* b)
+    {
+        return (__POSITION*)*(int*)((uint)b + 4);
+    }
+
+    /// <summary>
+    /// One step of a walk. It reads the node that *rPosition points to, moves *rPosition to the
+    /// link stored in that node's first four bytes, and returns the node's data slot at +8.
+    /// Example: position A whose first word holds B becomes B, and the call returns A + 8. A loaded
+    /// link of 0 leaves the position at 0, which the caller can test before stepping again. b is
+    /// not used.
+    /// </summary>
+    internal unsafe static void** ny(XPtrList* b, __POSITION** rPosition)
+    {
+        XPtrList.XNode* pOldNode;
+        pOldNode = (XPtrList.XNode*)*(int*)rPosition;
+        *(int*)rPosition = *(int*)pOldNode;
+        return (void**)((uint)pOldNode + 8);
+    }
+
+    /// <summary>
+    /// Returns b unchanged.
+    /// </summary>
+    internal unsafe static XObject* nz(XObject* b)
+    {
+        return b;
+    }
+
+    /// <summary>
+    /// Does nothing.
+    /// </summary>
+    internal unsafe static void oa(XObject* b)
+    {
+    }
+
+    /// <summary>
+    /// Does nothing; the archive is not touched.
+    /// </summary>
+    internal unsafe static void ob(XObject* b, XArchive* ar)
+    {
+    }
+
+    /// <summary>
+    /// Forwards p to the imported one-argument delete, not to the two-argument delete further down,
+    /// which does nothing.
+    /// </summary>
+    internal unsafe static void oc(void* p)
+    {
+        delete(p);
+    }
+
+    /// <summary>
+    /// True exactly when pv returns 0. oe with the same SByte* argument returns the opposite, so
+    /// the two are each other's negation.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool od(XString* s1, SByte* s2)
+    {
+        return pv(s1, s2) == 0;
+    }
+
+    /// <summary>
+    /// Converts s2 to a character pointer with pu before calling pv; true when pv returns anything
+    /// other than 0.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool oe(XString* s1, XString* s2)
+    {
+        return pv(s1, pu(s2)) != 0;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool oe(XString* s1, SByte* s2)
+    {
+        return pv(s1, s2) != 0;
+    }
+
+    /// <summary>
+    /// Copies the whole 8-byte value from timeSpanSrc into b and returns b, so chained assignment
+    /// works as with a C++ operator=. og does the same for XTime.
+    /// </summary>
+    [SpecialName()]
+    internal unsafe static XTimeSpan* of(XTimeSpan* b, XTimeSpan* timeSpanSrc)
+    {
+        *(long*)b = *(long*)timeSpanSrc;
+        return b;
+    }
+
+    [SpecialName()]
+    internal unsafe static XTime* og(XTime* b, XTime* timeSrc)
+    {
+        *(long*)b = *(long*)timeSrc;
+        return b;
+    }
+
+    /// <summary>
+    /// Keeps bit 0 of the int at offset 24 and flips it; &amp; binds tighter than ^. Example: flags
+    /// 2 give 1 and flags 3 give 0. It returns 1 in exactly the case where pf and pj take the uk
+    /// and qg branch.
+    /// </summary>
+    internal unsafe static System.Int32 oh(XArchive* b)
+    {
+        return *(int*)((uint)b + 24) & 1 ^ 1;
+    }
+
+    /// <summary>
+    /// Returns b without reading dcSrc, so nothing is copied.
+    /// </summary>
+    [SpecialName()]
+    internal unsafe static XDumpContext* oj(XDumpContext* b, XDumpContext* dcSrc)
+    {
+        return b;
+    }
+
+    /// <summary>
+    /// Placement form: ignores the size and returns _Where, so no memory is allocated and the
+    /// caller must supply storage large enough for the object.
+    /// </summary>
+    internal unsafe static void* @new(UInt32 __unnamed000, void* _Where)
+    {
+        return _Where;
+    }
+
+    internal unsafe static void delete(void* b, void* c)
+    {
+    }
+
+    /// <summary>
+    /// Here c is the rectangle and b is the bottom edge. It writes left, top, right and bottom as
+    /// 32-bit ints at offsets 0, 4, 8 and 12, a 16-byte layout, and returns c. Example: ok(c, 1, 2,
+    /// 3, 4) leaves 1, 2, 3 and 4 in that order.
+    /// </summary>
+    internal unsafe static XRect* ok(XRect* c, System.Int32 l, System.Int32 t, System.Int32 r, System.Int32 b)
+    {
+        *(int*)c = l;
+        *(int*)((uint)c + 4) = t;
+        *(int*)((uint)c + 8) = r;
+        *(int*)((uint)c + 12) = b;
+        return c;
+    }
+
+    /// <summary>
+    /// Sets both doubles, latitude at offset 0 and longitude at offset 8, to 0.
+    /// </summary>
+    internal unsafe static Coord* ol(Coord* b)
+    {
+        *(double*)b = 0;
+        *(double*)((uint)b + 8) = 0;
+        return b;
+    }
+
+    /// <summary>
+    /// Latitude goes first at offset 0 and longitude second at offset 8. Passing them swapped
+    /// places the point elsewhere with no error.
+    /// </summary>
+    internal unsafe static Coord* ol(Coord* b, System.Double lat, System.Double lon)
+    {
+        *(double*)b = lat;
+        *(double*)((uint)b + 8) = lon;
+        return b;
+    }
+
+    /// <summary>
+    /// Writes four doubles at offsets 0, 8, 16 and 24 in the order left, top, right, bottom. This
+    /// 32-byte layout is what oo and op read with the same offsets.
+    /// </summary>
+    internal unsafe static DRect* om(DRect* b, System.Double left, System.Double top, System.Double right, System.Double bottom)
+    {
+        *(double*)b = left;
+        *(double*)((uint)b + 8) = top;
+        *(double*)((uint)b + 16) = right;
+        *(double*)((uint)b + 24) = bottom;
+        return b;
+    }
+
+    /// <summary>
+    /// Returns 1 when lon lies between left and right and lat lies between bottom and top, edges
+    /// included; otherwise 0. Top must be at least bottom and right at least left, or no point
+    /// passes. Example: with left 10, top 50, right 20, bottom 40, the point lat 45, lon 15 gives
+    /// 1, lat 50 on the edge gives 1, and lon 21 gives 0.
+    /// </summary>
+    internal unsafe static System.Int32 oo(DRect* b, System.Double lat, System.Double lon)
+    {
+        return (lon >= *(double*)b && lat <= *(double*)((uint)b + 8) && lon <= *(double*)((uint)b + 16) && lat >= *(double*)((uint)b + 24) ? 1 : 0);
+    }
+
+    /// <summary>
+    /// Returns 1 when the rectangles overlap or touch: r's left is at most b's right, r's right at
+    /// least b's left, r's top at least b's bottom and r's bottom at most b's top. Example: b =
+    /// (10, 50, 20, 40) and r = (20, 60, 30, 50) share only a corner and give 1; moving r's left to
+    /// 21 gives 0.
+    /// </summary>
+    internal unsafe static System.Int32 op(DRect* b, DRect* r)
+    {
+        return (*(double*)r <= *(double*)((uint)b + 16) && *(double*)((uint)r + 16) >= *(double*)b && *(double*)((uint)r + 8) >= *(double*)((uint)b + 24) && *(double*)((uint)r + 24) <= *(double*)((uint)b + 8) ? 1 : 0);
+    }
+
+    /// <summary>
+    /// Zeroes eight 32-bit ints, 32 bytes in all, the same element size pf and pj use when they
+    /// multiply counts by 32. It returns b so it can act as a constructor.
+    /// </summary>
+    internal unsafe static CMarkup.ElemPos* ot(CMarkup.ElemPos* b)
+    {
+        *(int*)b = 0;
+        *(int*)((uint)b + 4) = 0;
+        *(int*)((uint)b + 8) = 0;
+        *(int*)((uint)b + 12) = 0;
+        *(int*)((uint)b + 16) = 0;
+        *(int*)((uint)b + 20) = 0;
+        *(int*)((uint)b + 24) = 0;
+        *(int*)((uint)b + 28) = 0;
+        return b;
+    }
+
+    /// <summary>
+    /// Same zeroing as ot, without a return value.
+    /// </summary>
+    internal unsafe static void ou(CMarkup.ElemPos* b)
+    {
+        *(int*)b = 0;
+        *(int*)((uint)b + 4) = 0;
+        *(int*)((uint)b + 8) = 0;
+        *(int*)((uint)b + 12) = 0;
+        *(int*)((uint)b + 16) = 0;
+        *(int*)((uint)b + 20) = 0;
+        *(int*)((uint)b + 24) = 0;
+        *(int*)((uint)b + 28) = 0;
+    }
+
+    /// <summary>
+    /// Rounds down through double Math.Floor and narrows back. Every float is exact as a double and
+    /// its floor is again a float value, so nothing is lost. Example: -1.5f gives -2.0f, and 2.0f
+    /// stays 2.0f.
+    /// </summary>
+    internal static System.Single floorf(System.Single _X)
+    {
+        return (Single)(System.Math.Floor((System.Double)(_X)));
+    }
+
+    /// <summary>
+    /// Returns b without reading c.
+    /// </summary>
+    internal unsafe static IManagedEventDispatch* ow(IManagedEventDispatch* b, IManagedEventDispatch* c)
+    {
+        return b;
+    }
+
+    /// <summary>
+    /// Destructor pattern: rk runs on b first, and then b is freed only if bit 0 of c is set.
+    /// Example: c = 1 frees it, while c = 0 or c = 2 does not. b is returned either way, so after a
+    /// freeing call the result must not be dereferenced.
+    /// </summary>
+    internal unsafe static void* ox(XImage* b, UInt32 c)
+    {
+        rk(b);
+        if ((c & 1) != 0)
+        {
+            delete(b);
+        }
+
+        return b;
+    }
+
+    /// <summary>
+    /// Same pattern as ox, but the cleanup step is um on the CTMArgs viewed as an XString, which
+    /// acts on the string at its start before the optional free.
+    /// </summary>
+    internal unsafe static void* pa(GLMapView.CTMArgs* b, UInt32 c)
+    {
+        um((XString*)b);
+        if ((c & 1) != 0)
+        {
+            delete(b);
+        }
+
+        return b;
+    }
+
+    /// <summary>
+    /// Same pattern, with qu as the cleanup step on the map view before the optional free.
+    /// </summary>
+    internal unsafe static void* pb(XGLMapView* b, UInt32 c)
+    {
+        qu(b);
+        if ((c & 1) != 0)
+        {
+            delete(b);
+        }
+
+        return b;
+    }
+
+    /// <summary>
+    /// The cleanup half of pa without the free, for CTMArgs whose storage the caller keeps.
+    /// </summary>
+    internal unsafe static void pc(GLMapView.CTMArgs* b)
+    {
+        um((XString*)b);
+    }
+
+    /// <summary>
+    /// Moves bn's array of 32-byte elements through the archive c, and bit 0 of the int at offset
+    /// 24 of c picks the direction. When the bit is clear, qg sends the count from offset 8 of b.
+    /// When it is set, qf supplies a count that is passed to ph with -1. The count and array
+    /// pointer are read only after that, and uk or uj then moves count times 32 bytes.
+    /// </summary>
+    internal unsafe static void pf(bn* b, XArchive* c)
+    {
+        CMarkup.ElemPos* pRoot1;
+        System.Int32 count1;
+        if ((*(int*)((uint)c + 24) & 1) == 0)
+        {
+            // The count at offset 8 of b is sent as an unsigned value.
+            qg(c, (uint)(*(int*)((uint)b + 8)));
+        }
+        else
+        {
+            UInt32 count;
+            count = qf(c);
+            // ph runs before the element pointer is taken, so whatever array ph leaves at offset 4
+            // is the one uj fills below.
+            ph(b, (int)count, -1);
+        }
+
+        // These two reads must stay after the branch above. Reading them earlier would use the
+        // count and pointer from before ph on the path where bit 0 is set.
+        count1 = *(int*)((uint)b + 8);
+        pRoot1 = (CMarkup.ElemPos*)*(int*)((uint)b + 4);
+        if ((*(int*)((uint)c + 24) & 1) == 0)
+        {
+            // The byte count is count1 * 32 in int arithmetic: 5 elements give 160 bytes, and
+            // counts of 67,108,864 or more wrap before the cast to uint.
+            uk(c, pRoot1, (uint)(count1 * 32));
+        }
+        else
+        {
+            uj(c, pRoot1, (uint)(count1 * 32));
+        }
+    }
+
+    /// <summary>
+    /// Does nothing with the elements or the count.
+    /// </summary>
+    internal unsafe static void pi(CMarkup.ElemPos* pElements, System.Int32 nCount)
+    {
+    }
+
+    /// <summary>
+    /// Performs the same transfer as the second half of pf, for an array the caller supplies. Bit 0
+    /// of the flags at offset 24 of ar chooses uj or uk, and nCount * 32 bytes move, so 3 elements
+    /// give 96 bytes. A count of 0 still makes the call with a size of 0. When the bit is set,
+    /// pElements must have room for nCount elements.
+    /// </summary>
+    internal unsafe static void pj(XArchive* ar, CMarkup.ElemPos* pElements, System.Int32 nCount)
+    {
+        if ((*(int*)((uint)ar + 24) & 1) == 0)
+        {
+            uk(ar, pElements, (uint)(nCount * 32));
+        }
+        else
+        {
+            uj(ar, pElements, (uint)(nCount * 32));
+        }
+    }
+}
