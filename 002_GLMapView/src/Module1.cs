@@ -87,17 +87,17 @@ internal class Module1
     /// runtime's stack-walking permission check on each call. Where SetLastError=true is given, the
     /// marshaller saves the Win32 error code after the call for Marshal.GetLastWin32Error.
     /// </summary>
-    [DllImport("", EntryPoint="?_getFiberPtrId@@YAPAXXZ", CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     public static extern unsafe void* _getFiberPtrId();
 
-    [DllImport("", EntryPoint="", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern void _amsg_exit(Int32 p0);
 
-    [DllImport("", EntryPoint="__security_init_cookie", CallingConvention=CallingConvention.Cdecl)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     public static extern void __security_init_cookie();
@@ -115,17 +115,17 @@ internal class Module1
     /// mx calls this overload with the phase message that nd reads back from its handle, plus the
     /// exception it caught, or null for a non-CLS exception.
     /// </summary>
-    [DllImport("", EntryPoint="?pl@@YAXPBDP1AVException@System@@@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern void pl(string p0, System.Exception p1);
 
-    [DllImport("", EntryPoint="?pl@@YAXPBD@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern void pl(string p0);
 
-    [DllImport("", EntryPoint="?pm@@YAXXZ", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern void pm();
@@ -134,7 +134,7 @@ internal class Module1
     /// mw passes the exception that started the failure first and the one thrown during cleanup
     /// second, using null as the second when the cleanup threw a non-CLS exception.
     /// </summary>
-    [DllImport("", EntryPoint="?pn@@YAXP1AVException@System@@0@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern void pn(System.Exception p0, System.Exception p1);
@@ -142,7 +142,7 @@ internal class Module1
     /// <summary>
     /// mq passes a new EventHandler that wraps mv.
     /// </summary>
-    [DllImport("", EntryPoint="?po@@YAXP1AVEventHandler@System@@@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern void po(System.EventHandler p0);
@@ -150,32 +150,32 @@ internal class Module1
     /// <summary>
     /// mt calls this only while ec is set and then clears ec, so it runs once per startup.
     /// </summary>
-    [DllImport("", EntryPoint="_cexit", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern void _cexit();
 
-    [DllImport("", EntryPoint="terminate", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern void terminate();
 
-    [DllImport("", EntryPoint="_encode_pointer", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void* _encode_pointer(void* p0);
 
-    [DllImport("", EntryPoint="_decode_pointer", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void* _decode_pointer(void* p0);
 
-    [DllImport("", EntryPoint="_encoded_null", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void* _encoded_null();
 
-    [DllImport("", EntryPoint="__FrameUnwindFilter", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
@@ -225,12 +225,12 @@ internal class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe HDC__* px(XImage* p0);
 
-    [DllImport("", EntryPoint="?GetCurPos@MapViewControls@@QAEHXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 py(MapViewControls* p0);
 
-    [DllImport("", EntryPoint="_get_ct_appdomain", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern Int32 pz();
@@ -245,7 +245,7 @@ internal class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe SByte* qb(Int32 p0);
 
-    [DllImport("", EntryPoint="??0FileDownload@@QAE@ABVCString@ATL@@0PAVIEventListener@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe XFileDownload* qc(XFileDownload* p0, XString* p1, XString* p2, XEventListener* p3);
@@ -274,7 +274,7 @@ internal class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void qg(XArchive* p0, UInt32 p1);
 
-    [DllImport("", EntryPoint="??1FileDownload@@QAE@XZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void qh(XFileDownload* p0);
@@ -298,12 +298,12 @@ internal class Module1
     /// ql has three overloads whose last argument is a double, an Int32 or a second XString*. A
     /// literal 1 picks the Int32 version and 1.0 picks the double version.
     /// </summary>
-    [DllImport("", EntryPoint="?ByeBye@XTopo@@QAEXABVCString@ATL@@N@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void ql(XTopo* p0, XString* p1, double p2);
 
-    [DllImport("", EntryPoint="?AddMarker@XTrip@@QAEPAVIItem@@PBD@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe XItem* qn(XTrip* p0, SByte* p1);
@@ -313,52 +313,52 @@ internal class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 qo(SByte* p0);
 
-    [DllImport("", EntryPoint="??0RouteScale@@QAE@AAVRoute@@PAPAVRouteComponent@@ABVCString@ATL@@22@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe RouteScale* qp(Route* p0, RouteComponent** p1, XString* p2, XString* p3, XString* p4);
 
-    [DllImport("", EntryPoint="?segmentOut@XTrip@@QAAXABVCString@ATL@@0PBD@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void qq(XTrip* p0, XString* p1, XString* p2, XString* p3);
 
-    [DllImport("", EntryPoint="?Draw@XGLMapView@@QBEXABVIItem@@HHHH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void qr(XGLMapView* p0, XItem* p1, Int32 p2, Int32 p3, Int32 p4, Int32 p5);
 
-    [DllImport("", EntryPoint="?getCaption@IItem@@QAE?AVCString@ATL@@XZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe XString* qs(XItem* p0, XString* p1);
 
-    [DllImport("", EntryPoint="?DisplayMap@XTrip@@QAEXABVIItem@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void qt(XTrip* p0, XItem* p1);
 
-    [DllImport("", EntryPoint="?NewVisibleImage@XGLMapView@@QAEXXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void qu(XGLMapView* p0);
 
-    [DllImport("", EntryPoint="pthread_mutex_destroy", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 pthread_mutex_destroy(pthread_mutex_t_** p0);
 
-    [DllImport("", EntryPoint="?cooperative_mode@GpsManager@@QAEIXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 qv(GpsManager* p0);
 
-    [DllImport("", EntryPoint="?getTile@TileManager@@QAEPAVXBuffer@@ABVCString@ATL@@PAHH2@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe XBuffer* qx(TileManager* p0, XString* p1, Int32* p2, Int32 p3, Int32* p4);
 
-    [DllImport("", EntryPoint="?GetNextAssoc@?$CSimpleMap@PBDPAVIGISymbol@@U?$CSymbolMapHelper@PAPBDPAV2@@@ATL@@QAEXAAPAU__POSITION@@AAPBDAAPAVIGISymbol@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void qy(XMapStringToPtr* p0, __POSITION** p1, XString* p2, void** p3);
@@ -373,42 +373,42 @@ internal class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe XString* ps(XString* p0, SByte p1, Int32 p2);
 
-    [DllImport("", EntryPoint="?QueryImage@XGLMapView@@QAEXPAU?$CMap@GGPAVXImage@@U?$CElementTraits@G@ATL@@@ATL@@P10@V?$CDefaultHashTraits@G@3@V?$CDefaultPtrTraits@PAU__POSITION@@@3@V?$CElementTraits@P6APAVXImage@@H@Z@3@@ATL@@PAV?$CAtlMap@GGPAVXImage@@U?$CElementTraits@G@ATL@@@2@PAU52@ABVRect@@HAAU?$CMap@GGPAVXImage@@U?$CElementTraits@G@ATL@@@ATL@@5H@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void rb(XGLMapView* p0, XMapStringToPtr* p1, XMapStringToPtr* p2, XMapStringToPtr* p3, XMapStringToPtr* p4);
 
-    [DllImport("", EntryPoint="?UpdateImage@XGLMapView@@QAEXABVDRect@@HPAU?$CMap@GGPAVXImage@@U?$CElementTraits@G@ATL@@@ATL@@P10@V?$CDefaultHashTraits@G@3@V?$CDefaultPtrTraits@PAU__POSITION@@@3@V?$CElementTraits@P6APAVXImage@@H@Z@3@@ATL@@PAU52@PAV?$CAtlMap@GGPAVXImage@@U?$CElementTraits@G@ATL@@@2@1@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void rc(XGLMapView* p0, DRect p1, Int32 p2, XMapStringToPtr* p3, XMapStringToPtr* p4, XMapStringToPtr* p5);
 
-    [DllImport("", EntryPoint="unlink", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 unlink(SByte* p0);
 
-    [DllImport("", EntryPoint="?deleteExpired@TileManager@@QAEXH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void rd(TileManager* p0, Int32 p1);
 
-    [DllImport("", EntryPoint="?InitialStartDetect@GpsManager@@QAEHABVCString@ATL@@H@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 re(GpsManager* p0, XString* p1, Int32 p2);
 
-    [DllImport("", EntryPoint="?ByeBye@XTopo@@QAENABVCString@ATL@@N@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe double rf(XTopo* p0, XString* p1, double p2);
 
-    [DllImport("", EntryPoint="??1?$CMap@GGPAVXImage@@U?$CElementTraits@G@ATL@@@ATL@@UAE@XZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void rg(XMapStringToPtr* p0);
 
-    [DllImport("", EntryPoint="?GetValueAt@?$CAtlMap@GGPAVXImage@@U?$CElementTraits@G@ATL@@@ATL@@QAEPAPAVXImage@@HH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe XMapStringToPtr* rh(XMapStringToPtr* p0, Int32 p1);
@@ -428,12 +428,12 @@ internal class Module1
     /// lock and unlock must be paired on the same handle from the same thread, and destroy must not
     /// run while the mutex is locked.
     /// </summary>
-    [DllImport("", EntryPoint="pthread_mutex_init", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 pthread_mutex_init(pthread_mutex_t_** p0, pthread_mutexattr_t_** p1);
 
-    [DllImport("", EntryPoint="?getGpsManager@@YAPAVGpsManager@@XZ", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe GpsManager* getGpsManager();
@@ -443,7 +443,7 @@ internal class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void* malloc(UInt32 p0);
 
-    [DllImport("", EntryPoint="?StartRequest@FileDownload@@QAEXPBD@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void rk(XImage* p0);
@@ -453,7 +453,7 @@ internal class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 wglDeleteContext(HGLRC__* p0);
 
-    [DllImport("", EntryPoint="?Write@XImage@@QAE?AW4Result@1@PAD1HPAVXProgress@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 rl(XImage* p0, SByte* p1, XImageFileFormat p2, Int32 p3);
@@ -462,7 +462,7 @@ internal class Module1
     /// Returns 0 when the path exists with the requested access mode and -1 otherwise; mode 0
     /// checks only that the path exists.
     /// </summary>
-    [DllImport("", EntryPoint="_access", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 access(SByte* p0, Int32 p1);
@@ -476,7 +476,7 @@ internal class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 _mkdir(SByte* p0);
 
-    [DllImport("", EntryPoint="?getTileStorage@XTopo@@QAEABVCString@ATL@@0@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe XString* rm(XTopo* p0, XString* p1);
@@ -486,12 +486,12 @@ internal class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe XString* qi(XString* p0, XString* p1, SByte* p2);
 
-    [DllImport("", EntryPoint="?GoToLatLon@XGLMapView@@QAEXAAVMapViewControls@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void rn(XGLMapView* p0);
 
-    [DllImport("", EntryPoint="?Move@XGLMapView@@QAEXH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void ro(XGLMapView* p0, Int32 p1);
@@ -515,92 +515,92 @@ internal class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 rp(XImage* p0);
 
-    [DllImport("", EntryPoint="?Clip@XImage@@QAEPAV1@HHH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe XImage* rq(XImage* p0, Int32 p1, Int32 p2, Int32 p3);
 
-    [DllImport("", EntryPoint="?getXPrintInfo@@YAPAUXPrintInfo@@XZ", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe XPrintInfo* getXPrintInfo();
 
-    [DllImport("", EntryPoint="?setWindingNumber@@YAXH@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern void rr(Int32 p0);
 
-    [DllImport("", EntryPoint="?setSelectedRouteId@XGLMapView@@QAEXH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void rs(XGLMapView* p0, Int32 p1);
 
-    [DllImport("", EntryPoint="?ByeBye@XTopo@@QAEXABVCString@ATL@@H@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void ql(XTopo* p0, XString* p1, Int32 p2);
 
-    [DllImport("", EntryPoint="?GetMVParam@XGLMapView@@QAEXPAUMVParams@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void rt(MVParams* p0);
 
-    [DllImport("", EntryPoint="?SetLoadPage@MapViewControls@@QAEHHH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 ru(MapViewControls* p0, Int32 p1, Int32 p2);
 
-    [DllImport("", EntryPoint="?getHMLCoord2@@YAPADNN@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe SByte* rv(double p0, double p1);
 
-    [DllImport("", EntryPoint="?VisibleRoute@XGLMapView@@QAEHABVCString@ATL@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 rw(XGLMapView* p0, XString* p1);
 
-    [DllImport("", EntryPoint="?Metric2LongitudePixels@@YANHH@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern double rx(Int32 p0, Int32 p1);
 
-    [DllImport("", EntryPoint="?Metric2LatitudePixels@@YANHH@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern double ry(Int32 p0, Int32 p1);
 
-    [DllImport("", EntryPoint="?getCellBarPix@@YAHNH@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern Int32 rz(double p0, Int32 p1);
 
-    [DllImport("", EntryPoint="?getPixelMetric@@YAHNH@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern Int32 sa(double p0, Int32 p1);
 
-    [DllImport("", EntryPoint="?Abs1973@@YAHH@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern Int32 qo(Int32 p0);
 
-    [DllImport("", EntryPoint="?SetXdem@XTrip@@QAEHABVCString@ATL@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 sb(XTrip* p0, XString* p1);
 
-    [DllImport("", EntryPoint="?xdem@XTrip@@QAEHXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 sc(XTrip* p0);
 
-    [DllImport("", EntryPoint="?enableXDEM@XTrip@@QAEXH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 sd(XTrip* p0, Int32 p1);
 
-    [DllImport("", EntryPoint="?AdjustPositions@XTrip@@QAEXABUDRect@@H@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void se(XTrip* p0, DRect p1, Int32 p2);
@@ -610,12 +610,12 @@ internal class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe XString* sf(XString* p0, SByte* p1);
 
-    [DllImport("", EntryPoint="?startAnimation@XGLMapView@@QAEXH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void sg(XGLMapView* p0, Int32 p1);
 
-    [DllImport("", EntryPoint="?GetNextRecord@MapViewControls@@QAEHHH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 sh(MapViewControls* p0, Int32 p1, Int32 p2);
@@ -625,7 +625,7 @@ internal class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern Int32 abs(Int32 p0);
 
-    [DllImport("", EntryPoint="?Touch@XTopo@@QAEXABVCString@ATL@@H@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 si(XTopo* p0, XString* p1, Int32 p2);
@@ -635,82 +635,82 @@ internal class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 rj(XString* p0, SByte* p1);
 
-    [DllImport("", EntryPoint="?Metric2UTM@@YAXAAN000@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 sj(MVParams* p0, double p1, double p2);
 
-    [DllImport("", EntryPoint="?SetCurPos@MapViewControls@@QAEHHH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 sk(MapViewControls* p0, Int32 p1, Int32 p2);
 
-    [DllImport("", EntryPoint="?getRecordCount@MapViewControls@@QAEHXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 sl(MapViewControls* p0);
 
-    [DllImport("", EntryPoint="?GetPrevRecord@MapViewControls@@QAEHHH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 sm(MapViewControls* p0, Int32 p1, Int32 p2);
 
-    [DllImport("", EntryPoint="?InsertMarker@XTrip@@QAEHPAVIItem@@H@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 sn(XTrip* p0, XItem* p1, Int32 p2);
 
-    [DllImport("", EntryPoint="?AddMarker@XTrip@@QAEXNNPBD@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void so(XTrip* p0, double p1, double p2, XString* p3);
 
-    [DllImport("", EntryPoint="?applyScale@XTrip@@QAEXABUDRect@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void sp(XTrip* p0);
 
-    [DllImport("", EntryPoint="?SetDefaultFocusPosition@XTrip@@QAEXNN@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void sq(XTrip* p0, double p1, double p2);
 
-    [DllImport("", EntryPoint="?DisplayMap@XTrip@@QAEHXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 sr(XTrip* p0);
 
-    [DllImport("", EntryPoint="?TopoMessageBox@@YAHPBD0I@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 TopoMessageBox(SByte* p0, SByte* p1, UInt32 p2);
 
-    [DllImport("", EntryPoint="?Align@XTrip@@QAEHNNPAVIItem@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 ss(XTrip* p0, double p1, double p2, XItem* p3);
 
-    [DllImport("", EntryPoint="?Align@XTrip@@QAEHABUDRect@@PAVIItem@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 st(XTrip* p0, DRect p1, XItem* p2);
 
-    [DllImport("", EntryPoint="?HideMarker@XTrip@@QAEXPAVIItem@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void su(XTrip* p0, XItem* p1);
 
-    [DllImport("", EntryPoint="?AlignRoute@XTrip@@QAEXPAVIItem@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void sv(XTrip* p0, XItem* p1);
 
-    [DllImport("", EntryPoint="?SetSpecRecord@MapViewControls@@QAEHHH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 sw(MapViewControls* p0, Int32 p1, Int32 p2);
 
-    [DllImport("", EntryPoint="?getLocation@IItem@@QAE?AVCString@ATL@@XZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe XString* sx(XItem* p0, XString* p1);
@@ -720,72 +720,72 @@ internal class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe XString* sf(XString* p0, XString* p1);
 
-    [DllImport("", EntryPoint="?getAnno1@IItem@@QAE?AVCString@ATL@@XZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe XString* sy(XItem* p0, XString* p1);
 
-    [DllImport("", EntryPoint="?Right@CString@ATL@@QBE?AV12@H@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe XString* sz(XString* p0, XString* p1, Int32 p2);
 
-    [DllImport("", EntryPoint="?MoveMarkerTo@XTrip@@QAEPAVIItem@@ABUCoord@StemMapView@topo@@NPAV23@HH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe XItem* ta(XTrip* p0, Coord p1, double p2, XItem* p3, Int32 p4, Int32 p5);
 
-    [DllImport("", EntryPoint="?getErrorRecovery@@YAHPAD@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 tb(SByte* p0);
 
-    [DllImport("", EntryPoint="?OGDCoord@@YAXPAUMVParams@@AAVCoord@StemMapView@topo@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Coord* td(MVParams* p0, Coord* p1, Int32 p2, Int32 p3);
 
-    [DllImport("", EntryPoint="?LatLon2Metric@@YAHAAVCoord@StemMapView@topo@@AAN1HU_GUID@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 te(MVParams* p0, Coord p1, double* p2, double* p3, Int32 p4);
 
-    [DllImport("", EntryPoint="?setMyCurr@XGLMapView@@QAEXABUCoord@StemMapView@topo@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void tf(XGLMapView* p0, Coord p1);
 
-    [DllImport("", EntryPoint="?getInchesBarPix@@YAHNH@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern Int32 tg(double p0, double p1, Int32 p2);
 
-    [DllImport("", EntryPoint="?ReadXMLString@XBuffer@@QAE_NPBD@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void th(XGLMapView* p0, SByte* p1);
 
-    [DllImport("", EntryPoint="?SelectAdView@MapViewControls@@QAEXPAUAlternateViewInfo@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void ti(MapViewControls* p0, AlternateViewInfo* p1);
 
-    [DllImport("", EntryPoint="?GetMapViewControls@XGLMapView@@QAEXAAVMapViewControls@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void tj(XGLMapView* p0, MapViewControls* p1);
 
-    [DllImport("", EntryPoint="?GetNumRecords@MapViewControls@@QAEHXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 tk(MapViewControls* p0);
 
-    [DllImport("", EntryPoint="??0MapViewControls@@QAE@ABV0@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe MapViewControls* tl(MapViewControls* p0);
 
-    [DllImport("", EntryPoint="?Paint@XGLMapView@@QBEXXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void tn(XGLMapView* p0);
@@ -835,7 +835,7 @@ internal class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 ChoosePixelFormat(HDC__* p0, tagPIXELFORMATDESCRIPTOR* p1);
 
-    [DllImport("", EntryPoint="pthread_mutex_unlock", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 pthread_mutex_unlock(pthread_mutex_t_** p0);
@@ -854,42 +854,42 @@ internal class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern void glFlush();
 
-    [DllImport("", EntryPoint="?MyLoadIdentity@MapViewControls@@QAEXPAUMVParams@@HH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void to(MapViewControls* p0, MVParams* p1, Int32 p2, Int32 p3);
 
-    [DllImport("", EntryPoint="?GetVisibleCriteria@XGLMapView@@QAEXABV1@HAAD@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void tp(XGLMapView* p0, Int32 p1, XGLMapView* p2);
 
-    [DllImport("", EntryPoint="?NextScale@XGLMapView@@QAEXH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void tq(XGLMapView* p0, Int32 p1);
 
-    [DllImport("", EntryPoint="?SetMap@MapViewControls@@QAEXHH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void tr(XGLMapView* p0, Int32 p1, Int32 p2);
 
-    [DllImport("", EntryPoint="?GetOppoCoord@@YAXPAUMVParams@@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void ts(MVParams* p0);
 
-    [DllImport("", EntryPoint="?GetReferenceMap@TileManager@@QAEXPBDPAD@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void tt(SByte* p0, SByte* p1);
 
-    [DllImport("", EntryPoint="?rawAddReferenceMap@XTopo@@QAEXABVCString@ATL@@0@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void ql(XTopo* p0, XString* p1, XString* p2);
 
-    [DllImport("", EntryPoint="?BuildTileFilename@TileManager@@QAE?AVCString@ATL@@ABV23@0@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe XString* tu(XTopo* p0, XString* p1, XString* p2, XString* p3);
@@ -899,7 +899,7 @@ internal class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe XString* ps(XString* p0, SByte* p1);
 
-    [DllImport("", EntryPoint="?setBuildTable@XGLMapView@@QAEXI@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void tv(XGLMapView* p0, Int32 p1);
@@ -922,42 +922,42 @@ internal class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 wglMakeCurrent(HDC__* p0, HGLRC__* p1);
 
-    [DllImport("", EntryPoint="?dev_printf@@YAXHPBDZZ", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 tw(Int32 p0, SByte* p1);
 
-    [DllImport("", EntryPoint="pthread_mutex_lock", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 pthread_mutex_lock(pthread_mutex_t_** p0);
 
-    [DllImport("", EntryPoint="??0TracerClient@@QAE@XZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe TracerClient* tx(TracerClient* p0);
 
-    [DllImport("", EntryPoint="??0XGLMapView@@QAE@XZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe XGLMapView* ty(XGLMapView* p0);
 
-    [DllImport("", EntryPoint="?getGMapPathFloatName@XTopo@@QBE?AVCString@ATL@@ABV23@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe XString* tz(XTopo* p0, XString* p1);
 
-    [DllImport("", EntryPoint="?getXTopo@@YAPAVXTopo@@XZ", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe XTopo* getXTopo();
 
-    [DllImport("", EntryPoint="?Close@XBuffer@@QAEXXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void ua(XBuffer* p0);
 
-    [DllImport("", EntryPoint="?SetMinGrowTo@XBuffer@@QAEPAV1@H@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe XBuffer* ub(XBuffer* p0, Int32 p1);
@@ -981,27 +981,27 @@ internal class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern double fabs(double p0);
 
-    [DllImport("", EntryPoint="?SouthChkLatLonFloat@@YAXAAN0@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void uc(MVParams* p0, Coord p1);
 
-    [DllImport("", EntryPoint="?GetOppoMap@@YAXPAUMVParams@@0@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void ud(MVParams* p0, MVParams* p1);
 
-    [DllImport("", EntryPoint="?GetCoreParam@XGLMapView@@QAEPAUMVParams@@XZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe MVParams* ue(XGLMapView* p0);
 
-    [DllImport("", EntryPoint="?NewMap@@YAHPAUMVParams@@HH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 uf(MVParams* p0, Int32 p1, Int32 p2);
 
-    [DllImport("", EntryPoint="?DoAction@IManagedEventDispatch@@QAEXHH@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void ug(XGLMapView* p0, Int32 p1, Int32 p2);
@@ -1015,7 +1015,7 @@ internal class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe HDC__* GetDC(HWND__* p0);
 
-    [DllImport("", EntryPoint="??4CMarkup@@QAE?AV0@ABV0@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void uh(CMarkup* p0, CMarkup* p1);
@@ -1947,6 +1947,236 @@ internal class Module1
         else
         {
             uj(ar, pElements, (uint)(nCount * 32));
+        }
+    }
+
+    /////////////////////////////////////////////////////////////////////
+    //
+    //   GLC's map-view routines that the declarations above lack
+    //
+
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void renderContentTiles(XGLMapView* p0, SByte* p1);
+
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void resetMapSelection(XGLMapView* p0, Int32 p1);
+
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void capturePrintImage(XGLMapView* p0);
+
+    /// <summary>
+    /// Stops between tiles once the int at p2 (kv) is set.
+    /// </summary>
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 captureTritonMap(XGLMapView* p0, SByte* p1, Int32* p2);
+
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 buildProfile(XTrip* p0, Int32 p1);
+
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe Int32 centerCurrentRoute(XGLMapView* p0, XTrip* p1, double p2);
+
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void showLayer(XGLMapView* p0, SByte* p1);
+
+    [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern unsafe void exportTritonLevels(XGLMapView* p0, SByte* p1);
+
+    [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public static extern Int32 downloadTritonFirmware();
+
+    /// <summary>
+    /// Set to 1 by GLC.cancelTritonMap; a map capture clears it when it starts and stops when it
+    /// finds it set.
+    /// </summary>
+    [FixedAddressValueType()]
+    internal static int kv;
+
+    /////////////////////////////////////////////////////////////////////
+    //
+    //   Start-up state of the module
+    //
+
+    [FixedAddressValueType()]
+    internal static uint __native_dllmain_reason = uint.MaxValue;
+    [FixedAddressValueType()]
+    internal static uint __native_vcclrit_reason = uint.MaxValue;
+    [FixedAddressValueType()]
+    internal static __enative_startup_state __native_startup_state;
+    /// <summary>
+    /// dr: the module's per-process part is set up; dt: its per-domain part; ds: nf has run; ec:
+    /// _cexit is owed.
+    /// </summary>
+    [FixedAddressValueType()]
+    internal static bool dr, dt, ds, ec;
+    /// <summary>
+    /// Number of application domains that loaded the module.
+    /// </summary>
+    [FixedAddressValueType()]
+    internal static int du;
+    /// <summary>
+    /// The module's exit table: capacity, start and end, encoded as __onexitbegin_app_domain is.
+    /// </summary>
+    [FixedAddressValueType()]
+    internal static UInt32 ei;
+    [FixedAddressValueType()]
+    internal unsafe static delegate*<void>* ej;
+    [FixedAddressValueType()]
+    internal unsafe static delegate*<void>* ek;
+
+    /// <summary>
+    /// The module was loaded through DllMain.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool lz()
+    {
+        return lt();
+    }
+
+    /// <summary>
+    /// The module was loaded through the CLR's initialisation of mixed code.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool ma()
+    {
+        return lw();
+    }
+
+    /// <summary>
+    /// Sets up the default application domain: native start-up is done, and _cexit is owed.
+    /// </summary>
+    internal static void md()
+    {
+        __native_startup_state = __enative_startup_state.__initialized;
+        dr = true;
+        ec = true;
+    }
+
+    /// <summary>
+    /// The load steps that mx guards: the default domain, then the unload events.
+    /// </summary>
+    internal unsafe static void mr(d.LanguageSupport* b)
+    {
+        mm(b);
+        mq(b);
+        dt = true;
+    }
+
+    /// <summary>
+    /// The last domain has gone: the process-wide exit callbacks run.
+    /// </summary>
+    internal static void mu()
+    {
+        unsafe
+        {
+            mt(null);
+        }
+    }
+
+    internal static void nf()
+    {
+        ds = true;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool ng()
+    {
+        return ds;
+    }
+
+    /// <summary>
+    /// Registered by nj: puts the progress states back when the domain exits.
+    /// </summary>
+    internal static void nk()
+    {
+        mk();
+        mi();
+        mh();
+        mj();
+    }
+
+    /// <summary>
+    /// Stores a new GC handle to value in b's first four bytes.
+    /// </summary>
+    internal unsafe static void ns(d.m* b, object value)
+    {
+        *(int*)b = ((IntPtr)GCHandle.Alloc(value)).ToInt32();
+    }
+
+    /// <summary>
+    /// Gives the element array room for count 32-byte elements at +4 and sets its count at +8.
+    /// </summary>
+    internal unsafe static void ph(bn* b, System.Int32 count, System.Int32 growBy)
+    {
+        *(int*)((uint)b + 4) = (int)Marshal.AllocHGlobal(count * 32);
+        *(int*)((uint)b + 8) = count;
+    }
+
+    /// <summary>
+    /// Runs the callbacks that _atexit_m_appdomain registered, last first.
+    /// </summary>
+    internal unsafe static void _app_exit_callback()
+    {
+        if (__onexitbegin_app_domain != null)
+        {
+            delegate*<void>* begin = (delegate*<void>*)_decode_pointer(__onexitbegin_app_domain);
+            delegate*<void>* end = (delegate*<void>*)_decode_pointer(__onexitend_app_domain);
+            while (--end >= begin)
+            {
+                (*end)();
+            }
+            __onexitend_app_domain = __onexitbegin_app_domain;
+        }
+    }
+
+    /// <summary>
+    /// Runs the module's own exit table, last first.
+    /// </summary>
+    internal unsafe static void _exit_callback()
+    {
+        if (ej != null)
+        {
+            delegate*<void>* begin = (delegate*<void>*)_decode_pointer(ej);
+            delegate*<void>* end = (delegate*<void>*)_decode_pointer(ek);
+            while (--end >= begin)
+            {
+                (*end)();
+            }
+            ek = ej;
+        }
+    }
+
+    /// <summary>
+    /// Adds a callback to the application domain's exit table, while it has room.
+    /// </summary>
+    internal unsafe static void _atexit_m_appdomain(delegate*<void> function)
+    {
+        if (__onexitbegin_app_domain != null || _initatexit_app_domain() != 0 && __onexitbegin_app_domain != null)
+        {
+            delegate*<void>* end = (delegate*<void>*)_decode_pointer(__onexitend_app_domain);
+            if (end - (delegate*<void>*)_decode_pointer(__onexitbegin_app_domain) < __exit_list_size_app_domain)
+            {
+                *end = function;
+                __onexitend_app_domain = (delegate*<void>*)_encode_pointer(end + 1);
+            }
         }
     }
 }

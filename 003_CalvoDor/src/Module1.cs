@@ -110,7 +110,7 @@ internal partial class Module1
     /// readable through Marshal.GetLastWin32Error; SuppressUnmanagedCodeSecurity skips the per-call
     /// stack walk for the unmanaged-code permission.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -127,7 +127,7 @@ internal partial class Module1
     /// milliseconds and blocks the calling thread, so a call on the UI thread freezes every open
     /// form for that long.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall
+    [DllImport("native", CallingConvention = CallingConvention.StdCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -139,7 +139,7 @@ internal partial class Module1
     /// ql passes this the failure message read back with qr, together with the caught exception or
     /// a null Exception; the next overload takes the message alone.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -147,7 +147,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static void tn(string a0, Exception a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -155,7 +155,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static void tn(string a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -167,7 +167,7 @@ internal partial class Module1
     /// qk hands this the exception that stopped loading and the one thrown by cleanup, or null as
     /// the second argument on the untyped catch path.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -178,7 +178,7 @@ internal partial class Module1
     /// <summary>
     /// qe passes qj here, wrapped in an EventHandler.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -190,7 +190,7 @@ internal partial class Module1
     /// C runtime clean-up that runs exit-time handlers without ending the process. qh calls it only
     /// while es is set and clears es right after, so a second qh skips it.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -201,7 +201,7 @@ internal partial class Module1
     /// <summary>
     /// C++ runtime terminate, which ends the process abnormally; nothing after the call runs.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -214,7 +214,7 @@ internal partial class Module1
     /// _initatexit_app_domain. The result must go back through _decode_pointer before it can be
     /// dereferenced.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -226,7 +226,7 @@ internal partial class Module1
     /// Inverse of _encode_pointer, needed before any code walks the lists held in ez and fa or in
     /// __onexitbegin_app_domain and __onexitend_app_domain.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -237,7 +237,7 @@ internal partial class Module1
     /// <summary>
     /// Encoded form of null, so an encoded slot can be compared with this rather than with zero.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -245,7 +245,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void* _encoded_null();
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -258,7 +258,7 @@ internal partial class Module1
     /// ThisCall import below follows the same rule. ts has three overloads, chosen by the second
     /// argument: none, sbyte* or XString*.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -266,7 +266,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XString* ts(XString* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -274,7 +274,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int tt(XString* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -285,7 +285,7 @@ internal partial class Module1
     /// <summary>
     /// rt uses this to turn its second string into an sbyte* before comparing it with tw.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -296,7 +296,7 @@ internal partial class Module1
     /// <summary>
     /// rs and rt compare this result with 0 and return opposite truth values for the same result.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -304,7 +304,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int tw(XString* a0, sbyte* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -312,7 +312,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe sbyte tx(XString* a0, int a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -320,7 +320,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static int ty();
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -328,7 +328,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XRuntimeClass* tz(XObject* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -340,7 +340,7 @@ internal partial class Module1
     /// sn uses the returned value as the element count when bit 0 of the archive's flag word at
     /// offset 24 is set.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -352,7 +352,7 @@ internal partial class Module1
     /// sn passes the element count stored at offset 8 of its object when that flag bit is clear.
     /// The count is cast from int to uint, so a negative count arrives as a large unsigned number.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -365,7 +365,7 @@ internal partial class Module1
     /// the parameters, a4 the directory and a5 the show command. The returned HINSTANCE is only a
     /// status: values above 32 mean success, and 32 or below are error codes.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall
+    [DllImport("native", CallingConvention = CallingConvention.StdCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -373,7 +373,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe HINSTANCE__* ShellExecuteA(HWND__* a0, sbyte* a1, sbyte* a2, sbyte* a3, sbyte* a4, int a5);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -381,7 +381,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void ud(XTrip* a0, XString* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -389,7 +389,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void ue(XTrip* a0, XString* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -397,7 +397,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void uf(XTrip* a0, XString* a1, int a2, XString* a3);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -405,7 +405,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int ug(XHttpRequest* a0, XBuffer* a1, XEventListener* a2, int a3);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -413,7 +413,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void uh(XHttpRequest* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -421,7 +421,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XHttpRequest* ui(XHttpRequest* a0, XString* a1, XHttpMethod a2, XBufferRef* a3);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -433,7 +433,7 @@ internal partial class Module1
     /// Cdecl imports such as this one take no implicit object, so a0 is an ordinary first argument
     /// here and not an instance pointer.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -441,7 +441,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XString* convertCoordinate(XString* a0, XString* a1, XString* a2);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -449,7 +449,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XString* uk(XItem* a0, XString* a1, XString* a2);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -457,7 +457,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int ul(XTrip* a0, XString* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -465,7 +465,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void um(XTopo* a0, XItem* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -473,7 +473,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XString* un(XString* a0, XString* a1, int a2);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -481,7 +481,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XString* uo(XItem* a0, XString* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -493,7 +493,7 @@ internal partial class Module1
     /// uq, ux through vg take only the GpsManager object and return int; uw also takes an XBuffer*.
     /// A call to the wrong name still compiles, because their types match.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -506,7 +506,7 @@ internal partial class Module1
     /// four-byte Win32 BOOL, which would pick up stray high bytes from a one-byte native bool. ut,
     /// uu and yd use the same rule.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -515,7 +515,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     public extern static unsafe bool ur(CMarkup* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -524,7 +524,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     public extern static unsafe bool ut(CMarkup* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -533,7 +533,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     public extern static unsafe bool uu(CMarkup* a0, sbyte* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -541,7 +541,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void uv(XBuffer* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -549,7 +549,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void uw(GpsManager* a0, XBuffer* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -557,7 +557,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int ux(GpsManager* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -565,7 +565,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int uy(GpsManager* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -573,7 +573,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int uz(GpsManager* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -581,7 +581,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int va(GpsManager* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -589,7 +589,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int vb(GpsManager* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -597,7 +597,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int vc(GpsManager* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -605,7 +605,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int vd(GpsManager* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -613,7 +613,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int ve(GpsManager* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -621,7 +621,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int vf(GpsManager* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -629,7 +629,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int vg(GpsManager* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -641,7 +641,7 @@ internal partial class Module1
     /// Cdecl accessor with no arguments; its result has the type that the GpsManager ThisCall
     /// imports above take as their object argument.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -653,7 +653,7 @@ internal partial class Module1
     /// vj is overloaded on its second parameter: sbyte* here and a single sbyte further down. A
     /// byte pointer selects this form and a value cast to sbyte selects the other.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -661,7 +661,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int vj(XString* a0, sbyte* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -673,7 +673,7 @@ internal partial class Module1
     /// CRT exit: runs exit-time handlers, then ends the process with the given code; nothing after
     /// the call runs.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -681,7 +681,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static void exit(int a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -689,7 +689,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int vl(XTopo* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -697,7 +697,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void vm(XTrip* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -710,7 +710,7 @@ internal partial class Module1
     /// declared types. In unsafe C#, the address of a local can be passed directly, while the
     /// address of a field of a managed object needs a fixed statement.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -722,7 +722,7 @@ internal partial class Module1
     /// Same parameter layout as formatLatitude below: two strings, one double, then three double*
     /// and one sbyte*, all with the same caller-owned storage rule as formatUtm.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -730,7 +730,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XString* formatLongitude(XString* a0, XString* a1, double a2, double* a3, double* a4, double* a5, sbyte* a6);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -738,7 +738,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XString* formatLatitude(XString* a0, XString* a1, double a2, double* a3, double* a4, double* a5, sbyte* a6);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -746,7 +746,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XString* vo(XTopo* a0, XString* a1, XString* a2, XString* a3);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -754,7 +754,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int vp(XTrip* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -762,7 +762,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int vq(XTrip* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -770,7 +770,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int vr(XTrip* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -778,7 +778,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int vs(XTrip* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -786,7 +786,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int vt(XTrip* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -794,7 +794,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XString* vu(XItem* a0, XString* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -802,7 +802,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XString* vv(XTopo* a0, XString* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -814,7 +814,7 @@ internal partial class Module1
     /// vw, vx, wa and xa each take an XTEServer* and one int and return int, so only the name tells
     /// them apart at a call site.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -822,7 +822,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int vw(XTEServer* a0, int a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -830,7 +830,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int vx(XTEServer* a0, int a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -838,7 +838,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe sbyte* vy(double a0, double a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -846,7 +846,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int vz(XTEServer* a0, XString* a1, XString* a2, XString* a3, XString* a4, XString* a5, double a6, double a7);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -854,7 +854,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int wa(XTEServer* a0, int a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -862,7 +862,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XString* wb(XURL* a0, XString* a1, XString* a2);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -870,7 +870,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XString* wc(XString* a0, XString* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -878,7 +878,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int wd(XURL* a0, XString* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -886,7 +886,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void we(XURL* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -894,7 +894,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XURL* wf(XURL* a0, XString* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -902,7 +902,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int wg(XTEServer* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -910,7 +910,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int wh(XTEServer* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -918,7 +918,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void wi(XTopo* a0, XString* a1, double a2);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -926,7 +926,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void wj(XTopo* a0, sbyte* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -934,7 +934,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void wk(sbyte* a0, sbyte* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -942,7 +942,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void wl(XTrip* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -950,7 +950,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void wm(XTrip* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -958,7 +958,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void wn(XTrip* a0, sbyte* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -966,7 +966,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void wo(XTrip* a0, XItem* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -974,7 +974,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int wp(XItem* a0, int a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -982,7 +982,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void wq(XTrip* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -990,7 +990,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void wr(XTrip* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1002,7 +1002,7 @@ internal partial class Module1
     /// readTRP, readKML and readTPO share the shape (sbyte*, XTrip*), and exportTRP below matches
     /// it; readGPX instead takes the XTrip* first, then an XString* and four ints.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1010,7 +1010,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int readTRP(sbyte* a0, XTrip* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1018,7 +1018,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int readKML(sbyte* a0, XTrip* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1026,7 +1026,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int readGPX(XTrip* a0, XString* a1, int a2, int a3, int a4, int a5);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1038,7 +1038,7 @@ internal partial class Module1
     /// wt and wu have identical signatures, so the types do not stop a caller from using one in
     /// place of the other.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1046,7 +1046,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void wt(XTrip* a0, sbyte* a1, double a2, double a3, int a4, int a5);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1054,7 +1054,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void wu(XTrip* a0, sbyte* a1, double a2, double a3, int a4, int a5);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1062,7 +1062,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int TopoMessageBox(sbyte* a0, sbyte* a1, uint a2);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1070,7 +1070,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int wv(XTrip* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1078,7 +1078,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XString* ww(XString* a0, XString* a1, int a2);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1086,7 +1086,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void wx(XString* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1097,7 +1097,7 @@ internal partial class Module1
     /// <summary>
     /// wy, wz, xb and xc take only the server object and return nothing.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1105,7 +1105,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void wy(XTEServer* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1113,7 +1113,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void wz(XTEServer* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1121,7 +1121,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int xa(XTEServer* a0, int a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1129,7 +1129,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XPrintInfo* getXPrintInfo();
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1137,7 +1137,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void xb(XTEServer* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1145,7 +1145,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void xc(XTEServer* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1153,7 +1153,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void xd(XTopo* a0, XItem* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1161,7 +1161,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void xe(XTopo* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1169,7 +1169,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void xf(XTopo* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1177,7 +1177,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void xg(XTrip* a0, XItem* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1188,7 +1188,7 @@ internal partial class Module1
     /// <summary>
     /// Second vj overload, taking one sbyte as a character rather than a pointer to one.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1196,7 +1196,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int vj(XString* a0, sbyte a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1209,7 +1209,7 @@ internal partial class Module1
     /// C# picks by the third argument: wi(t, s, 5) binds to the int form, wi(t, s, 5.0) to the
     /// double form, and a float converts to double.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1217,7 +1217,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void wi(XTopo* a0, XString* a1, XString* a2);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1225,7 +1225,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void xj(XTrip* a0, XString* a1, int a2);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1233,7 +1233,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void xk(XTrip* a0, int a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1241,7 +1241,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XItem* xl(XTrip* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1249,7 +1249,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XString* xm(XItem* a0, XString* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1257,7 +1257,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XItem* xn(XTrip* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1270,7 +1270,7 @@ internal partial class Module1
     /// that block rather than a copy, so the block must stay allocated while the value is in use;
     /// a3 receives its length.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall
+    [DllImport("native", CallingConvention = CallingConvention.StdCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1283,7 +1283,7 @@ internal partial class Module1
     /// GetFileVersionInfoSizeA, and the buffer (for example from malloc) must be at least that
     /// large.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall
+    [DllImport("native", CallingConvention = CallingConvention.StdCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1295,7 +1295,7 @@ internal partial class Module1
     /// CRT malloc returns null when the request cannot be met. Its memory goes back through free,
     /// not through delete or Marshal.FreeHGlobal.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1307,7 +1307,7 @@ internal partial class Module1
     /// Returns 0 when the file has no version resource or cannot be read, in which case
     /// GetFileVersionInfoA has nothing to read; a1 receives a value the API ignores.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall
+    [DllImport("native", CallingConvention = CallingConvention.StdCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1315,7 +1315,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe uint GetFileVersionInfoSizeA(sbyte* a0, uint* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1323,7 +1323,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int xp(Update* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1331,7 +1331,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void xq(Update* a0, XString* a1, XString* a2);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1339,7 +1339,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void xr(Update* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1347,7 +1347,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe Update* xs(Update* a0, XString* a1, XString* a2);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1355,7 +1355,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XString* xt(XString* a0, sbyte* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1363,7 +1363,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XString* xu(XString* a0, XString* a1, int a2);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1376,7 +1376,7 @@ internal partial class Module1
     /// result equal to a2 means the path was cut short. A null a0 names the executable of the
     /// current process.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall
+    [DllImport("native", CallingConvention = CallingConvention.StdCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1384,7 +1384,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe uint GetModuleFileNameA(HINSTANCE__* a0, sbyte* a1, uint a2);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1392,7 +1392,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void xw(TracerClient* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1400,7 +1400,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe TracerClient* xx(TracerClient* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1408,7 +1408,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void* xy(void* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1416,7 +1416,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int xz(XTopo* a0, XString* a1, int a2);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1424,7 +1424,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void wi(XTopo* a0, XString* a1, int a2);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1432,7 +1432,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XTopo* ya(XTopo* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1443,7 +1443,7 @@ internal partial class Module1
     /// <summary>
     /// C library floor on a double; Math.Floor gives the same result in managed code.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1454,7 +1454,7 @@ internal partial class Module1
     /// <summary>
     /// C library fabs; Math.Abs on a double gives the same result.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1462,7 +1462,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static double fabs(double a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1470,7 +1470,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XString* yb(CMarkup* a0, XString* a1, int a2);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1478,7 +1478,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void yc(CMarkup* a0, CMarkup* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1487,7 +1487,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     public extern static unsafe bool yd(CMarkup* a0, sbyte* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1499,7 +1499,7 @@ internal partial class Module1
     /// yf overloads: int second argument here and sbyte* further down. A literal 0 always selects
     /// this one, because C# never converts an integer literal to a pointer.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1511,7 +1511,7 @@ internal partial class Module1
     /// A bare null second argument would be ambiguous between this sbyte* overload and the XString*
     /// one below, so such a call needs a cast; yk and zi have the same pair.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1519,7 +1519,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XString* ts(XString* a0, sbyte* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1527,7 +1527,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void yg(void* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1535,7 +1535,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe uint yh(XArchive* a0, void* a1, uint a2);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1546,7 +1546,7 @@ internal partial class Module1
     /// <summary>
     /// CRT free; pairs only with malloc.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1554,7 +1554,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void free(void* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1562,7 +1562,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void* @new(uint a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1573,7 +1573,7 @@ internal partial class Module1
     /// <summary>
     /// rk calls this with the current count as the index, so the new element goes at the end.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1581,7 +1581,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void yj(XStringArray* a0, int a1, sbyte* a2);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1589,7 +1589,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XString* yk(XString* a0, XString* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1597,7 +1597,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XString* yk(XString* a0, sbyte* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1605,7 +1605,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void yl(XString* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1616,7 +1616,7 @@ internal partial class Module1
     /// <summary>
     /// rj calls this with 0 and -1.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1624,7 +1624,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void ym(XStringArray* a0, int a1, int a2);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1632,7 +1632,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int yn(XPtrArray* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1643,7 +1643,7 @@ internal partial class Module1
     /// <summary>
     /// td adds a handler pointer through this, treating the server object itself as the array.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1651,7 +1651,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int yp(XPtrArray* a0, void* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1663,7 +1663,7 @@ internal partial class Module1
     /// Single-argument rv, which tb calls on each of the three XTime values in an XFileStatus; the
     /// two-argument rv defined below is a separate overload that copies one XTime into another.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1679,7 +1679,7 @@ internal partial class Module1
     /// Winsock inet_ntoa returns dotted text in a per-thread buffer that the next call overwrites,
     /// so the text must be copied before the next call.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall
+    [DllImport("native", CallingConvention = CallingConvention.StdCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1692,7 +1692,7 @@ internal partial class Module1
     /// and its length, a2 must hold the size of a1 on entry, and failure returns INVALID_SOCKET,
     /// with all bits set.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall
+    [DllImport("native", CallingConvention = CallingConvention.StdCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1704,7 +1704,7 @@ internal partial class Module1
     /// a1 is the backlog of pending connections. Returns 0 on success and SOCKET_ERROR (-1) on
     /// failure, with the cause available from WSAGetLastError.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall
+    [DllImport("native", CallingConvention = CallingConvention.StdCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1716,7 +1716,7 @@ internal partial class Module1
     /// sx and http_server_shutdown both pass sd here. Closing a socket makes an accept blocked on
     /// it in another thread return with an error.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall
+    [DllImport("native", CallingConvention = CallingConvention.StdCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1728,7 +1728,7 @@ internal partial class Module1
     /// a1 points to a socket address of length a2, which is 16 bytes for an IPv4 sockaddr_in;
     /// returns 0 on success.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall
+    [DllImport("native", CallingConvention = CallingConvention.StdCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1739,7 +1739,7 @@ internal partial class Module1
     /// <summary>
     /// a1 is the level and a2 the option; a3 and a4 give the option bytes and their count.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall
+    [DllImport("native", CallingConvention = CallingConvention.StdCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1751,7 +1751,7 @@ internal partial class Module1
     /// Converts a 32-bit value from host order to network (big-endian) byte order; on little-endian
     /// x86 the four bytes are reversed.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall
+    [DllImport("native", CallingConvention = CallingConvention.StdCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1763,7 +1763,7 @@ internal partial class Module1
     /// Parses leading decimal digits, so atoi of "8080abc" gives 8080. It returns 0 when there are
     /// no digits, so a 0 result cannot be told apart from a failed parse.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1775,7 +1775,7 @@ internal partial class Module1
     /// 16-bit host-to-network swap: on x86, htons(80) yields 0x5000, which is 20480 when read back
     /// as a host number.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall
+    [DllImport("native", CallingConvention = CallingConvention.StdCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1787,7 +1787,7 @@ internal partial class Module1
     /// Returns a socket handle as uint, or INVALID_SOCKET (all bits set) on failure. WSAStartup
     /// must have succeeded first.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall
+    [DllImport("native", CallingConvention = CallingConvention.StdCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1799,7 +1799,7 @@ internal partial class Module1
     /// Returns a hostent in per-thread storage owned by Winsock, or null on failure; the next call
     /// on the same thread reuses that storage.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall
+    [DllImport("native", CallingConvention = CallingConvention.StdCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1810,7 +1810,7 @@ internal partial class Module1
     /// <summary>
     /// Writes the local host name into a0, at most a1 bytes, and returns 0 on success.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall
+    [DllImport("native", CallingConvention = CallingConvention.StdCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1822,7 +1822,7 @@ internal partial class Module1
     /// Error code of the last failed Winsock call on this thread; read it straight after the
     /// failing call, before any other Winsock call.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall
+    [DllImport("native", CallingConvention = CallingConvention.StdCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1834,7 +1834,7 @@ internal partial class Module1
     /// May send fewer than a2 bytes. It returns the number actually sent, or SOCKET_ERROR (-1), so
     /// a full send needs a loop over the remainder.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall
+    [DllImport("native", CallingConvention = CallingConvention.StdCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1847,7 +1847,7 @@ internal partial class Module1
     /// passes the string and later calls pass null to continue. Interleaving two tokenizations on
     /// one thread mixes their positions.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1855,7 +1855,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe sbyte* strtok(sbyte* a0, sbyte* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1863,7 +1863,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void ys(XTopo* a0, sbyte* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1876,7 +1876,7 @@ internal partial class Module1
     /// SOCKET_ERROR (-1). The data is not null-terminated, so a0 needs one spare byte if it is to
     /// be used as a string.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall
+    [DllImport("native", CallingConvention = CallingConvention.StdCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1888,7 +1888,7 @@ internal partial class Module1
     /// yt and zb below share the signature (XBuffer*, int, int) returning int, as yw and yx share
     /// (XTrip*, XString*).
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1896,7 +1896,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int yt(XBuffer* a0, int a1, int a2);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1904,7 +1904,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int yu(XBuffer* a0, sbyte* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall
+    [DllImport("native", CallingConvention = CallingConvention.StdCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1912,7 +1912,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int yv(sbyte* a0, XFileStatus* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1920,7 +1920,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XString* yw(XTrip* a0, XString* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1928,7 +1928,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XString* yx(XTrip* a0, XString* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1936,7 +1936,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int yz(XTrip* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1944,7 +1944,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int za(XTrip* a0, XString* a1, XBuffer* a2);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1956,7 +1956,7 @@ internal partial class Module1
     /// zc is overloaded by arity: three arguments returning int here, and four, including an
     /// XOSRecord**, returning XBuffer* further down.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1964,7 +1964,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int zc(XObjectStore* a0, XString* a1, XBuffer* a2);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1972,7 +1972,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XBuffer* yf(XBuffer* a0, sbyte* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1980,7 +1980,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int jasper(XBuffer* a0, XBuffer* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1988,7 +1988,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XBuffer* zc(XObjectStore* a0, XString* a1, XEventListener* a2, XOSRecord** a3);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -1996,7 +1996,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int zd(XString* a0, sbyte* a1, sbyte* a2);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -2004,7 +2004,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XString* ze(XURL* a0, XString* a1, int a2);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -2012,7 +2012,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int zf(XURL* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -2020,7 +2020,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int zg(XTrip* a0, XURL* a1, XBuffer* a2);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -2028,7 +2028,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XString* zh(XURL* a0, XString* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -2036,7 +2036,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XString* zi(XString* a0, XString* a1, XString* a2);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -2044,7 +2044,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XString* zj(XURL* a0, XString* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -2052,7 +2052,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XString* zk(XURL* a0, XString* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -2060,7 +2060,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XString* zl(XURL* a0, XString* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -2071,7 +2071,7 @@ internal partial class Module1
     /// <summary>
     /// strstr at the end of this class forwards both of its pointers to this.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -2079,7 +2079,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe sbyte* zx(sbyte* a0, sbyte* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -2087,7 +2087,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XString* zn(XTopo* a0, XString* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -2095,7 +2095,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void zo(XObjectStore* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -2103,7 +2103,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void zp(XObjectStore* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -2111,7 +2111,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XObjectStore* zq(XObjectStore* a0, XString* a1, int a2, int a3, int a4);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -2119,7 +2119,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XString* zr(XTopo* a0, XString* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -2127,7 +2127,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe XString* zi(XString* a0, XString* a1, sbyte* a2);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.Cdecl
+    [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -2140,7 +2140,7 @@ internal partial class Module1
     /// major number in the low byte and the minor in the high byte, so 0x0202 asks for 2.2; returns
     /// 0 on success.
     /// </summary>
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall
+    [DllImport("native", CallingConvention = CallingConvention.StdCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -2148,7 +2148,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe int WSAStartup(ushort a0, WSAData* a1);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]
@@ -2156,7 +2156,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public extern static unsafe void zt(XPtrArray* a0);
 
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
         , PreserveSig = true, SetLastError = true, BestFitMapping = true
         , ThrowOnUnmappableChar = false)]

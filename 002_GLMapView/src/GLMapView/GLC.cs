@@ -56,6 +56,23 @@ namespace GLMapView
 		protected double selectionInitialLat;
 		protected double selectionInitialLon;
 
+		public GLC()
+		{
+			// The native view lives in memory allocated here; mvParams points into it.
+			xgl = Module1.ty((XGLMapView*)Marshal.AllocHGlobal(sizeof(XGLMapView)));
+			mvParams = Module1.ue(xgl);
+			mvc = Module1.tl((MapViewControls*)Marshal.AllocHGlobal(sizeof(MapViewControls)));
+			Module1.tj(xgl, mvc);
+			tc = Module1.tx((TracerClient*)Marshal.AllocHGlobal(sizeof(TracerClient)));
+			popupTimer = new System.Windows.Forms.Timer();
+			popupTimer.Interval = 500;
+			popupTimer.Tick += popupTimerEvent;
+			flashTimer = new System.Windows.Forms.Timer();
+			flashTimer.Interval = 500;
+			flashTimer.Tick += flashTimerEvent;
+			InitializeComponent();
+		}
+
 		public override void TimerEvent()
 		{
 		}
@@ -164,6 +181,132 @@ namespace GLMapView
 		public override void cancelTritonMap()
 		{
 			Module1.kv = 1;
+		}
+
+		public override void Render()
+		{
+			// Nothing is drawn while tile refreshes are deferred.
+			if (xgl != null && deferNewTileRefresh < 1)
+			{
+				if (reloadTiles != 0)
+				{
+					Module1.rn(xgl);
+					reloadTiles = 0;
+				}
+				Module1.tn(xgl);
+			}
+		}
+
+		public override void renderContentTiles(string str)
+		{
+			if (xgl != null)
+			{
+				sbyte* num = (sbyte*)(void*)Marshal.StringToHGlobalAnsi(str);
+				Module1.renderContentTiles(xgl, num);
+				Marshal.FreeHGlobal(new IntPtr((void*)num));
+				reloadTiles = 1;
+				Invalidate();
+			}
+		}
+
+		public override void topoSetCurrentMapSettings()
+		{
+			if (xgl != null)
+			{
+				Module1.rt(mvParams);
+				reloadTiles = 1;
+				Invalidate();
+			}
+		}
+
+		public override void setPopupItem(void* xitem)
+		{
+			// popupTimerEvent hands the item to the controls when the timer fires.
+			popupItem = (XItem*)xitem;
+			popupTimer.Stop();
+			popupTimer.Start();
+		}
+
+		public override void resetMapSelection(int enabled)
+		{
+			if (xgl != null)
+			{
+				Module1.resetMapSelection(xgl, enabled);
+				Invalidate();
+			}
+		}
+
+		public override void capturePrintImage()
+		{
+			if (xgl != null)
+			{
+				Module1.capturePrintImage(xgl);
+			}
+		}
+
+		public override int captureTritonMap(string mapName)
+		{
+			if (xgl == null)
+			{
+				return -1;
+			}
+			// cancelTritonMap sets kv, which the capture reads between tiles.
+			Module1.kv = 0;
+			sbyte* num = (sbyte*)(void*)Marshal.StringToHGlobalAnsi(mapName);
+			int result;
+			fixed (int* cancel = &Module1.kv)
+			{
+				result = Module1.captureTritonMap(xgl, num, cancel);
+			}
+			Marshal.FreeHGlobal(new IntPtr((void*)num));
+			return result;
+		}
+
+		public override int buildProfile(int rebuild)
+		{
+			XTopo* xTopo = Module1.getXTopo();
+			if (xTopo == null)
+			{
+				return -1;
+			}
+			return Module1.buildProfile((XTrip*)((byte*)xTopo + 8), rebuild);
+		}
+
+		public override void centerCurrentRoute(double x)
+		{
+			XTopo* xTopo = Module1.getXTopo();
+			if (xTopo != null && xgl != null && Module1.centerCurrentRoute(xgl, (XTrip*)((byte*)xTopo + 8), x) >= 0)
+			{
+				reloadTiles = 1;
+				Invalidate();
+			}
+		}
+
+		public override void showLayer(string layer)
+		{
+			if (xgl != null)
+			{
+				sbyte* num = (sbyte*)(void*)Marshal.StringToHGlobalAnsi(layer);
+				Module1.showLayer(xgl, num);
+				Marshal.FreeHGlobal(new IntPtr((void*)num));
+				reloadTiles = 1;
+				Invalidate();
+			}
+		}
+
+		public override void exportTritonLevels(string level)
+		{
+			if (xgl != null)
+			{
+				sbyte* num = (sbyte*)(void*)Marshal.StringToHGlobalAnsi(level);
+				Module1.exportTritonLevels(xgl, num);
+				Marshal.FreeHGlobal(new IntPtr((void*)num));
+			}
+		}
+
+		public override void downloadTritonFirmware()
+		{
+			Module1.downloadTritonFirmware();
 		}
 
 		private void InitializeComponent()

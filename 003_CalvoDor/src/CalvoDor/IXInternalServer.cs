@@ -16,11 +16,11 @@ namespace CalvoDor
         public unsafe static void release()
         {
 
-            if (CalvoDor.Module1.gXIS != null)
+            if (Module1.gXIS != null)
             {
                 // Held so delete can free it after sv; clearing gXIS lets a second release skip
                 // this block.
-                XInternalServer* tmp = CalvoDor.Module1.gXIS;
+                XInternalServer* tmp = Module1.gXIS;
                 Module1.sv(Module1.gXIS);
                 Module1.delete(tmp);
                 Module1.gXIS = null;

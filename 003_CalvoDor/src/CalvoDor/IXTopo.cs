@@ -118,7 +118,7 @@ namespace CalvoDor
 
             if ((t = Module1.getXTopo()) != null)
             {
-                Module1.xd(t, 0);
+                Module1.xd(t, null);
             }
             return (0);
         }

@@ -1,0 +1,281 @@
+/*
+ * The rest of Module1: the internal HTTP server that IXInternalServer starts and stops (gXIS, sd,
+ * sw, sz, sv), and the module's start-up state that the helpers in Module1.cs read. The server
+ * listens on loopback at the port that CALVODOR_SERVER_PORT gives (8088 by default), accepts on a
+ * thread of its own, answers each request through the handlers that td registered, else with 404
+ * Not Found.
+ */
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+using System.Threading;
+
+internal partial class Module1
+{
+    /// <summary>
+    /// The running server, or null.
+    /// </summary>
+    internal static unsafe XInternalServer* gXIS;
+
+    /// <summary>
+    /// The listening socket; INVALID_SOCKET (all bits set) while none is open, so closing it again
+    /// does nothing.
+    /// </summary>
+    internal static uint sd = uint.MaxValue;
+
+    /// <summary>
+    /// The thread that accepts and answers connections.
+    /// </summary>
+    internal static Thread serverThread;
+
+    /// <summary>
+    /// Starts the server: the object in gXIS, and a thread that opens sd and accepts on it.
+    /// </summary>
+    internal static unsafe void sw()
+    {
+        if (gXIS != null)
+            return;
+        gXIS = (XInternalServer*)@new((uint)sizeof(XInternalServer));
+        string setting = Environment.GetEnvironmentVariable("CALVODOR_SERVER_PORT");
+        ushort port = (ushort)(string.IsNullOrEmpty(setting) ? 8088 : int.Parse(setting));
+        XInternalServer* server = gXIS;
+        serverThread = new Thread(() => serve(server, port));
+        serverThread.IsBackground = true;
+        serverThread.Start();
+    }
+
+    /// <summary>
+    /// Returns once the server listens, or has failed to.
+    /// </summary>
+    internal static unsafe void sz()
+    {
+        while (gXIS != null && *(int*)((byte*)gXIS + 16) == 0)
+            Sleep(10);
+    }
+
+    /// <summary>
+    /// Stops the server: sets its stop word, closes sd, which ends the thread's accept, and waits
+    /// for the thread.
+    /// </summary>
+    internal static unsafe void sv(XInternalServer* server)
+    {
+        *(int*)((byte*)server + 20) = 1;
+        uint socket = sd;
+        sd = uint.MaxValue;
+        closesocket(socket);
+        if (serverThread != null && serverThread != Thread.CurrentThread)
+            serverThread.Join();
+        serverThread = null;
+    }
+
+    private static unsafe void serve(XInternalServer* server, ushort port)
+    {
+        WSAData wsaData;
+        sockaddr address;
+        WSAStartup(0x202, &wsaData);
+        uint listener = socket(2, 1, 6);    // AF_INET, SOCK_STREAM, IPPROTO_TCP
+        *(ushort*)&address = 2;
+        *(ushort*)((byte*)&address + 2) = htons(port);
+        *(uint*)((byte*)&address + 4) = htonl(0x7F000001);     // 127.0.0.1
+        if (listener == uint.MaxValue || bind(listener, &address, 16) != 0 || listen(listener, 8) != 0)
+        {
+            closesocket(listener);
+            *(int*)((byte*)server + 16) = -1;
+            return;
+        }
+        sd = listener;
+        *(int*)((byte*)server + 16) = 1;
+        sbyte* buffer = (sbyte*)Marshal.AllocHGlobal(4096);
+        while (*(int*)((byte*)server + 20) == 0)
+        {
+            uint client = accept(listener, null, null);
+            if (client == uint.MaxValue)
+                break;
+            int length = recv(client, buffer, 4095, 0);
+            if (length > 0)
+            {
+                buffer[length] = 0;
+                answer(server, client, buffer);
+            }
+            closesocket(client);
+        }
+        Marshal.FreeHGlobal((IntPtr)buffer);
+    }
+
+    /// <summary>
+    /// Hands the request to the first handler whose path starts the request's path and that
+    /// answers it; else sends 404 Not Found.
+    /// </summary>
+    private static unsafe void answer(XInternalServer* server, uint client, sbyte* request)
+    {
+        string[] line = new string(request).Split(new char[] { ' ', '\r', '\n' }, 3);
+        string path = line.Length > 1 ? line[1] : "";
+        for (int i = 0; i < yn((XPtrArray*)server); i++)
+        {
+            XRequestHandler* handler = (XRequestHandler*)yo((XPtrArray*)server, i);
+            if (path.StartsWith(new string(handler->path), StringComparison.Ordinal) && handler->answer(handler, client, request) != 0)
+                return;
+        }
+        string notFound = "HTTP/1.0 404 Not Found\r\nContent-Type: text/plain\r\nContent-Length: 10\r\nConnection: close\r\n\r\nNot Found\n";
+        IntPtr response = Marshal.StringToHGlobalAnsi(notFound);
+        send(client, (sbyte*)response, notFound.Length, 0);
+        Marshal.FreeHGlobal(response);
+    }
+
+    /////////////////////////////////////////////////////////////////////
+    //
+    //   Start-up state of the module
+    //
+
+    [FixedAddressValueType()]
+    internal static uint __native_dllmain_reason = uint.MaxValue;
+    [FixedAddressValueType()]
+    internal static uint __native_vcclrit_reason = uint.MaxValue;
+    [FixedAddressValueType()]
+    internal static __enative_startup_state __native_startup_state;
+    /// <summary>
+    /// eh: the per-process part is set up; ej: the per-domain part; es: _cexit is owed; ei: qt has
+    /// run.
+    /// </summary>
+    [FixedAddressValueType()]
+    internal static bool eh, ej, es, ei;
+    /// <summary>
+    /// Number of application domains that loaded the module.
+    /// </summary>
+    [FixedAddressValueType()]
+    internal static int ek;
+    /// <summary>
+    /// The module's exit table: capacity, start and end, encoded as __onexitbegin_app_domain is.
+    /// </summary>
+    [FixedAddressValueType()]
+    internal static uint ey;
+    [FixedAddressValueType()]
+    internal static unsafe delegate*<void>* ez;
+    [FixedAddressValueType()]
+    internal static unsafe delegate*<void>* fa;
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool pn()
+    {
+        return ph();
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool po()
+    {
+        return pk();
+    }
+
+    /// <summary>
+    /// Sets up the default application domain: native start-up is done, and _cexit is owed.
+    /// </summary>
+    internal static void pr()
+    {
+        __native_startup_state = __enative_startup_state.__initialized;
+        eh = true;
+        es = true;
+    }
+
+    /// <summary>
+    /// The load steps that ql guards: the default domain, then the unload events.
+    /// </summary>
+    internal static unsafe void qf(b.LanguageSupport* support)
+    {
+        qa(support);
+        qe(support);
+        ej = true;
+    }
+
+    /// <summary>
+    /// The last domain has gone: the process-wide exit callbacks run.
+    /// </summary>
+    internal static unsafe void qi()
+    {
+        qh(null);
+    }
+
+    internal static void qt()
+    {
+        ei = true;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool qu()
+    {
+        return ei;
+    }
+
+    /// <summary>
+    /// Registered by qx: puts the progress states back when the domain exits.
+    /// </summary>
+    internal static void qy()
+    {
+        py();
+        pv();
+        pw();
+        px();
+    }
+
+    /// <summary>
+    /// Stores a new GC handle to value in the slot's first four bytes.
+    /// </summary>
+    internal static unsafe void rg(b.j* nativeThis, object value)
+    {
+        *(int*)nativeThis = ((IntPtr)GCHandle.Alloc(value)).ToInt32();
+    }
+
+    /// <summary>
+    /// Gives the element array room for count 32-byte elements at +4 and sets its count at +8.
+    /// </summary>
+    internal static unsafe void sp(ba* _this_arg, int count, int growBy)
+    {
+        *(int*)((byte*)_this_arg + 4) = (int)Marshal.AllocHGlobal(count * 32);
+        *(int*)((byte*)_this_arg + 8) = count;
+    }
+
+    /// <summary>
+    /// Runs the callbacks that _atexit_m_appdomain registered, last first.
+    /// </summary>
+    internal static unsafe void _app_exit_callback()
+    {
+        if (__onexitbegin_app_domain != null)
+        {
+            delegate*<void>* begin = (delegate*<void>*)_decode_pointer(__onexitbegin_app_domain);
+            delegate*<void>* end = (delegate*<void>*)_decode_pointer(__onexitend_app_domain);
+            while (--end >= begin)
+                (*end)();
+            __onexitend_app_domain = __onexitbegin_app_domain;
+        }
+    }
+
+    /// <summary>
+    /// Runs the module's own exit table, last first.
+    /// </summary>
+    internal static unsafe void _exit_callback()
+    {
+        if (ez != null)
+        {
+            delegate*<void>* begin = (delegate*<void>*)_decode_pointer(ez);
+            delegate*<void>* end = (delegate*<void>*)_decode_pointer(fa);
+            while (--end >= begin)
+                (*end)();
+            fa = ez;
+        }
+    }
+
+    /// <summary>
+    /// Adds a callback to the application domain's exit table, while it has room.
+    /// </summary>
+    internal static unsafe void _atexit_m_appdomain(delegate*<void> function)
+    {
+        if (__onexitbegin_app_domain != null || _initatexit_app_domain() != 0 && __onexitbegin_app_domain != null)
+        {
+            delegate*<void>* end = (delegate*<void>*)_decode_pointer(__onexitend_app_domain);
+            if (end - (delegate*<void>*)_decode_pointer(__onexitbegin_app_domain) < __exit_list_size_app_domain)
+            {
+                *end = function;
+                __onexitend_app_domain = (delegate*<void>*)_encode_pointer(end + 1);
+            }
+        }
+    }
+}
