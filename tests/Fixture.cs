@@ -54,5 +54,42 @@ namespace Tests
             Directory.CreateDirectory(dir);
             return dir;
         }
+
+        /// <summary>
+        /// A receiver folder with three waypoints, two routes and two tracks, made the setting.
+        /// </summary>
+        public static string Receiver()
+        {
+            string dir = Folder();
+            File.WriteAllText(Path.Combine(dir, "waypoints.txt"), "w1 46.50 7.25\nw2 46.51 7.26\nw3 46.52 7.27\n");
+            File.WriteAllText(Path.Combine(dir, "routes.txt"), "r1 46.50 7.25 46.51 7.25 46.52 7.25\nr2 46.60 7.30 46.61 7.31\n");
+            File.WriteAllText(Path.Combine(dir, "tracks.txt"), "t1 46.40 7.10 46.41 7.11\nt2 46.42 7.12 46.43 7.13\n");
+            Environment.SetEnvironmentVariable("CALVODOR_GPS_DIR", dir);
+            return dir;
+        }
+
+        /// <summary>
+        /// An empty trip filled from the receiver: w1..w3, r1, r2 in the trip, t1, t2 in the track log.
+        /// </summary>
+        public static CalvoDor.IXTopo Trip()
+        {
+            var topo = new CalvoDor.IXTopo();
+            topo.removeTripContents();
+            Receiver();
+            topo.gpsImportWaypoints();
+            topo.gpsImportRoutes();
+            topo.gpsImportTracks();
+            return topo;
+        }
+
+        /// <summary>
+        /// The trip as exportFile writes it.
+        /// </summary>
+        public static string Export(CalvoDor.IXTopo topo)
+        {
+            string file = Path.Combine(Folder(), "trip.txt");
+            Assert.Equal(0, topo.exportFile(file));
+            return File.ReadAllText(file);
+        }
     }
 }

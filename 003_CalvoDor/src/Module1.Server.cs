@@ -113,7 +113,7 @@ internal partial class Module1
         for (int i = 0; i < yn((XPtrArray*)server); i++)
         {
             XRequestHandler* handler = (XRequestHandler*)yo((XPtrArray*)server, i);
-            if (path.StartsWith(new string(handler->path), StringComparison.Ordinal) && handler->answer(handler, client, request) != 0)
+            if (path.StartsWith(new string(handler->path), StringComparison.Ordinal) && ((RequestAnswer)Marshal.GetDelegateForFunctionPointer(handler->answer, typeof(RequestAnswer)))(handler, client, request) != 0)
                 return;
         }
         string notFound = "HTTP/1.0 404 Not Found\r\nContent-Type: text/plain\r\nContent-Length: 10\r\nConnection: close\r\n\r\nNot Found\n";

@@ -31,8 +31,8 @@ internal struct XInternalServer
 }
 
 /// <summary>
-/// Answers the requests whose path starts with path: answer writes the response to the client
-/// socket and returns nonzero when it did.
+/// Answers the requests whose path starts with path: answer, a native RequestAnswer, writes the
+/// response to the client socket and returns nonzero when it did.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 16)]
 [NativeCppClass]
@@ -41,8 +41,11 @@ internal struct XInternalServer
 internal unsafe struct XRequestHandler
 {
     public sbyte* path;
-    public delegate* unmanaged[Cdecl]<XRequestHandler*, uint, sbyte*, int> answer;
+    public System.IntPtr answer;
 }
+
+[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+internal unsafe delegate int RequestAnswer(XRequestHandler* handler, uint client, sbyte* request);
 
 [StructLayout(LayoutKind.Sequential, Size = 16)]
 [NativeCppClass]

@@ -162,7 +162,7 @@ static void addItem(ItemList *l, XItem *it)
 
 static void removeAt(XTrip *trip, ItemList *l, int i)
 {
-    if (trip && trip->current == l->v[i])
+    if (trip->current == l->v[i])
         trip->current = NULL;
     freeItem(l->v[i]);
     memmove(l->v + i, l->v + i + 1, (l->n - i - 1) * sizeof *l->v);
@@ -271,7 +271,7 @@ void xo(XTrip *trip)
 }
 
 void xf(XTopo *topo) { removeSelected(&topo->t.trip, &topo->t.trip.items, ROUTE); }
-void xe(XTopo *topo) { removeSelected(NULL, &topo->tracks, TRACK); }
+void xe(XTopo *topo) { removeSelected(&topo->t.trip, &topo->tracks, TRACK); }
 
 /* Copies the given track, or all the selected tracks of the log, into the trip. */
 void xd(XTopo *topo, XItem *item)
@@ -563,7 +563,14 @@ static int importItems(GpsManager *m, const char *file, int kind, ItemList *into
 
 int ve(GpsManager *m) { return importItems(m, "waypoints.txt", WAYPOINT, &getXTopo()->t.trip.items); }
 int vd(GpsManager *m) { return importItems(m, "routes.txt", ROUTE, &getXTopo()->t.trip.items); }
-int vc(GpsManager *m) { return importItems(m, "tracks.txt", TRACK, &getXTopo()->tracks); }
+/* The track log holds the receiver's tracks as last read. */
+int vc(GpsManager *m)
+{
+    ItemList *log = &getXTopo()->tracks;
+    while (log->n)
+        removeAt(&getXTopo()->t.trip, log, log->n - 1);
+    return importItems(m, "tracks.txt", TRACK, log);
+}
 
 /* Writes the trip's items of one kind, all or the selected ones, into the receiver. */
 static int exportItems(GpsManager *m, const char *file, int kind, int selectedOnly)
