@@ -106,7 +106,7 @@ namespace Tests
                 Assert.Contains("printing 1 winding 1\n", print);
                 Assert.DoesNotContain("profile 0\n", print);
                 Assert.Contains("printimages 1\n", print);
-                Assert.Contains("item marker m1 400 300\n", print);
+                Assert.Matches("item \\w+ m1 400 300\n", print);
             }
         }
 
@@ -125,9 +125,9 @@ namespace Tests
                 Assert.Contains("selected point 1", view.Print());
                 view.Key(Keys.Delete);
                 string print = view.Print();
-                Assert.Contains("item marker a", print);
-                Assert.DoesNotContain("item marker b", print);
-                Assert.Contains("item marker c", print);
+                Assert.Matches("item \\w+ a ", print);
+                Assert.DoesNotMatch("item \\w+ b ", print);
+                Assert.Matches("item \\w+ c ", print);
             }
         }
 
