@@ -22,6 +22,7 @@ namespace Tests
         public int Reload { get => reloadTiles; set => reloadTiles = value; }
         public int Defer { get => deferNewTileRefresh; set => deferNewTileRefresh = value; }
         public MapView.ITopoExplorerApp App => app;
+        public Timer Flash => flashTimer;
         public void Paint() { using (var b = new System.Drawing.Bitmap(8, 8)) using (var g = System.Drawing.Graphics.FromImage(b)) OnPaint(new PaintEventArgs(g, ClientRectangle)); }
         public void Key(Keys k) => OnKeyDown(new KeyEventArgs(k));
         public void Mouse(bool down, int x, int y)

@@ -14,17 +14,27 @@ namespace Tests
     {
         public GLCTests() { new CalvoDor.IXTopo().removeTripContents(); }
 
+        static void RunTimers(Func<bool> done)
+        {
+            for (int i = 0; i < 400 && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
         [Fact]
-        public void NewViewHasItsNativeViewAndThePopupTimerHandsTheItemOn()
+        public void NewViewHasItsNativeViewAndItsTimersRun()
         {
             using (var view = new TestView())
             {
                 Assert.Contains("center 0.000000 0.000000\nlevel 12\n", view.Print());
-                view.setPrintProfile("m1");
-                var item = (void*)0x1234;
-                view.setPopupItem(item);
-                view.popupTimerEvent(null, EventArgs.Empty);
+                view.setPopupItem((void*)0x1234);
+                RunTimers(() => view.Print().Contains("popup 4660\n"));
                 Assert.Contains("popup 4660\n", view.Print());
+                view.Flash.Start();
+                RunTimers(() => !view.Flash.Enabled);
+                Assert.False(view.Flash.Enabled);
             }
         }
 

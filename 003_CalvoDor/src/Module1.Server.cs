@@ -8,7 +8,10 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
+using System.Security;
 using System.Threading;
+
+[assembly: InternalsVisibleTo("Tests")]
 
 internal partial class Module1
 {
@@ -54,11 +57,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Stops the server: sets its stop word, closes sd, which ends the thread's accept, and waits
-    /// for the thread.
+    /// Stops the server once it has started: sets its stop word, closes sd, which ends the thread's
+    /// accept, and waits for the thread.
     /// </summary>
     internal static unsafe void sv(XInternalServer* server)
     {
+        sz();
         *(int*)((byte*)server + 20) = 1;
         uint socket = sd;
         sd = uint.MaxValue;
@@ -103,17 +107,22 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Hands the request to the first handler whose path starts the request's path and that
-    /// answers it; else sends 404 Not Found.
+    /// Answers the request on client and returns nonzero when the handler takes it.
+    /// </summary>
+    [DllImport("native", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
+    [SuppressUnmanagedCodeSecurity()]
+    [MethodImpl(MethodImplOptions.Unmanaged)]
+    public extern static unsafe int handleRequest(XRequestHandler* a0, uint a1, sbyte* a2);
+
+    /// <summary>
+    /// Hands the request to the registered handlers in turn until one answers it; else sends 404
+    /// Not Found.
     /// </summary>
     private static unsafe void answer(XInternalServer* server, uint client, sbyte* request)
     {
-        string[] line = new string(request).Split(new char[] { ' ', '\r', '\n' }, 3);
-        string path = line.Length > 1 ? line[1] : "";
         for (int i = 0; i < yn((XPtrArray*)server); i++)
         {
-            XRequestHandler* handler = (XRequestHandler*)yo((XPtrArray*)server, i);
-            if (path.StartsWith(new string(handler->path), StringComparison.Ordinal) && ((RequestAnswer)Marshal.GetDelegateForFunctionPointer(handler->answer, typeof(RequestAnswer)))(handler, client, request) != 0)
+            if (handleRequest((XRequestHandler*)yo((XPtrArray*)server, i), client, request) != 0)
                 return;
         }
         string notFound = "HTTP/1.0 404 Not Found\r\nContent-Type: text/plain\r\nContent-Length: 10\r\nConnection: close\r\n\r\nNot Found\n";

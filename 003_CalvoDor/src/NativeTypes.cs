@@ -31,21 +31,15 @@ internal struct XInternalServer
 }
 
 /// <summary>
-/// Answers the requests whose path starts with path: answer, a native RequestAnswer, writes the
-/// response to the client socket and returns nonzero when it did.
+/// A request handler of the internal server; handleRequest asks it to answer a request.
 /// </summary>
-[StructLayout(LayoutKind.Sequential, Size = 16)]
+[StructLayout(LayoutKind.Sequential, Size = 8)]
 [NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
-internal unsafe struct XRequestHandler
+internal struct XRequestHandler
 {
-    public sbyte* path;
-    public System.IntPtr answer;
 }
-
-[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-internal unsafe delegate int RequestAnswer(XRequestHandler* handler, uint client, sbyte* request);
 
 [StructLayout(LayoutKind.Sequential, Size = 16)]
 [NativeCppClass]

@@ -758,7 +758,7 @@ int vw(XTEServer *s, int id)
     return 0;
 }
 
-/* ---------------------------------------------------------------- pointer arrays (the internal server's handlers) */
+/* ---------------------------------------------------------------- the internal server's request handlers */
 
 typedef struct { void **v; int n, cap; } XPtrArray;
 
@@ -774,3 +774,13 @@ int yp(XPtrArray *a, void *p)
 
 int yn(XPtrArray *a) { return a->n; }
 void *yo(XPtrArray *a, int i) { return i >= 0 && i < a->n ? a->v[i] : NULL; }
+
+/* A request handler: its one method answers a request on a client socket, or returns 0. */
+typedef struct XRequestHandler {
+    int (*answer)(struct XRequestHandler *self, unsigned client, const char *request);
+} XRequestHandler;
+
+int handleRequest(XRequestHandler *h, unsigned client, const char *request)
+{
+    return h->answer(h, client, request);
+}
