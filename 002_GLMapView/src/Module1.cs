@@ -2135,16 +2135,7 @@ internal class Module1
     /// </summary>
     internal unsafe static void _app_exit_callback()
     {
-        if (__onexitbegin_app_domain != null)
-        {
-            delegate*<void>* begin = (delegate*<void>*)_decode_pointer(__onexitbegin_app_domain);
-            delegate*<void>* end = (delegate*<void>*)_decode_pointer(__onexitend_app_domain);
-            while (--end >= begin)
-            {
-                (*end)();
-            }
-            __onexitend_app_domain = __onexitbegin_app_domain;
-        }
+        runExitTable(ref __onexitbegin_app_domain, ref __onexitend_app_domain);
     }
 
     /// <summary>
@@ -2152,15 +2143,23 @@ internal class Module1
     /// </summary>
     internal unsafe static void _exit_callback()
     {
-        if (ej != null)
+        runExitTable(ref ej, ref ek);
+    }
+
+    /// <summary>
+    /// Calls the entries of an encoded exit table from the last to the first, then empties it.
+    /// </summary>
+    internal unsafe static void runExitTable(ref delegate*<void>* begin, ref delegate*<void>* end)
+    {
+        if (begin != null)
         {
-            delegate*<void>* begin = (delegate*<void>*)_decode_pointer(ej);
-            delegate*<void>* end = (delegate*<void>*)_decode_pointer(ek);
-            while (--end >= begin)
+            delegate*<void>* first = (delegate*<void>*)_decode_pointer(begin);
+            delegate*<void>* last = (delegate*<void>*)_decode_pointer(end);
+            while (--last >= first)
             {
-                (*end)();
+                (*last)();
             }
-            ek = ej;
+            end = begin;
         }
     }
 

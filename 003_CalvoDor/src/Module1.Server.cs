@@ -247,14 +247,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void _app_exit_callback()
     {
-        if (__onexitbegin_app_domain != null)
-        {
-            delegate*<void>* begin = (delegate*<void>*)_decode_pointer(__onexitbegin_app_domain);
-            delegate*<void>* end = (delegate*<void>*)_decode_pointer(__onexitend_app_domain);
-            while (--end >= begin)
-                (*end)();
-            __onexitend_app_domain = __onexitbegin_app_domain;
-        }
+        runExitTable(ref __onexitbegin_app_domain, ref __onexitend_app_domain);
     }
 
     /// <summary>
@@ -262,13 +255,23 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void _exit_callback()
     {
-        if (ez != null)
+        runExitTable(ref ez, ref fa);
+    }
+
+    /// <summary>
+    /// Calls the entries of an encoded exit table from the last to the first, then empties it.
+    /// </summary>
+    internal static unsafe void runExitTable(ref delegate*<void>* begin, ref delegate*<void>* end)
+    {
+        if (begin != null)
         {
-            delegate*<void>* begin = (delegate*<void>*)_decode_pointer(ez);
-            delegate*<void>* end = (delegate*<void>*)_decode_pointer(fa);
-            while (--end >= begin)
-                (*end)();
-            fa = ez;
+            delegate*<void>* first = (delegate*<void>*)_decode_pointer(begin);
+            delegate*<void>* last = (delegate*<void>*)_decode_pointer(end);
+            while (--last >= first)
+            {
+                (*last)();
+            }
+            end = begin;
         }
     }
 

@@ -596,9 +596,8 @@ int uy(GpsManager *m) { return exportItems(m, "routes.txt", ROUTE, 0); }
 int ux(GpsManager *m) { return exportItems(m, "routes.txt", ROUTE, 1); }
 
 /* The view's region at a level: north-west and south-east corners, in tiles of 256 pixels. */
-static void region(int level, int *x0, int *y0, int *x1, int *y1)
+static void region(XGLMapView *v, int level, int *x0, int *y0, int *x1, int *y1)
 {
-    XGLMapView *v = theView;
     MVParams *p = &v->params;
     int cx = sa(p->center.lon, level), cy = rz(p->center.lat, level);
     *x0 = (cx - v->width / 2) / 256;
@@ -615,7 +614,7 @@ int vb(GpsManager *m)
     if (!f)
         return (m->connected = 0) - 1;
     int level = theView->params.level, x0, y0, x1, y1;
-    region(level, &x0, &y0, &x1, &y1);
+    region(theView, level, &x0, &y0, &x1, &y1);
     fprintf(f, "region %.6f %.6f %.6f %.6f level %d\n", rx(y0 * 256, level), ry(x0 * 256, level),
             rx((y1 + 1) * 256, level), ry((x1 + 1) * 256, level), level);
     fclose(f);
@@ -652,7 +651,7 @@ int captureTritonMap(XGLMapView *v, const char *mapName, volatile int *cancel)
     int tiles = 0;
     for (int level = from; level <= to && level <= 22; level++) {
         int x0, y0, x1, y1;
-        region(level, &x0, &y0, &x1, &y1);
+        region(v, level, &x0, &y0, &x1, &y1);
         for (int y = y0; y <= y1; y++)
             for (int x = x0; x <= x1; x++) {
                 if (*cancel) {
