@@ -2126,7 +2126,7 @@ internal class Module1
     /// </summary>
     internal unsafe static void ph(bn* b, System.Int32 count, System.Int32 growBy)
     {
-        *(int*)((uint)b + 4) = (int)Marshal.AllocHGlobal(count * 32);
+        *(int*)((uint)b + 4) = (int)Marshal.AllocHGlobal(count * 32).ToInt64();
         *(int*)((uint)b + 8) = count;
     }
 

@@ -238,7 +238,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void sp(ba* _this_arg, int count, int growBy)
     {
-        *(int*)((byte*)_this_arg + 4) = (int)Marshal.AllocHGlobal(count * 32);
+        *(int*)((byte*)_this_arg + 4) = (int)Marshal.AllocHGlobal(count * 32).ToInt64();
         *(int*)((byte*)_this_arg + 8) = count;
     }
 
