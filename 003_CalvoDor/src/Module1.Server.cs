@@ -64,9 +64,9 @@ internal partial class Module1
     {
         sz();
         *(int*)((byte*)server + 20) = 1;
-        uint socket = sd;
+        uint listener = sd;
         sd = uint.MaxValue;
-        closesocket(socket);
+        closesocket(listener);
         if (serverThread != null && serverThread != Thread.CurrentThread)
             serverThread.Join();
         serverThread = null;
