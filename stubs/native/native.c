@@ -44,8 +44,7 @@ typedef struct XItem {
     int kind;
     int npts;
     Coord *pts;
-    int id;
-    int pad;
+    char pad[8];
     int selected;               /* +72, written by IXTopo.selectObject */
     int pad2;
 } XItem;
@@ -108,10 +107,10 @@ typedef struct XGLMapView {
 _Static_assert(offsetof(XGLMapView, flash) == 24 && sizeof(XGLMapView) <= 512, "XGLMapView");
 _Static_assert(sizeof(MapViewControls) == 776, "MapViewControls");
 
-typedef struct GpsManager { int connected; int manual; int imported; int exported; char pad[88]; } GpsManager;
+typedef struct GpsManager { int connected; char pad[100]; } GpsManager;
 _Static_assert(sizeof(GpsManager) <= 104, "GpsManager");
 
-typedef struct TracerClient { int started; char pad[60]; } TracerClient;
+typedef struct TracerClient { char raw[64]; } TracerClient;
 
 static XTopo *theTopo;
 static XGLMapView *theView;
@@ -137,11 +136,9 @@ int closesocket(unsigned s)
 
 static XItem *newItem(int kind, const char *name, int npts, const Coord *pts)
 {
-    static int ids;
     XItem *it = calloc(1, sizeof *it);
     snprintf(it->name, sizeof it->name, "%s", name);
     it->kind = kind;
-    it->id = ++ids;
     it->npts = npts;
     it->pts = calloc(npts > 0 ? npts : 1, sizeof(Coord));
     if (npts > 0)
@@ -367,7 +364,7 @@ XGLMapView *ty(XGLMapView *v)
 MVParams *ue(XGLMapView *v) { return &v->params; }
 MapViewControls *tl(MapViewControls *c) { memset(c, 0, sizeof *c); return c; }
 void tj(XGLMapView *v, MapViewControls *c) { v->mvc = c; }
-TracerClient *tx(TracerClient *t) { memset(t, 0, sizeof *t); t->started = 1; return t; }
+TracerClient *tx(TracerClient *t) { memset(t, 0, sizeof *t); return t; }
 void rs(XGLMapView *v, int mode) { v->mode = mode; }
 void sg(XGLMapView *v, int on) { v->animation = on; }
 void rr(int w) { winding = w; }
@@ -521,23 +518,22 @@ GpsManager *vh(GpsManager *m)
     return m;
 }
 
-static int connectReceiver(GpsManager *m, int manual)
+static int connectReceiver(GpsManager *m)
 {
     char dir[512];
-    m->manual = manual;
     m->connected = folder("CALVODOR_GPS_DIR", "gps", dir, sizeof dir) == 0;
     return m->connected ? 0 : -1;
 }
 
-int vg(GpsManager *m) { return connectReceiver(m, 0); }
-int vf(GpsManager *m) { return connectReceiver(m, 1); }
+int vg(GpsManager *m) { return connectReceiver(m); }
+int vf(GpsManager *m) { return connectReceiver(m); }
 
 /* Reads one file of the receiver into a list; returns the count, or -1 without a receiver. */
-static int importItems(GpsManager *m, const char *file, int kind, ItemList *into)
+static int importItems(const char *file, int kind, ItemList *into)
 {
     FILE *f = receiverFile(file, "r");
     if (!f)
-        return (m->connected = 0) - 1;
+        return -1;
     char line[8192];
     int count = 0;
     while (fgets(line, sizeof line, f)) {
@@ -557,27 +553,26 @@ static int importItems(GpsManager *m, const char *file, int kind, ItemList *into
         count++;
     }
     fclose(f);
-    m->imported += count;
     return count;
 }
 
-int ve(GpsManager *m) { return importItems(m, "waypoints.txt", WAYPOINT, &getXTopo()->t.trip.items); }
-int vd(GpsManager *m) { return importItems(m, "routes.txt", ROUTE, &getXTopo()->t.trip.items); }
+int ve(GpsManager *m) { return importItems("waypoints.txt", WAYPOINT, &getXTopo()->t.trip.items); }
+int vd(GpsManager *m) { return importItems("routes.txt", ROUTE, &getXTopo()->t.trip.items); }
 /* The track log holds the receiver's tracks as last read. */
 int vc(GpsManager *m)
 {
     ItemList *log = &getXTopo()->tracks;
     while (log->n)
         removeAt(&getXTopo()->t.trip, log, log->n - 1);
-    return importItems(m, "tracks.txt", TRACK, log);
+    return importItems("tracks.txt", TRACK, log);
 }
 
 /* Writes the trip's items of one kind, all or the selected ones, into the receiver. */
-static int exportItems(GpsManager *m, const char *file, int kind, int selectedOnly)
+static int exportItems(const char *file, int kind, int selectedOnly)
 {
     FILE *f = receiverFile(file, "w");
     if (!f)
-        return (m->connected = 0) - 1;
+        return -1;
     ItemList *l = &getXTopo()->t.trip.items;
     int count = 0;
     for (int i = 0; i < l->n; i++)
@@ -586,14 +581,13 @@ static int exportItems(GpsManager *m, const char *file, int kind, int selectedOn
             count++;
         }
     fclose(f);
-    m->exported += count;
     return count;
 }
 
-int va(GpsManager *m) { return exportItems(m, "waypoints.txt", WAYPOINT, 0); }
-int uz(GpsManager *m) { return exportItems(m, "waypoints.txt", WAYPOINT, 1); }
-int uy(GpsManager *m) { return exportItems(m, "routes.txt", ROUTE, 0); }
-int ux(GpsManager *m) { return exportItems(m, "routes.txt", ROUTE, 1); }
+int va(GpsManager *m) { return exportItems("waypoints.txt", WAYPOINT, 0); }
+int uz(GpsManager *m) { return exportItems("waypoints.txt", WAYPOINT, 1); }
+int uy(GpsManager *m) { return exportItems("routes.txt", ROUTE, 0); }
+int ux(GpsManager *m) { return exportItems("routes.txt", ROUTE, 1); }
 
 /* The view's region at a level: north-west and south-east corners, in tiles of 256 pixels. */
 static void region(XGLMapView *v, int level, int *x0, int *y0, int *x1, int *y1)
@@ -612,7 +606,7 @@ int vb(GpsManager *m)
         return -1;
     FILE *f = receiverFile("map.txt", "w");
     if (!f)
-        return (m->connected = 0) - 1;
+        return -1;
     int level = theView->params.level, x0, y0, x1, y1;
     region(theView, level, &x0, &y0, &x1, &y1);
     fprintf(f, "region %.6f %.6f %.6f %.6f level %d\n", rx(y0 * 256, level), ry(x0 * 256, level),
