@@ -20,9 +20,14 @@ namespace Tests
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             Environment.SetEnvironmentVariable("CALVODOR_SERVER_PORT", port.ToString());
+            Restart();
+            return port;
+        }
+
+        static void Restart()
+        {
             CalvoDor.IXInternalServer.initialize();
             CalvoDor.IXInternalServer.blockUntilStarted();
-            return port;
         }
 
         static string Get(int port, string path)
@@ -37,9 +42,12 @@ namespace Tests
         }
 
         [Fact]
-        public void ServerAnswers404UntilReleasedTwice()
+        public void ServerAnswers404AndStartsAgainOnItsPortUntilReleasedTwice()
         {
             int port = Start();
+            Assert.StartsWith("HTTP/1.0 404 Not Found\r\n", Get(port, "/nothing"));
+            CalvoDor.IXInternalServer.release();
+            Restart();
             Assert.StartsWith("HTTP/1.0 404 Not Found\r\n", Get(port, "/nothing"));
             CalvoDor.IXInternalServer.release();
             Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", port));

@@ -19,6 +19,7 @@
 #include <string.h>
 #include <sys/socket.h>
 #include <sys/stat.h>
+#include <sys/syscall.h>
 #include <unistd.h>
 
 /* ---------------------------------------------------------------- types, as the managed side lays them out */
@@ -124,6 +125,14 @@ void *new(unsigned size) { return calloc(1, size); }
 void delete(void *p) { free(p); }
 void Sleep(unsigned ms) { usleep(ms * 1000u); }
 int WSAStartup(unsigned short version, void *data) { (void)version; (void)data; return 0; }
+
+/* As Winsock's: the port binds again while connections that it served linger in TIME_WAIT. */
+int bind(int s, const struct sockaddr *address, socklen_t length)
+{
+    int one = 1;
+    setsockopt(s, SOL_SOCKET, SO_REUSEADDR, &one, sizeof one);
+    return syscall(SYS_bind, s, address, length);
+}
 
 /* As Winsock's: a thread blocked in accept on the socket returns. */
 int closesocket(unsigned s)
