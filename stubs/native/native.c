@@ -3,8 +3,8 @@
  * XTopo and trip, the OpenGL map renderer (XGLMapView, which "prints" as plain text instead of
  * drawing), the GPS receiver (a folder holding the receiver's memory as plain text), the online
  * trip library with its sign-in (a folder), and the Winsock and C runtime calls that Linux's C
- * library does not answer under the same name. Each routine keeps the name of the managed
- * declaration that calls it and the byte offsets that the managed code reads.
+ * library does not answer under the same name, or answers otherwise. Each routine keeps the name
+ * of the managed declaration that calls it and the byte offsets that the managed code reads.
  *
  * Settings: CALVODOR_GPS_DIR (the receiver) and CALVODOR_LIBRARY_DIR (the online trip library).
  */
