@@ -191,14 +191,14 @@ internal class Module1
     public static extern unsafe __POSITION* pr(XMapStringToPtr* p0);
 
     /// <summary>
-    /// ps is declared four times against four different entry points. C# picks one by argument
+    /// ps is declared three times against three different entry points. C# picks one by argument
     /// types, so passing an SByte* instead of an XString*, or adding an argument, quietly switches
     /// which native routine runs. The same holds for the overload sets qi, ql, qo, rj, sf and ul.
     /// </summary>
     [DllImport("ATL71.dll", EntryPoint="??0CString@ATL@@QAE@ABV01@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public static extern unsafe XString* ps(XString* p0);
+    public static extern unsafe XString* ps(XString* p0, XString* p1);
 
     [DllImport("ATL71.dll", EntryPoint="?GetLength@CString@ATL@@QBEHXZ", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
@@ -418,7 +418,7 @@ internal class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe XString* ri(XString* p0, XString* p1, Int32 p2);
 
-    [DllImport("kernel32.dll", EntryPoint="lstrcmpW", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("kernel32.dll", EntryPoint="lstrcmpW", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 rj(XString* p0, SByte p1);
@@ -630,7 +630,7 @@ internal class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 si(XTopo* p0, XString* p1, Int32 p2);
 
-    [DllImport("kernel32.dll", EntryPoint="lstrcmpA", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
+    [DllImport("kernel32.dll", EntryPoint="lstrcmpA", CallingConvention=CallingConvention.StdCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe Int32 rj(XString* p0, SByte* p1);
@@ -1072,11 +1072,6 @@ internal class Module1
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     public static extern unsafe void um(XString* p0);
-
-    [DllImport("ATL71.dll", EntryPoint="??0CString@ATL@@QAE@ABV01@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
-    [SuppressUnmanagedCodeSecurity()]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    public static extern unsafe XString* ps(XString* p0, XString* p1);
 
     /// <summary>
     /// True whenever __native_dllmain_reason holds anything other than uint.MaxValue. lx tests the
