@@ -258,6 +258,8 @@ namespace MapView
 
         protected override void OnMouseUp(System.Windows.Forms.MouseEventArgs e)
         {
+            base.OnMouseUp(e);
+
             mouseDrag = 0;	/* FALSE */
         }
         /// <summary>
