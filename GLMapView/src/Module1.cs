@@ -193,7 +193,7 @@ internal class Module1
     /// <summary>
     /// ps is declared three times against three different entry points. C# picks one by argument
     /// types, so passing an SByte* instead of an XString*, or adding an argument, quietly switches
-    /// which native routine runs. The same holds for the overload sets qi, ql, qo, rj, sf and ul.
+    /// which native routine runs. The same holds for the overload sets qi, ql, rj, sf and ul.
     /// </summary>
     [DllImport("ATL71.dll", EntryPoint="??0CString@ATL@@QAE@ABV01@@Z", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
@@ -306,7 +306,7 @@ internal class Module1
     [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public static extern unsafe XItem* qn(XTrip* p0, SByte* p1);
+    public static extern unsafe XItem* addMarker(XTrip* p0, SByte* p1);
 
     [DllImport("msvcr71.dll", EntryPoint="?delete_ATLvector@@YAXPAX@Z", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
@@ -489,7 +489,7 @@ internal class Module1
     [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public static extern unsafe void rn(XGLMapView* p0);
+    public static extern unsafe void loadTiles(XGLMapView* p0);
 
     [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
@@ -528,12 +528,12 @@ internal class Module1
     [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public static extern void rr(Int32 p0);
+    public static extern void setWinding(Int32 p0);
 
     [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public static extern unsafe void rs(XGLMapView* p0, Int32 p1);
+    public static extern unsafe void setViewMode(XGLMapView* p0, Int32 p1);
 
     [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
@@ -543,7 +543,7 @@ internal class Module1
     [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public static extern unsafe void rt(MVParams* p0);
+    public static extern unsafe void setCurrentMapSettings(MVParams* p0);
 
     [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
@@ -563,27 +563,27 @@ internal class Module1
     [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public static extern double rx(Int32 p0, Int32 p1);
+    public static extern double pixelYToLat(Int32 p0, Int32 p1);
 
     [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public static extern double ry(Int32 p0, Int32 p1);
+    public static extern double pixelXToLon(Int32 p0, Int32 p1);
 
     [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public static extern Int32 rz(double p0, Int32 p1);
+    public static extern Int32 latToPixelY(double p0, Int32 p1);
 
     [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public static extern Int32 sa(double p0, Int32 p1);
+    public static extern Int32 lonToPixelX(double p0, Int32 p1);
 
     [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public static extern Int32 qo(Int32 p0);
+    public static extern Int32 getZoomLevel(Int32 p0);
 
     [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
@@ -593,12 +593,12 @@ internal class Module1
     [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public static extern unsafe Int32 sc(XTrip* p0);
+    public static extern unsafe Int32 deleteSelectedPoint(XTrip* p0);
 
     [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public static extern unsafe Int32 sd(XTrip* p0, Int32 p1);
+    public static extern unsafe Int32 stepSelectedPoint(XTrip* p0, Int32 p1);
 
     [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
@@ -763,7 +763,7 @@ internal class Module1
     [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public static extern unsafe void th(XGLMapView* p0, SByte* p1);
+    public static extern unsafe void printToFile(XGLMapView* p0, SByte* p1);
 
     [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
@@ -773,7 +773,7 @@ internal class Module1
     [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public static extern unsafe void tj(XGLMapView* p0, MapViewControls* p1);
+    public static extern unsafe void setMapViewControls(XGLMapView* p0, MapViewControls* p1);
 
     [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
@@ -783,12 +783,12 @@ internal class Module1
     [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public static extern unsafe MapViewControls* tl(MapViewControls* p0);
+    public static extern unsafe MapViewControls* constructMapViewControls(MapViewControls* p0);
 
     [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public static extern unsafe void tn(XGLMapView* p0);
+    public static extern unsafe void renderView(XGLMapView* p0);
 
     /// <summary>
     /// Writes as many Int32 values as the queried parameter yields, so the buffer must be large
@@ -935,12 +935,12 @@ internal class Module1
     [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public static extern unsafe TracerClient* tx(TracerClient* p0);
+    public static extern unsafe TracerClient* constructTracerClient(TracerClient* p0);
 
     [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public static extern unsafe XGLMapView* ty(XGLMapView* p0);
+    public static extern unsafe XGLMapView* constructXGLMapView(XGLMapView* p0);
 
     [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
@@ -994,7 +994,7 @@ internal class Module1
     [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public static extern unsafe MVParams* ue(XGLMapView* p0);
+    public static extern unsafe MVParams* getMVParams(XGLMapView* p0);
 
     [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
@@ -1966,7 +1966,7 @@ internal class Module1
     public static extern unsafe void capturePrintImage(XGLMapView* p0);
 
     /// <summary>
-    /// Stops between tiles once the int at p2 (kv) is set.
+    /// Stops between tiles once the int at p2 (cancelMapCapture) is set.
     /// </summary>
     [DllImport("native", CallingConvention=CallingConvention.ThisCall, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
@@ -2003,7 +2003,7 @@ internal class Module1
     /// finds it set.
     /// </summary>
     [FixedAddressValueType()]
-    internal static int kv;
+    internal static int cancelMapCapture;
 
     /////////////////////////////////////////////////////////////////////
     //

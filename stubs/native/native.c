@@ -217,8 +217,8 @@ static Coord viewCenter(void)
     return theView ? theView->params.center : c;
 }
 
-/* AddMarker: an item of the current tool's kind at the view's centre. */
-XItem *qn(XTrip *trip, const char *name)
+/* An item of the current tool's kind at the view's centre. */
+XItem *addMarker(XTrip *trip, const char *name)
 {
     Coord c = viewCenter();
     XItem *it = newItem(trip->tool, name, 1, &c);
@@ -300,7 +300,7 @@ int exportTRP(const char *filename, XTrip *trip)
 }
 
 /* The point selection: Left and Right step through the trip's items, Delete removes one. */
-int sd(XTrip *trip, int step)
+int stepSelectedPoint(XTrip *trip, int step)
 {
     int n = trip->items.n;
     if (n == 0)
@@ -312,7 +312,7 @@ int sd(XTrip *trip, int step)
     return trip->selPoint;
 }
 
-int sc(XTrip *trip)
+int deleteSelectedPoint(XTrip *trip)
 {
     if (trip->selPoint < 0 || trip->selPoint >= trip->items.n)
         return -1;
@@ -332,19 +332,19 @@ void resetMapPointSelection(XTrip *trip, int keep)
 
 static double worldPixels(int level) { return 256.0 * (double)(1 << level); }
 
-int qo(int level) { return level >= 0 ? level : theView ? theView->params.level : 12; }
+int getZoomLevel(int level) { return level >= 0 ? level : theView ? theView->params.level : 12; }
 
-int sa(double lon, int level) { return (int)floor((lon + 180.0) / 360.0 * worldPixels(level)); }
+int lonToPixelX(double lon, int level) { return (int)floor((lon + 180.0) / 360.0 * worldPixels(level)); }
 
-int rz(double lat, int level)
+int latToPixelY(double lat, int level)
 {
     double s = sin(lat * M_PI / 180.0);
     return (int)floor((0.5 - log((1 + s) / (1 - s)) / (4 * M_PI)) * worldPixels(level));
 }
 
-double ry(int x, int level) { return x / worldPixels(level) * 360.0 - 180.0; }
+double pixelXToLon(int x, int level) { return x / worldPixels(level) * 360.0 - 180.0; }
 
-double rx(int y, int level)
+double pixelYToLat(int y, int level)
 {
     double n = M_PI - 2.0 * M_PI * y / worldPixels(level);
     return 180.0 / M_PI * atan(sinh(n));
@@ -359,7 +359,7 @@ void calcTileScale(MVParams *p)
 
 /* ---------------------------------------------------------------- the map view */
 
-XGLMapView *ty(XGLMapView *v)
+XGLMapView *constructXGLMapView(XGLMapView *v)
 {
     memset(v, 0, sizeof *v);
     v->params.level = 12;
@@ -370,16 +370,16 @@ XGLMapView *ty(XGLMapView *v)
     return v;
 }
 
-MVParams *ue(XGLMapView *v) { return &v->params; }
-MapViewControls *tl(MapViewControls *c) { memset(c, 0, sizeof *c); return c; }
-void tj(XGLMapView *v, MapViewControls *c) { v->mvc = c; }
-TracerClient *tx(TracerClient *t) { memset(t, 0, sizeof *t); return t; }
-void rs(XGLMapView *v, int mode) { v->mode = mode; }
+MVParams *getMVParams(XGLMapView *v) { return &v->params; }
+MapViewControls *constructMapViewControls(MapViewControls *c) { memset(c, 0, sizeof *c); return c; }
+void setMapViewControls(XGLMapView *v, MapViewControls *c) { v->mvc = c; }
+TracerClient *constructTracerClient(TracerClient *t) { memset(t, 0, sizeof *t); return t; }
+void setViewMode(XGLMapView *v, int mode) { v->mode = mode; }
 void sg(XGLMapView *v, int on) { v->animation = on; }
-void rr(int w) { winding = w; }
-void rn(XGLMapView *v) { calcTileScale(&v->params); v->reloads++; }
-void tn(XGLMapView *v) { v->paints++; }
-void rt(MVParams *p) { XGLMapView *v = (XGLMapView *)((char *)p - offsetof(XGLMapView, params)); v->settings++; }
+void setWinding(int w) { winding = w; }
+void loadTiles(XGLMapView *v) { calcTileScale(&v->params); v->reloads++; }
+void renderView(XGLMapView *v) { v->paints++; }
+void setCurrentMapSettings(MVParams *p) { XGLMapView *v = (XGLMapView *)((char *)p - offsetof(XGLMapView, params)); v->settings++; }
 void capturePrintImage(XGLMapView *v) { v->printImages++; }
 void resetMapSelection(XGLMapView *v, int enabled) { v->mapSelection = enabled; }
 
@@ -462,7 +462,7 @@ int centerCurrentRoute(XGLMapView *v, XTrip *trip, double x)
 }
 
 /* Writes, as plain text, what the view would print. */
-void th(XGLMapView *v, const char *filename)
+void printToFile(XGLMapView *v, const char *filename)
 {
     FILE *f = fopen(filename, "w");
     if (!f)
@@ -480,10 +480,10 @@ void th(XGLMapView *v, const char *filename)
     fprintf(f, "paints %d reloads %d\nsymbols %s\nselected point %d\n", v->paints, v->reloads, topo->symbols, trip->selPoint);
     if (trip->profileCount)
         fprintf(f, "route profile %d points %.3f km\n", trip->profileCount, trip->profileLength);
-    int cx = sa(p->center.lon, p->level) - v->width / 2, cy = rz(p->center.lat, p->level) - v->height / 2;
+    int cx = lonToPixelX(p->center.lon, p->level) - v->width / 2, cy = latToPixelY(p->center.lat, p->level) - v->height / 2;
     for (int i = 0; i < trip->items.n; i++) {
         XItem *it = trip->items.v[i];
-        int x = sa(it->pts[0].lon, p->level) - cx, y = rz(it->pts[0].lat, p->level) - cy;
+        int x = lonToPixelX(it->pts[0].lon, p->level) - cx, y = latToPixelY(it->pts[0].lat, p->level) - cy;
         if (x >= 0 && x < v->width && y >= 0 && y < v->height)
             fprintf(f, "item %s %s %d %d\n", kindNames[it->kind], it->name, x, y);
     }
@@ -602,7 +602,7 @@ int ux(GpsManager *m) { return exportItems("routes.txt", ROUTE, 1); }
 static void region(XGLMapView *v, int level, int *x0, int *y0, int *x1, int *y1)
 {
     MVParams *p = &v->params;
-    int cx = sa(p->center.lon, level), cy = rz(p->center.lat, level);
+    int cx = lonToPixelX(p->center.lon, level), cy = latToPixelY(p->center.lat, level);
     *x0 = (cx - v->width / 2) / 256;
     *x1 = (cx + v->width / 2) / 256;
     *y0 = (cy - v->height / 2) / 256;
@@ -618,8 +618,8 @@ int vb(GpsManager *m)
         return -1;
     int level = theView->params.level, x0, y0, x1, y1;
     region(theView, level, &x0, &y0, &x1, &y1);
-    fprintf(f, "region %.6f %.6f %.6f %.6f level %d\n", rx(y0 * 256, level), ry(x0 * 256, level),
-            rx((y1 + 1) * 256, level), ry((x1 + 1) * 256, level), level);
+    fprintf(f, "region %.6f %.6f %.6f %.6f level %d\n", pixelYToLat(y0 * 256, level), pixelXToLon(x0 * 256, level),
+            pixelYToLat((y1 + 1) * 256, level), pixelXToLon((x1 + 1) * 256, level), level);
     fclose(f);
     return (x1 - x0 + 1) * (y1 - y0 + 1);
 }

@@ -59,11 +59,11 @@ namespace GLMapView
 		public GLC()
 		{
 			// The native view lives in memory allocated here; mvParams points into it.
-			xgl = Module1.ty((XGLMapView*)Marshal.AllocHGlobal(sizeof(XGLMapView)));
-			mvParams = Module1.ue(xgl);
-			mvc = Module1.tl((MapViewControls*)Marshal.AllocHGlobal(sizeof(MapViewControls)));
-			Module1.tj(xgl, mvc);
-			tc = Module1.tx((TracerClient*)Marshal.AllocHGlobal(sizeof(TracerClient)));
+			xgl = Module1.constructXGLMapView((XGLMapView*)Marshal.AllocHGlobal(sizeof(XGLMapView)));
+			mvParams = Module1.getMVParams(xgl);
+			mvc = Module1.constructMapViewControls((MapViewControls*)Marshal.AllocHGlobal(sizeof(MapViewControls)));
+			Module1.setMapViewControls(xgl, mvc);
+			tc = Module1.constructTracerClient((TracerClient*)Marshal.AllocHGlobal(sizeof(TracerClient)));
 			popupTimer = new System.Windows.Forms.Timer();
 			popupTimer.Interval = 500;
 			popupTimer.Tick += popupTimerEvent;
@@ -79,9 +79,9 @@ namespace GLMapView
 
 		public override void tmpPrint(string filename)
 		{
-			// The ANSI copy is freed right after th returns.
+			// The ANSI copy is freed right after printToFile returns.
 			sbyte* num = (sbyte*)(void*)Marshal.StringToHGlobalAnsi(filename);
-			Module1.th(xgl, num);
+			Module1.printToFile(xgl, num);
 			IntPtr ptr = new IntPtr();
 			ptr = new IntPtr((void*)num);
 			Marshal.FreeHGlobal(ptr);
@@ -89,27 +89,27 @@ namespace GLMapView
 
 		public override void mouseCoordinate(int x, int y)
 		{
-			int num = Module1.qo(-1);
+			int num = Module1.getZoomLevel(-1);
 			double width2 = Size.Width;
 			// The x fraction is multiplied by the width again below, so the screen x is just x +
 			// num3.
 			double num2 = (double)x / width2;
 			int height = Size.Height;
 			// Subtracting half the width makes pixel 0 the left edge of a view centred on the
-			// second double of mvParams. For example, an 800-pixel width with sa giving 10400
-			// yields num3 = 10000, so x = 500 becomes 10500.
-			int num3 = Module1.sa(*((double *)mvParams + 1), num) - Size.Width / 2;
-			int num4 = Module1.rz(*(double *)mvParams, num) - Size.Height / 2;
+			// second double of mvParams. For example, an 800-pixel width with lonToPixelX giving
+			// 10400 yields num3 = 10000, so x = 500 becomes 10500.
+			int num3 = Module1.lonToPixelX(*((double *)mvParams + 1), num) - Size.Width / 2;
+			int num4 = Module1.latToPixelY(*(double *)mvParams, num) - Size.Height / 2;
 			Size size2;
 			size2 = Size;
 			width2 = (double)size2.Width * num2 + num3;
 			Size size3;
 			size3 = Size;
-			// The same is done vertically, using the first double of mvParams and rz.
+			// The same is done vertically, using the first double of mvParams and latToPixelY.
 			double num5 = (double)size3.Height * ((double)y / (double)height) + (double)num4;
-			// The map pixels are truncated to int before ry and rx convert them.
-			dropLon = Module1.ry((int)width2, num);
-			dropLat = Module1.rx((int)num5, num);
+			// The map pixels are truncated to int before pixelXToLon and pixelYToLat convert them.
+			dropLon = Module1.pixelXToLon((int)width2, num);
+			dropLat = Module1.pixelYToLat((int)num5, num);
 		}
 
 		public override void newTileAvailable()
@@ -130,7 +130,7 @@ namespace GLMapView
 		{
 			if (xgl != null)
 			{
-				Module1.rs(xgl, mode);
+				Module1.setViewMode(xgl, mode);
 				Module1.sg(xgl, 0);
 				reloadTiles = 1;
 				Invalidate();
@@ -148,7 +148,7 @@ namespace GLMapView
 				if (num != printing)
 				{
 					Module1.sg(xgl, 0);
-					Module1.rr(printing);
+					Module1.setWinding(printing);
 					reloadTiles = 1;
 					Invalidate();
 				}
@@ -162,8 +162,8 @@ namespace GLMapView
 			XTopo *xTopo = Module1.getXTopo();
 			if (xTopo != null && xgl != null)
 			{
-				// The value qn returns is stored at byte 4 of xgl.
-				uint num2 = (uint)Module1.qn((XTrip*)((byte *)xTopo + 8), num);
+				// The value addMarker returns is stored at byte 4 of xgl.
+				uint num2 = (uint)Module1.addMarker((XTrip*)((byte *)xTopo + 8), num);
 				IntPtr ptr = new IntPtr();
 				ptr = new IntPtr((void*)num);
 				Marshal.FreeHGlobal(ptr);
@@ -180,7 +180,7 @@ namespace GLMapView
 
 		public override void cancelTritonMap()
 		{
-			Module1.kv = 1;
+			Module1.cancelMapCapture = 1;
 		}
 
 		public override void Render()
@@ -190,10 +190,10 @@ namespace GLMapView
 			{
 				if (reloadTiles != 0)
 				{
-					Module1.rn(xgl);
+					Module1.loadTiles(xgl);
 					reloadTiles = 0;
 				}
-				Module1.tn(xgl);
+				Module1.renderView(xgl);
 			}
 		}
 
@@ -213,7 +213,7 @@ namespace GLMapView
 		{
 			if (xgl != null)
 			{
-				Module1.rt(mvParams);
+				Module1.setCurrentMapSettings(mvParams);
 				reloadTiles = 1;
 				Invalidate();
 			}
@@ -250,11 +250,11 @@ namespace GLMapView
 			{
 				return -1;
 			}
-			// cancelTritonMap sets kv, which the capture reads between tiles.
-			Module1.kv = 0;
+			// cancelTritonMap sets cancelMapCapture, which the capture reads between tiles.
+			Module1.cancelMapCapture = 0;
 			sbyte* num = (sbyte*)(void*)Marshal.StringToHGlobalAnsi(mapName);
 			int result;
-			fixed (int* cancel = &Module1.kv)
+			fixed (int* cancel = &Module1.cancelMapCapture)
 			{
 				result = Module1.captureTritonMap(xgl, num, cancel);
 			}
@@ -342,22 +342,22 @@ namespace GLMapView
 				switch (e.KeyCode)
 				{
 				case Keys.Left:
-					// The control repaints only when sd returns a nonnegative value. Backspace and
-					// Delete share the call to sc.
-					if (Module1.sd((XTrip*)((byte *)xTopo + 8), -1) >= 0)
+					// The control repaints only when stepSelectedPoint returns a nonnegative value.
+					// Backspace and Delete share the call to deleteSelectedPoint.
+					if (Module1.stepSelectedPoint((XTrip*)((byte *)xTopo + 8), -1) >= 0)
 					{
 						Invalidate();
 					}
 					break;
 				case Keys.Right:
-					if (Module1.sd((XTrip*)((byte *)xTopo + 8), 1) >= 0)
+					if (Module1.stepSelectedPoint((XTrip*)((byte *)xTopo + 8), 1) >= 0)
 					{
 						Invalidate();
 					}
 					break;
 				case Keys.Back:
 				case Keys.Delete:
-					if (Module1.sc((XTrip*)((byte *)xTopo + 8)) >= 0)
+					if (Module1.deleteSelectedPoint((XTrip*)((byte *)xTopo + 8)) >= 0)
 					{
 						Invalidate();
 					}
