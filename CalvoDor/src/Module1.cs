@@ -490,8 +490,9 @@ internal partial class Module1
     public extern static unsafe XItem* up(XTrip* a0, sbyte* a1);
 
     /// <summary>
-    /// uq, ux through vg take only the GpsManager object and return int; uw also takes an XBuffer*.
-    /// A call to the wrong name still compiles, because their types match.
+    /// uq, exportSelectedRoutes through connectAutomatic take only the GpsManager object and return
+    /// int; uw also takes an XBuffer*. A call to the wrong name still compiles, because their types
+    /// match.
     /// </summary>
     [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
@@ -555,7 +556,7 @@ internal partial class Module1
         , ThrowOnUnmappableChar = false)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe int ux(GpsManager* a0);
+    public extern static unsafe int exportSelectedRoutes(GpsManager* a0);
 
     [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
@@ -563,7 +564,7 @@ internal partial class Module1
         , ThrowOnUnmappableChar = false)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe int uy(GpsManager* a0);
+    public extern static unsafe int exportAllRoutes(GpsManager* a0);
 
     [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
@@ -571,7 +572,7 @@ internal partial class Module1
         , ThrowOnUnmappableChar = false)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe int uz(GpsManager* a0);
+    public extern static unsafe int exportSelectedWaypoints(GpsManager* a0);
 
     [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
@@ -579,7 +580,7 @@ internal partial class Module1
         , ThrowOnUnmappableChar = false)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe int va(GpsManager* a0);
+    public extern static unsafe int exportAllWaypoints(GpsManager* a0);
 
     [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
@@ -587,7 +588,7 @@ internal partial class Module1
         , ThrowOnUnmappableChar = false)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe int vb(GpsManager* a0);
+    public extern static unsafe int exportMap(GpsManager* a0);
 
     [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
@@ -595,7 +596,7 @@ internal partial class Module1
         , ThrowOnUnmappableChar = false)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe int vc(GpsManager* a0);
+    public extern static unsafe int importTracks(GpsManager* a0);
 
     [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
@@ -603,7 +604,7 @@ internal partial class Module1
         , ThrowOnUnmappableChar = false)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe int vd(GpsManager* a0);
+    public extern static unsafe int importRoutes(GpsManager* a0);
 
     [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
@@ -611,7 +612,7 @@ internal partial class Module1
         , ThrowOnUnmappableChar = false)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe int ve(GpsManager* a0);
+    public extern static unsafe int importWaypoints(GpsManager* a0);
 
     [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
@@ -619,7 +620,7 @@ internal partial class Module1
         , ThrowOnUnmappableChar = false)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe int vf(GpsManager* a0);
+    public extern static unsafe int connectManual(GpsManager* a0);
 
     [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
@@ -627,7 +628,7 @@ internal partial class Module1
         , ThrowOnUnmappableChar = false)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe int vg(GpsManager* a0);
+    public extern static unsafe int connectAutomatic(GpsManager* a0);
 
     [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
@@ -635,7 +636,7 @@ internal partial class Module1
         , ThrowOnUnmappableChar = false)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe GpsManager* vh(GpsManager* a0);
+    public extern static unsafe GpsManager* constructGpsManager(GpsManager* a0);
 
     /// <summary>
     /// Cdecl accessor with no arguments; its result has the type that the GpsManager ThisCall
@@ -811,8 +812,8 @@ internal partial class Module1
     public extern static unsafe XString* getOSSerialNumber(XString* a0);
 
     /// <summary>
-    /// vw, vx, wa and xa each take an XTEServer* and one int and return int, so only the name tells
-    /// them apart at a call site.
+    /// cancelTripShare, vx, loginBegin and xa each take an XTEServer* and one int and return int,
+    /// so only the name tells them apart at a call site.
     /// </summary>
     [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
@@ -820,7 +821,7 @@ internal partial class Module1
         , ThrowOnUnmappableChar = false)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe int vw(XTEServer* a0, int a1);
+    public extern static unsafe int cancelTripShare(XTEServer* a0, int a1);
 
     [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
@@ -852,7 +853,7 @@ internal partial class Module1
         , ThrowOnUnmappableChar = false)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe int wa(XTEServer* a0, int a1);
+    public extern static unsafe int loginBegin(XTEServer* a0, int a1);
 
     [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
@@ -900,7 +901,7 @@ internal partial class Module1
         , ThrowOnUnmappableChar = false)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe int wg(XTEServer* a0);
+    public extern static unsafe int loginContinue(XTEServer* a0);
 
     [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
@@ -924,7 +925,7 @@ internal partial class Module1
         , ThrowOnUnmappableChar = false)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe void wj(XTopo* a0, sbyte* a1);
+    public extern static unsafe void useSymbols(XTopo* a0, sbyte* a1);
 
     [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
@@ -964,7 +965,7 @@ internal partial class Module1
         , ThrowOnUnmappableChar = false)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe void wo(XTrip* a0, XItem* a1);
+    public extern static unsafe void setCurrentObject(XTrip* a0, XItem* a1);
 
     [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
@@ -980,7 +981,7 @@ internal partial class Module1
         , ThrowOnUnmappableChar = false)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe void wq(XTrip* a0);
+    public extern static unsafe void pushRouteTool(XTrip* a0);
 
     [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
@@ -988,7 +989,7 @@ internal partial class Module1
         , ThrowOnUnmappableChar = false)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe void wr(XTrip* a0);
+    public extern static unsafe void pushTextTool(XTrip* a0);
 
     [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
@@ -996,7 +997,7 @@ internal partial class Module1
         , ThrowOnUnmappableChar = false)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe void ws(XTrip* a0);
+    public extern static unsafe void pushWaypointTool(XTrip* a0);
 
     /// <summary>
     /// readTRP, readKML and readTPO share the shape (sbyte*, XTrip*), and exportTRP below matches
@@ -1151,7 +1152,7 @@ internal partial class Module1
         , ThrowOnUnmappableChar = false)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe void xd(XTopo* a0, XItem* a1);
+    public extern static unsafe void addSelectedTracks(XTopo* a0, XItem* a1);
 
     [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
@@ -1159,7 +1160,7 @@ internal partial class Module1
         , ThrowOnUnmappableChar = false)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe void xe(XTopo* a0);
+    public extern static unsafe void deleteSelectedTracks(XTopo* a0);
 
     [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
@@ -1167,7 +1168,7 @@ internal partial class Module1
         , ThrowOnUnmappableChar = false)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe void xf(XTopo* a0);
+    public extern static unsafe void deleteSelectedTrips(XTopo* a0);
 
     [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
@@ -1183,7 +1184,7 @@ internal partial class Module1
         , ThrowOnUnmappableChar = false)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe XItem* xh(XTopo* a0, sbyte* a1);
+    public extern static unsafe XItem* findObject(XTopo* a0, sbyte* a1);
 
     /// <summary>
     /// Second vj overload, taking one sbyte as a character rather than a pointer to one.
@@ -1231,7 +1232,7 @@ internal partial class Module1
         , ThrowOnUnmappableChar = false)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe void xk(XTrip* a0, int a1);
+    public extern static unsafe void removeTripContents(XTrip* a0, int a1);
 
     [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
@@ -1263,7 +1264,7 @@ internal partial class Module1
         , ThrowOnUnmappableChar = false)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe void xo(XTrip* a0);
+    public extern static unsafe void flattenDestinations(XTrip* a0);
 
     /// <summary>
     /// Reads a value out of a block that GetFileVersionInfoA has filled. a2 receives a pointer into

@@ -226,16 +226,16 @@ XItem *addMarker(XTrip *trip, const char *name)
     return it;
 }
 
-void ws(XTrip *trip) { trip->tool = WAYPOINT; }
-void wr(XTrip *trip) { trip->tool = TEXT; }
-void wq(XTrip *trip) { trip->tool = ROUTE; }
+void pushWaypointTool(XTrip *trip) { trip->tool = WAYPOINT; }
+void pushTextTool(XTrip *trip) { trip->tool = TEXT; }
+void pushRouteTool(XTrip *trip) { trip->tool = ROUTE; }
 
-void wj(XTopo *topo, const char *symbols)
+void useSymbols(XTopo *topo, const char *symbols)
 {
     snprintf(topo->symbols, sizeof topo->symbols, "%s", symbols);
 }
 
-XItem *xh(XTopo *topo, const char *name)
+XItem *findObject(XTopo *topo, const char *name)
 {
     ItemList *lists[] = { &topo->t.trip.items, &topo->tracks };
     for (int l = 0; l < 2; l++)
@@ -245,10 +245,10 @@ XItem *xh(XTopo *topo, const char *name)
     return NULL;
 }
 
-void wo(XTrip *trip, XItem *item) { trip->current = item; }
+void setCurrentObject(XTrip *trip, XItem *item) { trip->current = item; }
 
 /* Empties the trip. */
-void xk(XTrip *trip, int keep)
+void removeTripContents(XTrip *trip, int keep)
 {
     (void)keep;
     while (trip->items.n)
@@ -258,7 +258,7 @@ void xk(XTrip *trip, int keep)
 }
 
 /* Joins the trip's routes into the first one. */
-void xo(XTrip *trip)
+void flattenDestinations(XTrip *trip)
 {
     XItem *first = NULL;
     for (int i = 0; i < trip->items.n; i++) {
@@ -276,11 +276,11 @@ void xo(XTrip *trip)
     }
 }
 
-void xf(XTopo *topo) { removeSelected(&topo->t.trip, &topo->t.trip.items, ROUTE); }
-void xe(XTopo *topo) { removeSelected(&topo->t.trip, &topo->tracks, TRACK); }
+void deleteSelectedTrips(XTopo *topo) { removeSelected(&topo->t.trip, &topo->t.trip.items, ROUTE); }
+void deleteSelectedTracks(XTopo *topo) { removeSelected(&topo->t.trip, &topo->tracks, TRACK); }
 
 /* Copies the given track, or all the selected tracks of the log, into the trip. */
-void xd(XTopo *topo, XItem *item)
+void addSelectedTracks(XTopo *topo, XItem *item)
 {
     for (int i = 0; i < topo->tracks.n; i++) {
         XItem *t = topo->tracks.v[i];
@@ -520,7 +520,7 @@ static FILE *receiverFile(const char *name, const char *how)
 
 GpsManager *getGpsManager(void) { return theGps; }
 
-GpsManager *vh(GpsManager *m)
+GpsManager *constructGpsManager(GpsManager *m)
 {
     memset(m, 0, sizeof *m);
     theGps = m;
@@ -534,8 +534,8 @@ static int connectReceiver(GpsManager *m)
     return m->connected ? 0 : -1;
 }
 
-int vg(GpsManager *m) { return connectReceiver(m); }
-int vf(GpsManager *m) { return connectReceiver(m); }
+int connectAutomatic(GpsManager *m) { return connectReceiver(m); }
+int connectManual(GpsManager *m) { return connectReceiver(m); }
 
 /* Reads one file of the receiver into a list; returns the count, or -1 without a receiver. */
 static int importItems(const char *file, int kind, ItemList *into)
@@ -565,10 +565,10 @@ static int importItems(const char *file, int kind, ItemList *into)
     return count;
 }
 
-int ve(GpsManager *m) { return importItems("waypoints.txt", WAYPOINT, &getXTopo()->t.trip.items); }
-int vd(GpsManager *m) { return importItems("routes.txt", ROUTE, &getXTopo()->t.trip.items); }
+int importWaypoints(GpsManager *m) { return importItems("waypoints.txt", WAYPOINT, &getXTopo()->t.trip.items); }
+int importRoutes(GpsManager *m) { return importItems("routes.txt", ROUTE, &getXTopo()->t.trip.items); }
 /* The track log holds the receiver's tracks as last read. */
-int vc(GpsManager *m)
+int importTracks(GpsManager *m)
 {
     ItemList *log = &getXTopo()->tracks;
     while (log->n)
@@ -593,10 +593,10 @@ static int exportItems(const char *file, int kind, int selectedOnly)
     return count;
 }
 
-int va(GpsManager *m) { return exportItems("waypoints.txt", WAYPOINT, 0); }
-int uz(GpsManager *m) { return exportItems("waypoints.txt", WAYPOINT, 1); }
-int uy(GpsManager *m) { return exportItems("routes.txt", ROUTE, 0); }
-int ux(GpsManager *m) { return exportItems("routes.txt", ROUTE, 1); }
+int exportAllWaypoints(GpsManager *m) { return exportItems("waypoints.txt", WAYPOINT, 0); }
+int exportSelectedWaypoints(GpsManager *m) { return exportItems("waypoints.txt", WAYPOINT, 1); }
+int exportAllRoutes(GpsManager *m) { return exportItems("routes.txt", ROUTE, 0); }
+int exportSelectedRoutes(GpsManager *m) { return exportItems("routes.txt", ROUTE, 1); }
 
 /* The view's region at a level: north-west and south-east corners, in tiles of 256 pixels. */
 static void region(XGLMapView *v, int level, int *x0, int *y0, int *x1, int *y1)
@@ -609,7 +609,7 @@ static void region(XGLMapView *v, int level, int *x0, int *y0, int *x1, int *y1)
     *y1 = (cy + v->height / 2) / 256;
 }
 
-int vb(GpsManager *m)
+int exportMap(GpsManager *m)
 {
     if (!theView)
         return -1;
@@ -692,7 +692,7 @@ int downloadTritonFirmware(void)
 
 static XTopo *topoOf(XTEServer *s) { return (XTopo *)((char *)s - offsetof(XTopo, srv)); }
 
-int wa(XTEServer *s, int silent)
+int loginBegin(XTEServer *s, int silent)
 {
     char dir[512];
     (void)silent;
@@ -702,7 +702,7 @@ int wa(XTEServer *s, int silent)
     return 0;
 }
 
-int wg(XTEServer *s)
+int loginContinue(XTEServer *s)
 {
     if (s->state != 1)
         return -1;
@@ -747,7 +747,7 @@ void xb(XTEServer *s)
 void wy(XTEServer *s) { xb(s); }
 
 /* Withdraws a shared trip from the library. */
-int vw(XTEServer *s, int id)
+int cancelTripShare(XTEServer *s, int id)
 {
     char dir[512], path[700];
     if (folder("CALVODOR_LIBRARY_DIR", "library", dir, sizeof dir) < 0)

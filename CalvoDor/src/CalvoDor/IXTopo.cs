@@ -65,13 +65,13 @@ namespace CalvoDor
                 // The trip lives inside the XTopo itself, 8 bytes in, so this pointer is valid
                 // only as long as that XTopo is.
                 XTrip* p = (XTrip*)((IntPtr)t + 8);
-                Module1.xo(p);
+                Module1.flattenDestinations(p);
             }
         }
 
         /// <summary>
-        /// Returns 0 even when no XTopo exists and nothing is done; xk receives the embedded trip
-        /// and a second argument of 0.
+        /// Returns 0 even when no XTopo exists and nothing is done; removeTripContents receives the
+        /// embedded trip and a second argument of 0.
         /// </summary>
         public unsafe int removeTripContents()
         {
@@ -80,7 +80,7 @@ namespace CalvoDor
             if (topo != null)
             {
                 XTrip* ptrip = (XTrip*)((IntPtr)topo + 8);
-                Module1.xk(ptrip, 0);
+                Module1.removeTripContents(ptrip, 0);
             }
 
             return (0);
@@ -96,7 +96,7 @@ namespace CalvoDor
 
             if ((t = Module1.getXTopo()) != null)
             {
-                Module1.xf(t);
+                Module1.deleteSelectedTrips(t);
             }
             return (0);
         }
@@ -107,7 +107,7 @@ namespace CalvoDor
 
             if ((t = Module1.getXTopo()) != null)
             {
-                Module1.xe(t);
+                Module1.deleteSelectedTracks(t);
             }
             return (0);
         }
@@ -118,7 +118,7 @@ namespace CalvoDor
 
             if ((t = Module1.getXTopo()) != null)
             {
-                Module1.xd(t, null);
+                Module1.addSelectedTracks(t, null);
             }
             return (0);
         }
@@ -187,7 +187,7 @@ namespace CalvoDor
             if ((t = Module1.getXTopo()) != null)
             {
                 XTrip* p = (XTrip*)((IntPtr)t + 8);
-                Module1.ws(p);
+                Module1.pushWaypointTool(p);
             }
         }
 
@@ -199,7 +199,7 @@ namespace CalvoDor
             if ((t = Module1.getXTopo()) != null)
             {
                 XTrip* p = (XTrip*)((IntPtr)t + 8);
-                Module1.wr(p);
+                Module1.pushTextTool(p);
             }
         }
 
@@ -211,7 +211,7 @@ namespace CalvoDor
             if ((t = Module1.getXTopo()) != null)
             {
                 XTrip* p = (XTrip*)((IntPtr)t + 8);
-                Module1.wq(p);
+                Module1.pushRouteTool(p);
             }
         }
 
@@ -231,9 +231,9 @@ namespace CalvoDor
         }
 
         /// <summary>
-        /// Looks the object up by name through xh, then passes it with the trip to wo only while
-        /// the 1688 flag is non-zero. For example, a name that is found while setTripActive(0) is
-        /// in force still returns -1, and wo is not called.
+        /// Looks the object up by name through findObject, then passes it with the trip to
+        /// setCurrentObject only while the 1688 flag is non-zero. For example, a name that is found
+        /// while setTripActive(0) is in force still returns -1, and setCurrentObject is not called.
         /// </summary>
         public unsafe int setCurrentObject(string obj)
         {
@@ -243,7 +243,7 @@ namespace CalvoDor
             if ((t = Module1.getXTopo()) != null)
             {
                 sbyte* aobj = (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(obj).ToPointer();
-                p = Module1.xh(t, aobj);
+                p = Module1.findObject(t, aobj);
                 // Freed before the checks because only the returned item pointer p is used
                 // afterwards; this also covers the path where p is null.
                 System.Runtime.InteropServices.Marshal.FreeHGlobal(new IntPtr((void*)aobj));
@@ -251,7 +251,7 @@ namespace CalvoDor
                 if (p != null && *((int*)((IntPtr)t + 1688)) != 0)
                 {
                     XTrip* trip = (XTrip*)((IntPtr)t + 8);
-                    Module1.wo(trip, p);
+                    Module1.setCurrentObject(trip, p);
                     return (0);
                 }
             }
@@ -285,7 +285,7 @@ namespace CalvoDor
             if ((topo = Module1.getXTopo()) != null)
             {
 
-                if ((item = Module1.xh(topo, _obj)) != null)
+                if ((item = Module1.findObject(topo, _obj)) != null)
                 {
                     *((int*)((IntPtr)item + 72)) = selected;
                     System.Runtime.InteropServices.Marshal.FreeHGlobal(new IntPtr((void*)_obj));
@@ -299,8 +299,8 @@ namespace CalvoDor
         }
 
         /// <summary>
-        /// Passes the string to wj as an ANSI copy that lives only for the call; returns -1 when no
-        /// XTopo exists.
+        /// Passes the string to useSymbols as an ANSI copy that lives only for the call; returns -1
+        /// when no XTopo exists.
         /// </summary>
         public unsafe int useSymbols(string str)
         {
@@ -308,7 +308,7 @@ namespace CalvoDor
             if ((topo = Module1.getXTopo()) != null)
             {
                 sbyte* _str = (sbyte*)System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(str).ToPointer();
-                Module1.wj(topo, _str);
+                Module1.useSymbols(topo, _str);
                 System.Runtime.InteropServices.Marshal.FreeHGlobal(new IntPtr((void*)_str));
                 return (0);
             }
@@ -321,8 +321,8 @@ namespace CalvoDor
         }
 
         /// <summary>
-        /// Sets the state at offset 2232 to 1 before calling wg, so a later contentDocumentComplete
-        /// takes its case 1 branch and runs xc and then xb.
+        /// Sets the state at offset 2232 to 1 before calling loginContinue, so a later
+        /// contentDocumentComplete takes its case 1 branch and runs xc and then xb.
         /// </summary>
         public unsafe int loginContinue()
         {
@@ -335,14 +335,14 @@ namespace CalvoDor
             // The server is embedded in the XTopo at offset 1700, so it shares the XTopo's
             // lifetime.
             XTEServer* t = (XTEServer*)((IntPtr)topo + 1700);
-            Module1.wg(t);
+            Module1.loginContinue(t);
 
             return (0);
         }
 
         /// <summary>
-        /// Calls vw only when shareTripId is 0 or more. With an id of -1 nothing is sent and 0 is
-        /// still returned, so -1 means only that no XTopo exists.
+        /// Calls cancelTripShare only when shareTripId is 0 or more. With an id of -1 nothing is
+        /// sent and 0 is still returned, so -1 means only that no XTopo exists.
         /// </summary>
         public unsafe int cancelTripShare()
         {
@@ -357,14 +357,14 @@ namespace CalvoDor
             if (id > -1)
             {
                 XTEServer* t = (XTEServer*)((IntPtr)topo + 1700);
-                Module1.vw(t, id);
+                Module1.cancelTripShare(t, id);
             }
             return (0);
         }
 
         /// <summary>
-        /// Returns -1 without an XTopo; otherwise it returns whatever wa gives for the embedded
-        /// server with a second argument of 0.
+        /// Returns -1 without an XTopo; otherwise it returns whatever loginBegin gives for the
+        /// embedded server with a second argument of 0.
         /// </summary>
         public unsafe int login()
         {
@@ -374,7 +374,7 @@ namespace CalvoDor
                 return (-1);
 
             XTEServer* t = (XTEServer*)((IntPtr)topo + 1700);
-            return Module1.wa(t, 0);
+            return Module1.loginBegin(t, 0);
         }
 
         /// <summary>
@@ -420,9 +420,9 @@ namespace CalvoDor
 
         /// <summary>
         /// Uses the existing GpsManager when getGpsManager returns one. Otherwise it allocates 104
-        /// bytes with Module1.@new, passes them to vh and uses vh's result as the manager. Returns
-        /// -1 when that result is null, else vg's result. Every gps method below opens with the
-        /// same steps.
+        /// bytes with Module1.@new, passes them to constructGpsManager and uses
+        /// constructGpsManager's result as the manager. Returns -1 when that result is null, else
+        /// connectAutomatic's result. Every gps method below opens with the same steps.
         /// </summary>
         public unsafe int gpsConnectAutomatic()
         {
@@ -435,13 +435,13 @@ namespace CalvoDor
                 GpsManager* t;
                 GpsManager* x = (GpsManager*)Module1.@new(104u);
                 bool constructed = false;
-                // If vh throws, constructed stays false, and the finally block frees the 104-byte
-                // block before the exception reaches the caller; on a normal return the block is
-                // kept.
+                // If constructGpsManager throws, constructed stays false, and the finally block
+                // frees the 104-byte block before the exception reaches the caller; on a normal
+                // return the block is kept.
                 try
                 {
                     if (x != null)
-                        t = Module1.vh(x);
+                        t = Module1.constructGpsManager(x);
                     else
                         t = null;
                     constructed = true;
@@ -461,12 +461,13 @@ namespace CalvoDor
                 }
             }
 
-            return (Module1.vg(man));
+            return (Module1.connectAutomatic(man));
 
         }
 
         /// <summary>
-        /// Same get-or-create step as gpsConnectAutomatic, ending in vf instead of vg.
+        /// Same get-or-create step as gpsConnectAutomatic, ending in connectManual instead of
+        /// connectAutomatic.
         /// </summary>
         public unsafe int gpsConnectManual()
         {
@@ -480,7 +481,7 @@ namespace CalvoDor
                 try
                 {
                     if (x != null)
-                        t = Module1.vh(x);
+                        t = Module1.constructGpsManager(x);
                     else
                         t = null;
                     constructed = true;
@@ -498,11 +499,11 @@ namespace CalvoDor
                     return -1;
                 }
             }
-            return (Module1.vf(man));
+            return (Module1.connectManual(man));
         }
 
         /// <summary>
-        /// Same get-or-create step; the result comes from ve.
+        /// Same get-or-create step; the result comes from importWaypoints.
         /// </summary>
         public unsafe int gpsImportWaypoints()
         {
@@ -517,7 +518,7 @@ namespace CalvoDor
                 try
                 {
                     if (x != null)
-                        t = Module1.vh(x);
+                        t = Module1.constructGpsManager(x);
                     else
                         t = null;
                     constructed = true;
@@ -536,12 +537,12 @@ namespace CalvoDor
                 }
             }
 
-            return (Module1.ve(man));
+            return (Module1.importWaypoints(man));
 
         }
 
         /// <summary>
-        /// Same get-or-create step; the result comes from vd.
+        /// Same get-or-create step; the result comes from importRoutes.
         /// </summary>
         public unsafe int gpsImportRoutes()
         {
@@ -558,7 +559,7 @@ namespace CalvoDor
                 try
                 {
                     if (x != null)
-                        t = Module1.vh(x);
+                        t = Module1.constructGpsManager(x);
                     else
                         t = null;
                     constructed = true;
@@ -577,12 +578,12 @@ namespace CalvoDor
                 }
             }
 
-            return (Module1.vd(man));
+            return (Module1.importRoutes(man));
 
         }
 
         /// <summary>
-        /// Same get-or-create step; the result comes from vc.
+        /// Same get-or-create step; the result comes from importTracks.
         /// </summary>
         public unsafe int gpsImportTracks()
         {
@@ -597,7 +598,7 @@ namespace CalvoDor
                 try
                 {
                     if (x != null)
-                        t = Module1.vh(x);
+                        t = Module1.constructGpsManager(x);
                     else
                         t = null;
                     constructed = true;
@@ -615,11 +616,11 @@ namespace CalvoDor
                     return -1;
                 }
             }
-            return (Module1.vc(man));
+            return (Module1.importTracks(man));
         }
 
         /// <summary>
-        /// Same get-or-create step; the result comes from vb.
+        /// Same get-or-create step; the result comes from exportMap.
         /// </summary>
         public unsafe int gpsExportMap()
         {
@@ -633,7 +634,7 @@ namespace CalvoDor
                 try
                 {
                     if (x != null)
-                        t = Module1.vh(x);
+                        t = Module1.constructGpsManager(x);
                     else
                         t = null;
                     constructed = true;
@@ -652,11 +653,11 @@ namespace CalvoDor
                 }
             }
 
-            return (Module1.vb(man));
+            return (Module1.exportMap(man));
         }
 
         /// <summary>
-        /// Same get-or-create step; the result comes from va.
+        /// Same get-or-create step; the result comes from exportAllWaypoints.
         /// </summary>
         public unsafe int gpsExportAllWaypoints()
         {
@@ -671,7 +672,7 @@ namespace CalvoDor
                 try
                 {
                     if (x != null)
-                        t = Module1.vh(x);
+                        t = Module1.constructGpsManager(x);
                     else
                         t = null;
                     constructed = true;
@@ -690,11 +691,11 @@ namespace CalvoDor
                 }
             }
 
-            return (Module1.va(man));
+            return (Module1.exportAllWaypoints(man));
         }
 
         /// <summary>
-        /// Same get-or-create step; the result comes from uz.
+        /// Same get-or-create step; the result comes from exportSelectedWaypoints.
         /// </summary>
         public unsafe int gpsExportSelectedWaypoints()
         {
@@ -709,7 +710,7 @@ namespace CalvoDor
                 try
                 {
                     if (x != null)
-                        t = Module1.vh(x);
+                        t = Module1.constructGpsManager(x);
                     else
                         t = null;
                     constructed = true;
@@ -727,12 +728,12 @@ namespace CalvoDor
                     return -1;
                 }
             }
-            return Module1.uz(man);
+            return Module1.exportSelectedWaypoints(man);
 
         }
 
         /// <summary>
-        /// Same get-or-create step; the result comes from uy.
+        /// Same get-or-create step; the result comes from exportAllRoutes.
         /// </summary>
         public unsafe int gpsExportAllRoutes()
         {
@@ -746,7 +747,7 @@ namespace CalvoDor
                 try
                 {
                     if (x != null)
-                        t = Module1.vh(x);
+                        t = Module1.constructGpsManager(x);
                     else
                         t = null;
                     constructed = true;
@@ -766,11 +767,11 @@ namespace CalvoDor
             }
 
 
-            return (Module1.uy(man));
+            return (Module1.exportAllRoutes(man));
         }
 
         /// <summary>
-        /// Same get-or-create step; the result comes from ux.
+        /// Same get-or-create step; the result comes from exportSelectedRoutes.
         /// </summary>
         public unsafe int gpsExportSelectedRoutes()
         {
@@ -786,7 +787,7 @@ namespace CalvoDor
                 try
                 {
                     if (x != null)
-                        t = Module1.vh(x);
+                        t = Module1.constructGpsManager(x);
                     else
                         t = null;
                     constructed = true;
@@ -804,7 +805,7 @@ namespace CalvoDor
                     return -1;
                 }
             }
-            return Module1.ux(man);
+            return Module1.exportSelectedRoutes(man);
 
         }
 
