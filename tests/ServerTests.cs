@@ -77,7 +77,7 @@ namespace Tests
             {
                 XRequestHandler* handler = (XRequestHandler*)Marshal.AllocHGlobal(8);
                 *(IntPtr*)handler = Marshal.GetFunctionPointerForDelegate(hello);
-                Module1.td(Module1.gXIS, handler);
+                Module1.addRequestHandler(Module1.gXIS, handler);
                 Assert.EndsWith("\r\n\r\nhello", Get(port, "/hello"));
                 Assert.StartsWith("HTTP/1.0 404 Not Found\r\n", Get(port, "/other"));
             }

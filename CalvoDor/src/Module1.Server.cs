@@ -1,9 +1,9 @@
 /*
- * The rest of Module1: the internal HTTP server that IXInternalServer starts and stops (gXIS, sd,
- * sw, sz, sv), and the module's start-up state that the helpers in Module1.cs read. The server
- * listens on loopback at the port that CALVODOR_SERVER_PORT gives (8088 by default), accepts on a
- * thread of its own, answers each request through the handlers that td registered, else with 404
- * Not Found.
+ * The rest of Module1: the internal HTTP server that IXInternalServer starts and stops (gXIS,
+ * serverSocket, http_server_startup, http_server_block_until_started, stopServer), and the module's
+ * start-up state that the helpers in Module1.cs read. The server listens on loopback at the port
+ * that CALVODOR_SERVER_PORT gives (8088 by default), accepts on a thread of its own, answers each
+ * request through the handlers that addRequestHandler registered, else with 404 Not Found.
  */
 using System;
 using System.Runtime.InteropServices;
@@ -24,7 +24,7 @@ internal partial class Module1
     /// The listening socket; INVALID_SOCKET (all bits set) while none is open, so closing it again
     /// does nothing.
     /// </summary>
-    internal static uint sd = uint.MaxValue;
+    internal static uint serverSocket = uint.MaxValue;
 
     /// <summary>
     /// The thread that accepts and answers connections.
@@ -32,9 +32,10 @@ internal partial class Module1
     internal static Thread serverThread;
 
     /// <summary>
-    /// Starts the server: the object in gXIS, and a thread that opens sd and accepts on it.
+    /// Starts the server: the object in gXIS, and a thread that opens serverSocket and accepts on
+    /// it.
     /// </summary>
-    internal static unsafe void sw()
+    internal static unsafe void http_server_startup()
     {
         if (gXIS != null)
             return;
@@ -50,22 +51,22 @@ internal partial class Module1
     /// <summary>
     /// Returns once the server listens, or has failed to.
     /// </summary>
-    internal static unsafe void sz()
+    internal static unsafe void http_server_block_until_started()
     {
         while (gXIS != null && *(int*)((byte*)gXIS + 16) == 0)
             Sleep(10);
     }
 
     /// <summary>
-    /// Stops the server once it has started: sets its stop word, closes sd, which ends the thread's
-    /// accept, and waits for the thread.
+    /// Stops the server once it has started: sets its stop word, closes serverSocket, which ends
+    /// the thread's accept, and waits for the thread.
     /// </summary>
-    internal static unsafe void sv(XInternalServer* server)
+    internal static unsafe void stopServer(XInternalServer* server)
     {
-        sz();
+        http_server_block_until_started();
         *(int*)((byte*)server + 20) = 1;
-        uint listener = sd;
-        sd = uint.MaxValue;
+        uint listener = serverSocket;
+        serverSocket = uint.MaxValue;
         closesocket(listener);
         if (serverThread != null && serverThread != Thread.CurrentThread)
             serverThread.Join();
@@ -87,7 +88,7 @@ internal partial class Module1
             *(int*)((byte*)server + 16) = -1;
             return;
         }
-        sd = listener;
+        serverSocket = listener;
         *(int*)((byte*)server + 16) = 1;
         sbyte* buffer = (sbyte*)Marshal.AllocHGlobal(4096);
         while (*(int*)((byte*)server + 20) == 0)
@@ -120,9 +121,9 @@ internal partial class Module1
     /// </summary>
     private static unsafe void answer(XInternalServer* server, uint client, sbyte* request)
     {
-        for (int i = 0; i < yn((XPtrArray*)server); i++)
+        for (int i = 0; i < ptrArrayGetSize((XPtrArray*)server); i++)
         {
-            if (handleRequest((XRequestHandler*)yo((XPtrArray*)server, i), client, request) != 0)
+            if (handleRequest((XRequestHandler*)ptrArrayGetAt((XPtrArray*)server, i), client, request) != 0)
                 return;
         }
         string notFound = "HTTP/1.0 404 Not Found\r\nContent-Type: text/plain\r\nContent-Length: 10\r\nConnection: close\r\n\r\nNot Found\n";

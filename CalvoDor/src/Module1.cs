@@ -1631,7 +1631,7 @@ internal partial class Module1
         , ThrowOnUnmappableChar = false)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe int yn(XPtrArray* a0);
+    public extern static unsafe int ptrArrayGetSize(XPtrArray* a0);
 
     [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
@@ -1639,10 +1639,11 @@ internal partial class Module1
         , ThrowOnUnmappableChar = false)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe void* yo(XPtrArray* a0, int a1);
+    public extern static unsafe void* ptrArrayGetAt(XPtrArray* a0, int a1);
 
     /// <summary>
-    /// td adds a handler pointer through this, treating the server object itself as the array.
+    /// addRequestHandler adds a handler pointer through this, treating the server object itself as
+    /// the array.
     /// </summary>
     [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
@@ -1650,7 +1651,7 @@ internal partial class Module1
         , ThrowOnUnmappableChar = false)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static unsafe int yp(XPtrArray* a0, void* a1);
+    public extern static unsafe int ptrArrayAdd(XPtrArray* a0, void* a1);
 
     [DllImport("native", CallingConvention = CallingConvention.ThisCall
         , CharSet = CharSet.None, ExactSpelling = false
@@ -1714,8 +1715,8 @@ internal partial class Module1
     public extern static int listen(uint a0, int a1);
 
     /// <summary>
-    /// sx and http_server_shutdown both pass sd here. Closing a socket makes an accept blocked on
-    /// it in another thread return with an error.
+    /// sx and http_server_shutdown both pass serverSocket here. Closing a socket makes an accept
+    /// blocked on it in another thread return with an error.
     /// </summary>
     [DllImport("native", CallingConvention = CallingConvention.StdCall
         , CharSet = CharSet.None, ExactSpelling = false
@@ -2814,29 +2815,30 @@ internal partial class Module1
         return *(int*)((byte*)_this_arg + 4);
     }
     /// <summary>
-    /// Tears down the internal server. If gXIS is set, it runs sv on it, deletes it and clears
-    /// gXIS, so a repeat call skips that part. The socket in sd is closed on every call, whether or
-    /// not gXIS was set.
+    /// Tears down the internal server. If gXIS is set, it runs stopServer on it, deletes it and
+    /// clears gXIS, so a repeat call skips that part. The socket in serverSocket is closed on every
+    /// call, whether or not gXIS was set.
     /// </summary>
     internal static unsafe void sx()
     {
         if (null != gXIS)
         {
             XInternalServer* pServer = gXIS;
-            // sv runs on the object while its memory is still allocated; delete follows.
-            sv(gXIS);
+            // stopServer runs on the object while its memory is still allocated; delete follows.
+            stopServer(gXIS);
             delete((void*)(pServer));
             gXIS = null;
         }
-        closesocket((uint)(sd));
+        closesocket(serverSocket);
     }
     /// <summary>
-    /// Deleting-destructor shape: always runs sv, frees the object only when bit 0 of _free_flags
-    /// is set, and returns the original pointer, which must not be dereferenced after a free.
+    /// Deleting-destructor shape: always runs stopServer, frees the object only when bit 0 of
+    /// _free_flags is set, and returns the original pointer, which must not be dereferenced after a
+    /// free.
     /// </summary>
     internal static unsafe void* sy(XInternalServer* _this_arg, uint _free_flags)
     {
-        sv(_this_arg);
+        stopServer(_this_arg);
         if ((0 != (_free_flags & 1)))
         {
             delete((void*)(_this_arg));
@@ -2861,19 +2863,19 @@ internal partial class Module1
     {
     }
     /// <summary>
-    /// Adds obj through yp, using the server object itself as the XPtrArray, so that array must sit
-    /// at offset 0 of the server.
+    /// Adds obj through ptrArrayAdd, using the server object itself as the XPtrArray, so that array
+    /// must sit at offset 0 of the server.
     /// </summary>
-    internal static unsafe void td(XInternalServer* _this_arg, XRequestHandler* obj)
+    internal static unsafe void addRequestHandler(XInternalServer* _this_arg, XRequestHandler* obj)
     {
-        yp((XPtrArray*)(_this_arg), (void*)(obj));
+        ptrArrayAdd((XPtrArray*)(_this_arg), (void*)(obj));
     }
     /// <summary>
-    /// Closes sd only; unlike sx, it leaves gXIS and its server object alone.
+    /// Closes serverSocket only; unlike sx, it leaves gXIS and its server object alone.
     /// </summary>
     internal static void http_server_shutdown()
     {
-        closesocket((uint)(sd));
+        closesocket(serverSocket);
     }
     /// <summary>
     /// Stores a new empty GCHandle value in the holder's first four bytes. The overload below

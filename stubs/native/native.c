@@ -10,9 +10,7 @@
  */
 #define _GNU_SOURCE
 #include <errno.h>
-#define yn bessel_yn /* the C library's yn is not the pointer array's */
 #include <math.h>
-#undef yn
 #include <stddef.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -764,7 +762,7 @@ int cancelTripShare(XTEServer *s, int id)
 
 typedef struct { void **v; int n, cap; } XPtrArray;
 
-int yp(XPtrArray *a, void *p)
+int ptrArrayAdd(XPtrArray *a, void *p)
 {
     if (a->n == a->cap) {
         a->cap = a->cap ? 2 * a->cap : 8;
@@ -774,8 +772,8 @@ int yp(XPtrArray *a, void *p)
     return a->n++;
 }
 
-int yn(XPtrArray *a) { return a->n; }
-void *yo(XPtrArray *a, int i) { return i >= 0 && i < a->n ? a->v[i] : NULL; }
+int ptrArrayGetSize(XPtrArray *a) { return a->n; }
+void *ptrArrayGetAt(XPtrArray *a, int i) { return i >= 0 && i < a->n ? a->v[i] : NULL; }
 
 /* A request handler: its one method answers a request on a client socket, or returns 0. */
 typedef struct XRequestHandler {

@@ -1,6 +1,6 @@
 /*
  * Static calls over shared native server state; release frees the global gXIS when it is set, and
- * always closes socket sd.
+ * always closes socket serverSocket.
  */
 namespace CalvoDor
 {
@@ -10,7 +10,7 @@ namespace CalvoDor
 
         public static void initialize()
         {
-            Module1.sw();
+            Module1.http_server_startup();
         }
 
         public unsafe static void release()
@@ -18,19 +18,19 @@ namespace CalvoDor
 
             if (Module1.gXIS != null)
             {
-                // Held so delete can free it after sv; clearing gXIS lets a second release skip
-                // this block.
+                // Held so delete can free it after stopServer; clearing gXIS lets a second release
+                // skip this block.
                 XInternalServer* tmp = Module1.gXIS;
-                Module1.sv(Module1.gXIS);
+                Module1.stopServer(Module1.gXIS);
                 Module1.delete(tmp);
                 Module1.gXIS = null;
             }
-            Module1.closesocket(Module1.sd);
+            Module1.closesocket(Module1.serverSocket);
         }
 
         public static void blockUntilStarted()
         {
-            Module1.sz();
+            Module1.http_server_block_until_started();
         }
         #endregion
 
