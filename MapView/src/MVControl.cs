@@ -246,9 +246,7 @@ namespace MapView
             // Set for any button, not just the left one.
             mouseDrag = 1;	/* TRUE */
 
-            System.Drawing.Point point = new System.Drawing.Point(e.X, e.Y);
-
-            this.mousePoint = point;
+            mousePoint = new System.Drawing.Point(e.X, e.Y);
         }
 
         protected override void OnMouseMove(System.Windows.Forms.MouseEventArgs e)

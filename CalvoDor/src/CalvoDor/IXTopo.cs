@@ -25,13 +25,13 @@ using Microsoft.VisualC;
 internal struct XString
 {
     [SpecialName]
-    public unsafe static void zw(XString* o)
+    public unsafe static void Destroy(XString* o)
     {
         Module1.yl(o);
     }
 
     [SpecialName]
-    public unsafe static void zv(XString* o, XString* p)
+    public unsafe static void Copy(XString* o, XString* p)
     {
         Module1.ts(o, p);
     }

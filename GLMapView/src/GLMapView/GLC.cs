@@ -80,36 +80,30 @@ namespace GLMapView
 		public override void tmpPrint(string filename)
 		{
 			// The ANSI copy is freed right after printToFile returns.
-			sbyte* num = (sbyte*)(void*)Marshal.StringToHGlobalAnsi(filename);
-			Module1.printToFile(xgl, num);
-			IntPtr ptr = new IntPtr();
-			ptr = new IntPtr((void*)num);
-			Marshal.FreeHGlobal(ptr);
+			sbyte* ansiFilename = (sbyte*)(void*)Marshal.StringToHGlobalAnsi(filename);
+			Module1.printToFile(xgl, ansiFilename);
+			Marshal.FreeHGlobal(new IntPtr((void*)ansiFilename));
 		}
 
 		public override void mouseCoordinate(int x, int y)
 		{
-			int num = Module1.getZoomLevel(-1);
-			double width2 = Size.Width;
+			int level = Module1.getZoomLevel(-1);
+			double width = Size.Width;
 			// The x fraction is multiplied by the width again below, so the screen x is just x +
-			// num3.
-			double num2 = (double)x / width2;
+			// left.
+			double xFraction = x / width;
 			int height = Size.Height;
 			// Subtracting half the width makes pixel 0 the left edge of a view centred on the
 			// second double of mvParams. For example, an 800-pixel width with lonToPixelX giving
-			// 10400 yields num3 = 10000, so x = 500 becomes 10500.
-			int num3 = Module1.lonToPixelX(*((double *)mvParams + 1), num) - Size.Width / 2;
-			int num4 = Module1.latToPixelY(*(double *)mvParams, num) - Size.Height / 2;
-			Size size2;
-			size2 = Size;
-			width2 = (double)size2.Width * num2 + num3;
-			Size size3;
-			size3 = Size;
+			// 10400 yields left = 10000, so x = 500 becomes 10500.
+			int left = Module1.lonToPixelX(*((double *)mvParams + 1), level) - Size.Width / 2;
+			int top = Module1.latToPixelY(*(double *)mvParams, level) - Size.Height / 2;
+			double mapX = Size.Width * xFraction + left;
 			// The same is done vertically, using the first double of mvParams and latToPixelY.
-			double num5 = (double)size3.Height * ((double)y / (double)height) + (double)num4;
+			double mapY = Size.Height * ((double)y / height) + top;
 			// The map pixels are truncated to int before pixelXToLon and pixelYToLat convert them.
-			dropLon = Module1.pixelXToLon((int)width2, num);
-			dropLat = Module1.pixelYToLat((int)num5, num);
+			dropLon = Module1.pixelXToLon((int)mapX, level);
+			dropLat = Module1.pixelYToLat((int)mapY, level);
 		}
 
 		public override void newTileAvailable()
@@ -143,9 +137,9 @@ namespace GLMapView
 			{
 				// The old flag is kept so that the reload and repaint happen only when the value
 				// really changes.
-				int num = *((int *)xgl);
+				int wasPrinting = *((int *)xgl);
 				*((int *)xgl) = printing;
-				if (num != printing)
+				if (wasPrinting != printing)
 				{
 					Module1.sg(xgl, 0);
 					Module1.setWinding(printing);
@@ -158,23 +152,19 @@ namespace GLMapView
 		public override void setPrintProfile(string oid)
 		{
 			// The unmanaged copy is freed in both branches.
-			sbyte* num = (sbyte*)(void*)Marshal.StringToHGlobalAnsi(oid);
+			sbyte* ansiOid = (sbyte*)(void*)Marshal.StringToHGlobalAnsi(oid);
 			XTopo *xTopo = Module1.getXTopo();
 			if (xTopo != null && xgl != null)
 			{
 				// The value addMarker returns is stored at byte 4 of xgl.
-				uint num2 = (uint)Module1.addMarker((XTrip*)((byte *)xTopo + 8), num);
-				IntPtr ptr = new IntPtr();
-				ptr = new IntPtr((void*)num);
-				Marshal.FreeHGlobal(ptr);
-				*(int *)((byte *)xgl + 4) = (int)num2;
+				uint marker = (uint)Module1.addMarker((XTrip*)((byte *)xTopo + 8), ansiOid);
+				Marshal.FreeHGlobal(new IntPtr((void*)ansiOid));
+				*(int *)((byte *)xgl + 4) = (int)marker;
 				Invalidate();
 			}
 			else
 			{
-				IntPtr ptr2 = new IntPtr();
-				ptr2 = new IntPtr((void*)num);
-				Marshal.FreeHGlobal(ptr2);
+				Marshal.FreeHGlobal(new IntPtr((void*)ansiOid));
 			}
 		}
 
@@ -201,9 +191,9 @@ namespace GLMapView
 		{
 			if (xgl != null)
 			{
-				sbyte* num = (sbyte*)(void*)Marshal.StringToHGlobalAnsi(str);
-				Module1.renderContentTiles(xgl, num);
-				Marshal.FreeHGlobal(new IntPtr((void*)num));
+				sbyte* ansiStr = (sbyte*)(void*)Marshal.StringToHGlobalAnsi(str);
+				Module1.renderContentTiles(xgl, ansiStr);
+				Marshal.FreeHGlobal(new IntPtr((void*)ansiStr));
 				reloadTiles = 1;
 				Invalidate();
 			}
@@ -252,13 +242,13 @@ namespace GLMapView
 			}
 			// cancelTritonMap sets cancelMapCapture, which the capture reads between tiles.
 			Module1.cancelMapCapture = 0;
-			sbyte* num = (sbyte*)(void*)Marshal.StringToHGlobalAnsi(mapName);
+			sbyte* ansiMapName = (sbyte*)(void*)Marshal.StringToHGlobalAnsi(mapName);
 			int result;
 			fixed (int* cancel = &Module1.cancelMapCapture)
 			{
-				result = Module1.captureTritonMap(xgl, num, cancel);
+				result = Module1.captureTritonMap(xgl, ansiMapName, cancel);
 			}
-			Marshal.FreeHGlobal(new IntPtr((void*)num));
+			Marshal.FreeHGlobal(new IntPtr((void*)ansiMapName));
 			return result;
 		}
 
@@ -286,9 +276,9 @@ namespace GLMapView
 		{
 			if (xgl != null)
 			{
-				sbyte* num = (sbyte*)(void*)Marshal.StringToHGlobalAnsi(layer);
-				Module1.showLayer(xgl, num);
-				Marshal.FreeHGlobal(new IntPtr((void*)num));
+				sbyte* ansiLayer = (sbyte*)(void*)Marshal.StringToHGlobalAnsi(layer);
+				Module1.showLayer(xgl, ansiLayer);
+				Marshal.FreeHGlobal(new IntPtr((void*)ansiLayer));
 				reloadTiles = 1;
 				Invalidate();
 			}
@@ -298,9 +288,9 @@ namespace GLMapView
 		{
 			if (xgl != null)
 			{
-				sbyte* num = (sbyte*)(void*)Marshal.StringToHGlobalAnsi(level);
-				Module1.exportTritonLevels(xgl, num);
-				Marshal.FreeHGlobal(new IntPtr((void*)num));
+				sbyte* ansiLevel = (sbyte*)(void*)Marshal.StringToHGlobalAnsi(level);
+				Module1.exportTritonLevels(xgl, ansiLevel);
+				Marshal.FreeHGlobal(new IntPtr((void*)ansiLevel));
 			}
 		}
 
