@@ -144,81 +144,75 @@ internal partial class Module1
     [FixedAddressValueType()]
     internal static __enative_startup_state __native_startup_state;
     /// <summary>
-    /// eh: the per-process part is set up; ej: the per-domain part; es: _cexit is owed; ei: qt has
-    /// run.
+    /// processInitialized: the per-process part is set up; domainInitialized: the per-domain part;
+    /// cexitOwed: _cexit is owed; initialized: markInitialized has run.
     /// </summary>
     [FixedAddressValueType()]
-    internal static bool eh, ej, es, ei;
+    internal static bool processInitialized, domainInitialized, cexitOwed, initialized;
     /// <summary>
     /// Number of application domains that loaded the module.
     /// </summary>
     [FixedAddressValueType()]
-    internal static int ek;
+    internal static int domainCount;
     /// <summary>
     /// The module's exit table: capacity, start and end, encoded as __onexitbegin_app_domain is.
     /// </summary>
     [FixedAddressValueType()]
-    internal static uint ey;
+    internal static uint __exit_list_size_m;
     [FixedAddressValueType()]
-    internal static unsafe delegate*<void>* ez;
+    internal static unsafe delegate*<void>* __onexitbegin_m;
     [FixedAddressValueType()]
-    internal static unsafe delegate*<void>* fa;
+    internal static unsafe delegate*<void>* __onexitend_m;
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool pn()
+    internal static bool loadedThroughDllMain()
     {
-        return ph();
+        return isInDllMain();
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool po()
+    internal static bool loadedThroughVcclrit()
     {
-        return pk();
+        return isInVcclrit();
     }
 
     /// <summary>
     /// Sets up the default application domain: native start-up is done, and _cexit is owed.
     /// </summary>
-    internal static void pr()
+    internal static void setUpDefaultDomain()
     {
         __native_startup_state = __enative_startup_state.__initialized;
-        eh = true;
-        es = true;
+        processInitialized = true;
+        cexitOwed = true;
     }
 
     /// <summary>
-    /// The load steps that ql guards: the default domain, then the unload events.
+    /// The load steps that initializeModule guards: the default domain, then the unload events.
     /// </summary>
-    internal static unsafe void qf(b.LanguageSupport* support)
+    internal static unsafe void runLoadSteps(b.LanguageSupport* support)
     {
-        qa(support);
-        qe(support);
-        ej = true;
+        initializeDefaultAppDomain(support);
+        registerUnloadEvents(support);
+        domainInitialized = true;
     }
 
     /// <summary>
     /// The last domain has gone: the process-wide exit callbacks run.
     /// </summary>
-    internal static unsafe void qi()
+    internal static unsafe void onLastDomainUnloaded()
     {
-        qh(null);
+        uninitializeDefaultDomain(null);
     }
 
-    internal static void qt()
+    internal static void markInitialized()
     {
-        ei = true;
-    }
-
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool qu()
-    {
-        return ei;
+        initialized = true;
     }
 
     /// <summary>
-    /// Registered by qx: puts the progress states back when the domain exits.
+    /// Registered by registerProgressReset: puts the progress states back when the domain exits.
     /// </summary>
-    internal static void qy()
+    internal static void resetProgress()
     {
         py();
         pv();
@@ -229,7 +223,7 @@ internal partial class Module1
     /// <summary>
     /// Stores a new GC handle to value in the slot's first four bytes.
     /// </summary>
-    internal static unsafe void rg(b.j* nativeThis, object value)
+    internal static unsafe void storeObjectHandle(b.j* nativeThis, object value)
     {
         *(int*)nativeThis = ((IntPtr)GCHandle.Alloc(value)).ToInt32();
     }
@@ -256,7 +250,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void _exit_callback()
     {
-        runExitTable(ref ez, ref fa);
+        runExitTable(ref __onexitbegin_m, ref __onexitend_m);
     }
 
     /// <summary>

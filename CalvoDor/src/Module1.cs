@@ -2,11 +2,12 @@
  * Holds the start-up, unload and interop plumbing that ties managed code to a native library:
  * fixed-address static fields that native code can point at, extern declarations for native
  * routines and for Win32, CRT and Winsock calls, and small managed helpers. Loading follows one
- * path: qm allocates a GCHandle in a support block, ql stores a failure message in it with qq,
- * counts the domain in ek and runs qf; on failure it reports the last stored message through qr
- * and unwinds through qk. Unloading runs through qj, which decrements ek and calls qi for the last
- * domain. The remaining helpers read native objects at fixed byte offsets and hold Forms and
- * WebBrowsers through GCHandles stored as 32-bit ints.
+ * path: constructLanguageSupport allocates a GCHandle in a support block, initializeModule stores a
+ * failure message in it with setMessage, counts the domain in domainCount and runs runLoadSteps; on
+ * failure it reports the last stored message through getMessage and unwinds through
+ * cleanupAfterFailure. Unloading runs through domainUnload, which decrements domainCount and calls
+ * onLastDomainUnloaded for the last domain. The remaining helpers read native objects at fixed byte
+ * offsets and hold Forms and WebBrowsers through GCHandles stored as 32-bit ints.
  */
 using System;
 using System.Runtime.InteropServices;
@@ -22,12 +23,13 @@ internal partial class Module1
 {
 
     /// <summary>
-    /// Once-only latch for qj: qj goes ahead only when it swaps this from 0 to 1, and pt sets it
-    /// back to 0. FixedAddressValueType keeps this static at one address for its whole lifetime, so
-    /// native code may hold a pointer to it; the same applies to every field below.
+    /// Once-only latch for domainUnload: domainUnload goes ahead only when it swaps this from 0 to
+    /// 1, and rearmUnloadLatch sets it back to 0. FixedAddressValueType keeps this static at one
+    /// address for its whole lifetime, so native code may hold a pointer to it; the same applies to
+    /// every field below.
     /// </summary>
     [System.Runtime.CompilerServices.FixedAddressValueType()]
-    internal static int dp;
+    internal static int unloadLatch;
 
     /// <summary>
     /// Progress state that py clears to 0; in this class the b.Progress.State fields are only ever
@@ -49,11 +51,11 @@ internal partial class Module1
     internal static b.Progress.State dx;
 
     /// <summary>
-    /// qj does nothing while this is 0, so it decides whether unload events are acted on; ps clears
-    /// it.
+    /// domainUnload does nothing while this is 0, so it decides whether unload events are acted on;
+    /// ignoreUnloadEvents clears it.
     /// </summary>
     [System.Runtime.CompilerServices.FixedAddressValueType()]
-    internal static int dz;
+    internal static int unloadEnabled;
 
     /// <summary>
     /// Progress state that pv clears to 0.
@@ -75,8 +77,8 @@ internal partial class Module1
     internal static uint __exit_list_size_app_domain;
 
     /// <summary>
-    /// Same b.j layout that rc and rf read and write: a 32-bit GCHandle value in its first four
-    /// bytes.
+    /// Same b.j layout that initObjectHandle and getObjectHandle read and write: a 32-bit GCHandle
+    /// value in its first four bytes.
     /// </summary>
     [System.Runtime.CompilerServices.FixedAddressValueType()]
     internal static b.j ew;
@@ -136,8 +138,8 @@ internal partial class Module1
     public extern static void Sleep(uint a0);
 
     /// <summary>
-    /// ql passes this the failure message read back with qr, together with the caught exception or
-    /// a null Exception; the next overload takes the message alone.
+    /// initializeModule passes this the failure message read back with getMessage, together with
+    /// the caught exception or a null Exception; the next overload takes the message alone.
     /// </summary>
     [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
@@ -145,7 +147,7 @@ internal partial class Module1
         , ThrowOnUnmappableChar = false)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static void tn(string a0, Exception a1);
+    public extern static void reportLoadFailure(string a0, Exception a1);
 
     [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
@@ -153,7 +155,7 @@ internal partial class Module1
         , ThrowOnUnmappableChar = false)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static void tn(string a0);
+    public extern static void reportLoadFailure(string a0);
 
     [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
@@ -164,8 +166,8 @@ internal partial class Module1
     public extern static void to();
 
     /// <summary>
-    /// qk hands this the exception that stopped loading and the one thrown by cleanup, or null as
-    /// the second argument on the untyped catch path.
+    /// cleanupAfterFailure hands this the exception that stopped loading and the one thrown by
+    /// cleanup, or null as the second argument on the untyped catch path.
     /// </summary>
     [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
@@ -173,10 +175,10 @@ internal partial class Module1
         , ThrowOnUnmappableChar = false)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static void tp(Exception a0, Exception a1);
+    public extern static void reportCleanupFailure(Exception a0, Exception a1);
 
     /// <summary>
-    /// qe passes qj here, wrapped in an EventHandler.
+    /// registerUnloadEvents passes domainUnload here, wrapped in an EventHandler.
     /// </summary>
     [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
@@ -184,11 +186,12 @@ internal partial class Module1
         , ThrowOnUnmappableChar = false)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public extern static void tq(EventHandler a0);
+    public extern static void registerUnloadHandler(EventHandler a0);
 
     /// <summary>
-    /// C runtime clean-up that runs exit-time handlers without ending the process. qh calls it only
-    /// while es is set and clears es right after, so a second qh skips it.
+    /// C runtime clean-up that runs exit-time handlers without ending the process.
+    /// uninitializeDefaultDomain calls it only while cexitOwed is set and clears cexitOwed right
+    /// after, so a second uninitializeDefaultDomain skips it.
     /// </summary>
     [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
@@ -223,8 +226,8 @@ internal partial class Module1
     public extern static unsafe void* _encode_pointer(void* a0);
 
     /// <summary>
-    /// Inverse of _encode_pointer, needed before any code walks the lists held in ez and fa or in
-    /// __onexitbegin_app_domain and __onexitend_app_domain.
+    /// Inverse of _encode_pointer, needed before any code walks the lists held in __onexitbegin_m
+    /// and __onexitend_m or in __onexitbegin_app_domain and __onexitend_app_domain.
     /// </summary>
     [DllImport("native", CallingConvention = CallingConvention.Cdecl
         , CharSet = CharSet.None, ExactSpelling = false
@@ -2172,29 +2175,29 @@ internal partial class Module1
     /// helpers here.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool ph()
+    internal static bool isInDllMain()
     {
         return __native_dllmain_reason != 0xFFFFFFFF;
     }
     /// <summary>
-    /// Exact test for a recorded value of 1. pj tests 0, and pl treats every value other than these
-    /// two as a case of its own.
+    /// Exact test for a recorded value of 1. isInProcessDetach tests 0, and isSafeForManagedCode
+    /// treats every value other than these two as a case of its own.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool pi()
+    internal static bool isInProcessAttach()
     {
         return __native_dllmain_reason == 1u;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool pj()
+    internal static bool isInProcessDetach()
     {
         return __native_dllmain_reason == 0u;
     }
     /// <summary>
-    /// The same unset test as ph, applied to __native_vcclrit_reason.
+    /// The same unset test as isInDllMain, applied to __native_vcclrit_reason.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool pk()
+    internal static bool isInVcclrit()
     {
         return __native_vcclrit_reason != 0xFFFFFFFF;
     }
@@ -2204,49 +2207,51 @@ internal partial class Module1
     /// vcclrit set gives true; reason 2 gives true from the last clause.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool pl()
+    internal static bool isSafeForManagedCode()
     {
         return __native_dllmain_reason == 0xFFFFFFFF || __native_vcclrit_reason != 0xFFFFFFFF || (__native_dllmain_reason != 1u && __native_dllmain_reason != 0u);
     }
     /// <summary>
     /// Ignores cookie and always returns 0.
     /// </summary>
-    internal static unsafe int pm(void* cookie)
+    internal static unsafe int doNothing(void* cookie)
     {
         GC.KeepAlive(int.MaxValue);
         return 0;
     }
     /// <summary>
-    /// True in two cases: pn() holds while eh is false, or po() holds while ej is false and native
-    /// start-up is still __uninitialized. qh clears eh and ej and can reset the start-up state,
-    /// after which either case can become true again.
+    /// True in two cases: loadedThroughDllMain() holds while processInitialized is false, or
+    /// loadedThroughVcclrit() holds while domainInitialized is false and native start-up is still
+    /// __uninitialized. uninitializeDefaultDomain clears processInitialized and domainInitialized
+    /// and can reset the start-up state, after which either case can become true again.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool pp()
+    internal static bool needsInitialization()
     {
-        if ((pn() && !eh) || (po() && !ej && __native_startup_state == __enative_startup_state.__uninitialized))
+        if ((loadedThroughDllMain() && !processInitialized) || (loadedThroughVcclrit() && !domainInitialized && __native_startup_state == __enative_startup_state.__uninitialized))
             return true; else
             return false;
     }
     /// <summary>
-    /// Reports ei unchanged.
+    /// Reports initialized unchanged.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool pq()
+    internal static bool isInitialized()
     {
-        return ei;
+        return initialized;
     }
     /// <summary>
-    /// ps through py each put one fixed-address field back to its zero value. Clearing dz this way
-    /// makes qj ignore unload events, and clearing dp re-arms qj's once-only latch.
+    /// This method and the six below each put one fixed-address field back to its zero value.
+    /// Clearing unloadEnabled this way makes domainUnload ignore unload events, and clearing
+    /// unloadLatch re-arms domainUnload's once-only latch.
     /// </summary>
-    internal static void ps()
+    internal static void ignoreUnloadEvents()
     {
-        dz = 0;
+        unloadEnabled = 0;
     }
-    internal static void pt()
+    internal static void rearmUnloadLatch()
     {
-        dp = 0;
+        unloadLatch = 0;
     }
     internal static void pu()
     {
@@ -2269,103 +2274,110 @@ internal partial class Module1
         ds = 0;
     }
     /// <summary>
-    /// Stores this stage's failure text in the support handle before calling pr, so if pr throws,
-    /// the text that ql reads back with qr names this stage rather than the generic load message.
+    /// Stores this stage's failure text in the support handle before calling setUpDefaultDomain, so
+    /// if setUpDefaultDomain throws, the text that initializeModule reads back with getMessage
+    /// names this stage rather than the generic load message.
     /// </summary>
-    internal static unsafe void qa(b.LanguageSupport* support)
+    internal static unsafe void initializeDefaultAppDomain(b.LanguageSupport* support)
     {
-        qq((f*)support, (string)("The C++ module failed to load while attempting to initialize the default appdomain.\n"));
-        pr();
+        setMessage((f*)support, (string)("The C++ module failed to load while attempting to initialize the default appdomain.\n"));
+        setUpDefaultDomain();
     }
     /// <summary>
-    /// Same pattern: the message is set first, then qj is handed to tq as an EventHandler, so a
-    /// throw from tq is reported with this registration message.
+    /// Same pattern: the message is set first, then domainUnload is handed to registerUnloadHandler
+    /// as an EventHandler, so a throw from registerUnloadHandler is reported with this registration
+    /// message.
     /// </summary>
     [DebuggerStepThrough]
-    internal static unsafe void qe(b.LanguageSupport* support)
+    internal static unsafe void registerUnloadEvents(b.LanguageSupport* support)
     {
-        qq((f*)support, (string)("The C++ module failed to load during registration for the unload events.\n"));
-        tq(new EventHandler(qj));
+        setMessage((f*)support, (string)("The C++ module failed to load during registration for the unload events.\n"));
+        registerUnloadHandler(new EventHandler(domainUnload));
     }
     /// <summary>
-    /// Runs _app_exit_callback; qk uses this as its cleanup step.
+    /// Runs _app_exit_callback; cleanupAfterFailure uses this as its cleanup step.
     /// </summary>
-    internal static void qg()
+    internal static void callAppExitCallback()
     {
         _app_exit_callback();
     }
     /// <summary>
-    /// Same shape as pm, and the cookie is likewise ignored. It runs _exit_callback and clears eh;
-    /// only if es is set does it run _cexit, return start-up to __uninitialized and clear es, so a
-    /// repeat call skips that block. ej is cleared last, and the result is always 0.
+    /// Same shape as doNothing, and the cookie is likewise ignored. It runs _exit_callback and
+    /// clears processInitialized; only if cexitOwed is set does it run _cexit, return start-up to
+    /// __uninitialized and clear cexitOwed, so a repeat call skips that block. domainInitialized is
+    /// cleared last, and the result is always 0.
     /// </summary>
-    internal static unsafe int qh(void* cookie)
+    internal static unsafe int uninitializeDefaultDomain(void* cookie)
     {
         _exit_callback();
-        eh = false;
-        if (es)
+        processInitialized = false;
+        if (cexitOwed)
         {
             _cexit();
             __native_startup_state = __enative_startup_state.__uninitialized;
-            es = false;
+            cexitOwed = false;
         }
-        ej = false;
+        domainInitialized = false;
         return 0;
     }
     /// <summary>
-    /// Unload handler passed to tq by qe. The reliability attributes let the runtime prepare this
-    /// method before it is needed, as code that runs during unload requires.
+    /// Unload handler passed to registerUnloadHandler by registerUnloadEvents. The reliability
+    /// attributes let the runtime prepare this method before it is needed, as code that runs during
+    /// unload requires.
     /// </summary>
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [PrePrepareMethod]
-    internal static void qj(object source, EventArgs arguments)
+    internal static void domainUnload(object source, EventArgs arguments)
     {
-        // dz must be nonzero, and only the first caller to swap dp from 0 to 1 gets in; later
-        // notifications for the same domain see 1 and do nothing.
-        if (dz != 0 && Interlocked.Exchange(ref dp, 1) == 0)
+        // unloadEnabled must be nonzero, and only the first caller to swap unloadLatch from 0 to 1
+        // gets in; later notifications for the same domain see 1 and do nothing.
+        if (unloadEnabled != 0 && Interlocked.Exchange(ref unloadLatch, 1) == 0)
         {
-            // ek counts the domains that finished loading, and only the decrement that reaches 0
-            // runs qi. With ek at 2, the first unload leaves 1 and skips qi; the second leaves 0
-            // and calls qi after _app_exit_callback.
-            bool lastAppDomain = Interlocked.Decrement(ref ek) == 0;
+            // domainCount counts the domains that finished loading, and only the decrement that
+            // reaches 0 runs onLastDomainUnloaded. With domainCount at 2, the first unload leaves 1
+            // and skips onLastDomainUnloaded; the second leaves 0 and calls onLastDomainUnloaded
+            // after _app_exit_callback.
+            bool lastAppDomain = Interlocked.Decrement(ref domainCount) == 0;
             _app_exit_callback();
             if (lastAppDomain)
-                qi();
+                onLastDomainUnloaded();
         }
     }
     /// <summary>
-    /// Undo path for ql once ek has been raised. It mirrors qj by decrementing ek, running qg and
-    /// calling qi for the last domain. If that cleanup throws, tp receives both the original and
+    /// Undo path for initializeModule once domainCount has been raised. It mirrors domainUnload by
+    /// decrementing domainCount, running callAppExitCallback and calling onLastDomainUnloaded for
+    /// the last domain. If that cleanup throws, reportCleanupFailure receives both the original and
     /// the cleanup exception.
     /// </summary>
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [DebuggerStepThrough]
-    internal static unsafe void qk(b.LanguageSupport* support, Exception innerException)
+    internal static unsafe void cleanupAfterFailure(b.LanguageSupport* support, Exception innerException)
     {
         try
         {
-            bool lastAppDomain = Interlocked.Decrement(ref ek) == 0;
-            qg();
+            bool lastAppDomain = Interlocked.Decrement(ref domainCount) == 0;
+            callAppExitCallback();
             if (lastAppDomain)
-                qi();
+                onLastDomainUnloaded();
         }
         catch (Exception cleanupException)
         {
-            tp(innerException, cleanupException);
+            reportCleanupFailure(innerException, cleanupException);
         }
         catch
         {
-            tp(innerException, null);
+            reportCleanupFailure(innerException, null);
         }
     }
     /// <summary>
-    /// Main load sequence: write the generic failure text into the support handle, raise ek, then
-    /// run qf. Any exception is reported through tn with whatever text is stored at that moment,
-    /// which later stages such as qa or qe may have replaced.
+    /// Main load sequence: write the generic failure text into the support handle, raise
+    /// domainCount, then run runLoadSteps. Any exception is reported through reportLoadFailure with
+    /// whatever text is stored at that moment, which later stages such as
+    /// initializeDefaultAppDomain or registerUnloadEvents may have replaced.
     /// </summary>
     [DebuggerStepThrough]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-    internal static unsafe void ql(b.LanguageSupport* support)
+    internal static unsafe void initializeModule(b.LanguageSupport* support)
     {
         bool executed = false;
         // Marks the try block as a constrained region, so the runtime prepares its handlers before
@@ -2373,7 +2385,7 @@ internal partial class Module1
         RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
-            qq((f*)support, (string)("The C++ module failed to load.\n"));
+            setMessage((f*)support, (string)("The C++ module failed to load.\n"));
             RuntimeHelpers.PrepareConstrainedRegions();
             try
             {
@@ -2382,61 +2394,63 @@ internal partial class Module1
             {
                 // The increment and the executed flag sit in the finally of an empty try inside a
                 // constrained region, where a thread abort cannot separate them. executed is
-                // therefore true exactly when ek was raised, and qk only undoes an increment that
-                // happened.
-                Interlocked.Increment(ref ek);
+                // therefore true exactly when domainCount was raised, and cleanupAfterFailure only
+                // undoes an increment that happened.
+                Interlocked.Increment(ref domainCount);
                 executed = true;
             }
-            qf(support);
+            runLoadSteps(support);
         }
         catch (Exception underlyingException)
         {
-            // Unwind the count only if it was raised; otherwise ek would drop below the number of
-            // loaded domains and qi could run too early.
+            // Unwind the count only if it was raised; otherwise domainCount would drop below the
+            // number of loaded domains and onLastDomainUnloaded could run too early.
             if (executed)
-                qk(support, underlyingException);
-            // qr returns whichever message was stored last before the failure.
-            tn(qr((f*)support), underlyingException);
+                cleanupAfterFailure(support, underlyingException);
+            // getMessage returns whichever message was stored last before the failure.
+            reportLoadFailure(getMessage((f*)support), underlyingException);
         }
         catch
         {
             if (executed)
-                qk(support, null);
-            tn(qr((f*)support), (Exception)null);
+                cleanupAfterFailure(support, null);
+            reportLoadFailure(getMessage((f*)support), (Exception)null);
         }
     }
     /// <summary>
-    /// Allocates the support block's GCHandle through qo and returns the same pointer. qq and qr
-    /// work on the block only after this call and until qn frees the handle.
+    /// Allocates the support block's GCHandle through allocMessageHandle and returns the same
+    /// pointer. setMessage and getMessage work on the block only after this call and until
+    /// destroyLanguageSupport frees the handle.
     /// </summary>
-    internal static unsafe b.LanguageSupport* qm(b.LanguageSupport* support)
+    internal static unsafe b.LanguageSupport* constructLanguageSupport(b.LanguageSupport* support)
     {
-        qo((f*)support);
+        allocMessageHandle((f*)support);
         return support;
     }
     /// <summary>
-    /// Frees the handle and zeroes the slot, so any later qq or qr on the block throws.
+    /// Frees the handle and zeroes the slot, so any later setMessage or getMessage on the block
+    /// throws.
     /// </summary>
-    internal static unsafe void qn(b.LanguageSupport* support)
+    internal static unsafe void destroyLanguageSupport(b.LanguageSupport* support)
     {
-        qp((f*)support);
+        freeMessageHandle((f*)support);
     }
     [DebuggerStepThrough]
-    internal static unsafe f* qo(f* storage)
+    internal static unsafe f* allocMessageHandle(f* storage)
     {
-        // GCHandle.Alloc(null) gives a Normal handle with no target; qq sets the target later. Its
-        // value is kept as a 32-bit int in the first four bytes of storage.
+        // GCHandle.Alloc(null) gives a Normal handle with no target; setMessage sets the target
+        // later. Its value is kept as a 32-bit int in the first four bytes of storage.
         IntPtr handle = (IntPtr)GCHandle.Alloc(null);
         *(int*)storage = handle.ToInt32();
         return storage;
     }
     /// <summary>
-    /// Rebuilds the GCHandle from the stored int, frees it and writes 0 back. A second qp on the
-    /// same storage finds 0, and converting a zero IntPtr to a GCHandle throws
-    /// InvalidOperationException.
+    /// Rebuilds the GCHandle from the stored int, frees it and writes 0 back. A second
+    /// freeMessageHandle on the same storage finds 0, and converting a zero IntPtr to a GCHandle
+    /// throws InvalidOperationException.
     /// </summary>
     [DebuggerStepThrough]
-    internal static unsafe void qp(f* handleStorage)
+    internal static unsafe void freeMessageHandle(f* handleStorage)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)handleStorage);
         handle.Free();
@@ -2447,7 +2461,7 @@ internal partial class Module1
     /// survives; earlier text is dropped. Returns data so calls can be chained.
     /// </summary>
     [DebuggerStepThrough]
-    internal static unsafe f* qq(f* data, string value)
+    internal static unsafe f* setMessage(f* data, string value)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)data);
         handle.Target = value;
@@ -2455,64 +2469,64 @@ internal partial class Module1
     }
     /// <summary>
     /// Returns the handle's target as a string; the result is null if nothing has been stored since
-    /// qo.
+    /// allocMessageHandle.
     /// </summary>
-    internal static unsafe string qr(f* data)
+    internal static unsafe string getMessage(f* data)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)data);
         return (string)handle.Target;
     }
     /// <summary>
-    /// Registers qy with _atexit_m_appdomain through a managed function pointer.
+    /// Registers resetProgress with _atexit_m_appdomain through a managed function pointer.
     /// </summary>
-    internal static unsafe void qx()
+    internal static unsafe void registerProgressReset()
     {
-        _atexit_m_appdomain((delegate*<void>)&qy);
+        _atexit_m_appdomain((delegate*<void>)&resetProgress);
     }
     /// <summary>
-    /// Calls qt only when qu reports false, then asks qu again, so the result reflects the state
-    /// after at most one attempt at set-up.
+    /// Calls markInitialized only when isInitialized reports false, then asks isInitialized again,
+    /// so the result reflects the state after at most one attempt at set-up.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     [DebuggerStepThrough]
-    internal static bool rb()
+    internal static bool ensureInitialized()
     {
-        if(!qu())
-            qt();
-        return qu();
+        if(!isInitialized())
+            markInitialized();
+        return isInitialized();
     }
     /// <summary>
-    /// When rb succeeds, allocates a 128-byte unmanaged block and stores its encoded address in
-    /// both ez and fa, so begin equals end and the list is empty. It then sets the capacity ey to
-    /// 32, which is 128 bytes divided by 4-byte pointers in the 32-bit layout used here, and
-    /// returns 1; otherwise it returns 0.
+    /// When ensureInitialized succeeds, allocates a 128-byte unmanaged block and stores its encoded
+    /// address in both __onexitbegin_m and __onexitend_m, so begin equals end and the list is
+    /// empty. It then sets the capacity __exit_list_size_m to 32, which is 128 bytes divided by
+    /// 4-byte pointers in the 32-bit layout used here, and returns 1; otherwise it returns 0.
     /// </summary>
     [DebuggerStepThrough]
     internal static unsafe int _initatexit_m()
     {
         bool cond = true;
         int result = 0;
-        if(rb() == cond)
+        if(ensureInitialized() == cond)
         {
             // AllocHGlobal throws OutOfMemoryException rather than returning zero, which is why no
             // zero check follows; this method does not free the block.
             IntPtr tmp = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
-            ez = (delegate*<void>*)_encode_pointer(tmp.ToPointer());
-            fa = ez;
-            ey = 32;
+            __onexitbegin_m = (delegate*<void>*)_encode_pointer(tmp.ToPointer());
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size_m = 32;
             result = 1;
         }
         return result;
     }
     /// <summary>
-    /// Same set-up for the appdomain list, but it returns 1 even when rb fails, and in that case
-    /// leaves the list fields untouched.
+    /// Same set-up for the appdomain list, but it returns 1 even when ensureInitialized fails, and
+    /// in that case leaves the list fields untouched.
     /// </summary>
     [DebuggerStepThrough]
     internal static unsafe int _initatexit_app_domain()
     {
         bool cond = true;
-        if(rb() == cond)
+        if(ensureInitialized() == cond)
         {
             IntPtr tmp = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
             __onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(tmp.ToPointer());
@@ -2522,21 +2536,21 @@ internal partial class Module1
         return 1;
     }
     /// <summary>
-    /// Zeroes the handle slot of nativeThis before passing it and value to rg, so rg starts from an
-    /// empty slot and not from whatever the native memory held.
+    /// Zeroes the handle slot of nativeThis before passing it and value to storeObjectHandle, so
+    /// storeObjectHandle starts from an empty slot and not from whatever the native memory held.
     /// </summary>
     [DebuggerStepThrough]
-    internal static unsafe void rc(b.j* nativeThis, object value)
+    internal static unsafe void initObjectHandle(b.j* nativeThis, object value)
     {
         *(int*)nativeThis = 0;
-        rg(nativeThis, value);
+        storeObjectHandle(nativeThis, value);
     }
     /// <summary>
     /// Reads the 32-bit handle value in data. A nonzero value returns the GCHandle itself, boxed as
     /// a ValueType, not the handle's target; a zero slot returns null.
     /// </summary>
     [DebuggerStepThrough]
-    internal static unsafe ValueType rf(b.j* data)
+    internal static unsafe ValueType getObjectHandle(b.j* data)
     {
         uint handleAsInt = (uint)(*(int*)data);
         if (handleAsInt != 0)
@@ -2547,10 +2561,11 @@ internal partial class Module1
         return null;
     }
     /// <summary>
-    /// Handle of the module that defines b.ThisModule; ri resolves method tokens against it.
+    /// Handle of the module that defines b.ThisModule; resolveMethodToken resolves method tokens
+    /// against it.
     /// </summary>
     [DebuggerStepThrough]
-    internal static ModuleHandle rh()
+    internal static ModuleHandle getThisModuleHandle()
     {
         return typeof(b.ThisModule).Module.ModuleHandle;
     }
@@ -2560,10 +2575,10 @@ internal partial class Module1
     /// makes ResolveMethodHandle throw.
     /// </summary>
     [DebuggerStepThrough]
-    internal static unsafe delegate*<void*> ri(delegate*<void*> methodToken)
+    internal static unsafe delegate*<void*> resolveMethodToken(delegate*<void*> methodToken)
     {
         IntPtr functionAddr;
-        RuntimeMethodHandle methodHandle = rh().ResolveMethodHandle((int)methodToken);
+        RuntimeMethodHandle methodHandle = getThisModuleHandle().ResolveMethodHandle((int)methodToken);
         functionAddr = methodHandle.GetFunctionPointer();
         return (delegate*<void*>)functionAddr.ToPointer();
     }

@@ -2,10 +2,10 @@
  * Binds managed code to native entry points in the C runtime, Win32, GDI, OpenGL, ATL, the raster
  * and image libraries and the map viewer's own classes. It also keeps the state that links the
  * module's startup and shutdown to the application domain. Startup stores a phase message in a GC
- * handle so that a failure can be reported with it, and counts users in du. Shutdown drops that
- * count once and runs the exit callbacks. The other helpers read and write native structs at fixed
- * byte offsets, treat pointers as 32-bit values, and take the archive direction from bit 0 of a
- * flags word.
+ * handle so that a failure can be reported with it, and counts users in domainCount. Shutdown drops
+ * that count once and runs the exit callbacks. The other helpers read and write native structs at
+ * fixed byte offsets, treat pointers as 32-bit values, and take the archive direction from bit 0 of
+ * a flags word.
  */
 #pragma warning disable 0465
 using System;
@@ -28,12 +28,12 @@ using Microsoft.VisualC;
 internal class Module1
 {
     /// <summary>
-    /// Once-flag for mv. mv swaps in 1 with Interlocked.Exchange and goes on only if the old value
-    /// was 0, so repeated or concurrent unload events run the exit callback and the du decrement at
-    /// most once until mf puts the flag back to 0.
+    /// Once-flag for domainUnload. domainUnload swaps in 1 with Interlocked.Exchange and goes on
+    /// only if the old value was 0, so repeated or concurrent unload events run the exit callback
+    /// and the domainCount decrement at most once until rearmUnloadLatch puts the flag back to 0.
     /// </summary>
     [FixedAddressValueType()]
-    internal static int cy;
+    internal static int unloadLatch;
     /// <summary>
     /// Progress state that mk resets to NotStarted. dg, dl and dp below follow the same pattern
     /// with mi, mh and mj.
@@ -45,11 +45,12 @@ internal class Module1
     [FixedAddressValueType()]
     internal static d.Progress.State dg;
     /// <summary>
-    /// Gate for mv: while it is 0, mv returns without doing anything. me sets it to 0, so calling
-    /// me before an unload event turns off that event's cleanup.
+    /// Gate for domainUnload: while it is 0, domainUnload returns without doing anything.
+    /// ignoreUnloadEvents sets it to 0, so calling ignoreUnloadEvents before an unload event turns
+    /// off that event's cleanup.
     /// </summary>
     [FixedAddressValueType()]
-    internal static int di;
+    internal static int unloadEnabled;
     [FixedAddressValueType()]
     internal static d.Progress.State dl;
     [FixedAddressValueType()]
@@ -61,8 +62,8 @@ internal class Module1
     [FixedAddressValueType()]
     internal static UInt32 __exit_list_size_app_domain;
     /// <summary>
-    /// A d.m slot kept at a fixed address. no and nr reach such slots only through their first four
-    /// bytes, which hold either a GC handle value or 0.
+    /// A d.m slot kept at a fixed address. initObjectHandle and getObjectHandle reach such slots
+    /// only through their first four bytes, which hold either a GC handle value or 0.
     /// </summary>
     [FixedAddressValueType()]
     internal static d.m eg;
@@ -112,18 +113,18 @@ internal class Module1
     public static extern void Sleep(UInt32 p0);
 
     /// <summary>
-    /// mx calls this overload with the phase message that nd reads back from its handle, plus the
-    /// exception it caught, or null for a non-CLS exception.
+    /// initializeModule calls this overload with the phase message that getMessage reads back from
+    /// its handle, plus the exception it caught, or null for a non-CLS exception.
     /// </summary>
     [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public static extern void pl(string p0, System.Exception p1);
+    public static extern void reportLoadFailure(string p0, System.Exception p1);
 
     [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public static extern void pl(string p0);
+    public static extern void reportLoadFailure(string p0);
 
     [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
@@ -131,24 +132,25 @@ internal class Module1
     public static extern void pm();
 
     /// <summary>
-    /// mw passes the exception that started the failure first and the one thrown during cleanup
-    /// second, using null as the second when the cleanup threw a non-CLS exception.
+    /// cleanupAfterFailure passes the exception that started the failure first and the one thrown
+    /// during cleanup second, using null as the second when the cleanup threw a non-CLS exception.
     /// </summary>
     [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public static extern void pn(System.Exception p0, System.Exception p1);
+    public static extern void reportCleanupFailure(System.Exception p0, System.Exception p1);
 
     /// <summary>
-    /// mq passes a new EventHandler that wraps mv.
+    /// registerUnloadEvents passes a new EventHandler that wraps domainUnload.
     /// </summary>
     [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    public static extern void po(System.EventHandler p0);
+    public static extern void registerUnloadHandler(System.EventHandler p0);
 
     /// <summary>
-    /// mt calls this only while ec is set and then clears ec, so it runs once per startup.
+    /// uninitializeDefaultDomain calls this only while cexitOwed is set and then clears cexitOwed,
+    /// so it runs once per startup.
     /// </summary>
     [DllImport("native", CallingConvention=CallingConvention.Cdecl, SetLastError=true)]
     [SuppressUnmanagedCodeSecurity()]
@@ -1074,11 +1076,11 @@ internal class Module1
     public static extern unsafe void um(XString* p0);
 
     /// <summary>
-    /// True whenever __native_dllmain_reason holds anything other than uint.MaxValue. lx tests the
-    /// same value for the opposite case.
+    /// True whenever __native_dllmain_reason holds anything other than uint.MaxValue.
+    /// isSafeForManagedCode tests the same value for the opposite case.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool lt()
+    internal static bool isInDllMain()
     {
         return !(__native_dllmain_reason == uint.MaxValue);
     }
@@ -1087,7 +1089,7 @@ internal class Module1
     /// True only when __native_dllmain_reason is 1.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool lu()
+    internal static bool isInProcessAttach()
     {
         return (__native_dllmain_reason == 1);
     }
@@ -1096,16 +1098,16 @@ internal class Module1
     /// True only when __native_dllmain_reason is 0.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool lv()
+    internal static bool isInProcessDetach()
     {
         return (__native_dllmain_reason == 0);
     }
 
     /// <summary>
-    /// Same test as lt, applied to __native_vcclrit_reason.
+    /// Same test as isInDllMain, applied to __native_vcclrit_reason.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool lw()
+    internal static bool isInVcclrit()
     {
         return !(__native_vcclrit_reason == uint.MaxValue);
     }
@@ -1117,7 +1119,7 @@ internal class Module1
     /// value gives true.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool lx()
+    internal static bool isSafeForManagedCode()
     {
         return ((__native_dllmain_reason == uint.MaxValue) || (!(__native_vcclrit_reason == uint.MaxValue))? true: !((__native_dllmain_reason == 1) || (__native_dllmain_reason == 0)));
     }
@@ -1125,47 +1127,49 @@ internal class Module1
     /// <summary>
     /// Does not read cookie and always returns 0.
     /// </summary>
-    internal unsafe static System.Int32 ly(void* cookie)
+    internal unsafe static System.Int32 doNothing(void* cookie)
     {
         GC.KeepAlive((object)int.MaxValue);
         return 0;
     }
 
     /// <summary>
-    /// True when lz() holds and dr is false, or when ma() holds, dt is false and
-    /// __native_startup_state is 0. mt sets both dr and dt to false, so after mt runs the answer
-    /// depends only on lz, ma and the startup state.
+    /// True when loadedThroughDllMain() holds and processInitialized is false, or when
+    /// loadedThroughVcclrit() holds, domainInitialized is false and __native_startup_state is 0.
+    /// uninitializeDefaultDomain sets both processInitialized and domainInitialized to false, so
+    /// after uninitializeDefaultDomain runs the answer depends only on loadedThroughDllMain,
+    /// loadedThroughVcclrit and the startup state.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool mb()
+    internal static bool needsInitialization()
     {
-        return (lz() && !dr) || (ma() && !dt && (int)__native_startup_state == 0);
+        return (loadedThroughDllMain() && !processInitialized) || (loadedThroughVcclrit() && !domainInitialized && (int)__native_startup_state == 0);
     }
 
     /// <summary>
-    /// Reports ds unchanged.
+    /// Reports initialized unchanged.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool mc()
+    internal static bool isInitialized()
     {
-        return ds;
+        return initialized;
     }
 
     /// <summary>
-    /// Setting di to 0 makes every later mv call return without acting.
+    /// Setting unloadEnabled to 0 makes every later domainUnload call return without acting.
     /// </summary>
-    internal static void me()
+    internal static void ignoreUnloadEvents()
     {
-        di = 0;
+        unloadEnabled = 0;
     }
 
     /// <summary>
-    /// Putting cy back to 0 re-arms mv, so the next unload event runs its cleanup and decrements du
-    /// again.
+    /// Putting unloadLatch back to 0 re-arms domainUnload, so the next unload event runs its
+    /// cleanup and decrements domainCount again.
     /// </summary>
-    internal static void mf()
+    internal static void rearmUnloadLatch()
     {
-        cy = 0;
+        unloadLatch = 0;
     }
 
     internal static void mg()
@@ -1194,136 +1198,140 @@ internal class Module1
     }
 
     /// <summary>
-    /// b must already hold a GC handle from na, because nc looks the handle up from b's first four
-    /// bytes. The message is set before md runs, so if md fails, nd on the same b returns this
-    /// default-appdomain text.
+    /// b must already hold a GC handle from allocMessageHandle, because setMessage looks the handle
+    /// up from b's first four bytes. The message is set before setUpDefaultDomain runs, so if
+    /// setUpDefaultDomain fails, getMessage on the same b returns this default-appdomain text.
     /// </summary>
-    internal unsafe static void mm(d.LanguageSupport* b)
+    internal unsafe static void initializeDefaultAppDomain(d.LanguageSupport* b)
     {
-        nc((h*)b, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-        md();
+        setMessage((h*)b, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        setUpDefaultDomain();
     }
 
     /// <summary>
-    /// Stores the unload-registration message first and then passes po an EventHandler over mv. A
-    /// failure inside po is therefore reported with this text through nd, and mv itself does
-    /// nothing until di is nonzero.
+    /// Stores the unload-registration message first and then passes registerUnloadHandler an
+    /// EventHandler over domainUnload. A failure inside registerUnloadHandler is therefore reported
+    /// with this text through getMessage, and domainUnload itself does nothing until unloadEnabled
+    /// is nonzero.
     /// </summary>
     [DebuggerStepThrough()]
-    internal unsafe static void mq(d.LanguageSupport* b)
+    internal unsafe static void registerUnloadEvents(d.LanguageSupport* b)
     {
-        nc((h*)b, "The C++ module failed to load during registration for the unload events.\n");
-        po(new EventHandler(mv));
+        setMessage((h*)b, "The C++ module failed to load during registration for the unload events.\n");
+        registerUnloadHandler(new EventHandler(domainUnload));
     }
 
     /// <summary>
-    /// Calls _app_exit_callback directly. Unlike mv it has no cy or di guard, so every call runs
-    /// the callback.
+    /// Calls _app_exit_callback directly. Unlike domainUnload it has no unloadLatch or
+    /// unloadEnabled guard, so every call runs the callback.
     /// </summary>
-    internal static void ms()
+    internal static void callAppExitCallback()
     {
         _app_exit_callback();
     }
 
     /// <summary>
-    /// Ignores cookie and always returns 0. It runs _exit_callback and then clears dr. Only if ec
-    /// is set does it call _cexit, return __native_startup_state to __uninitialized and clear ec,
-    /// so a second call skips _cexit. dt is cleared last in either case.
+    /// Ignores cookie and always returns 0. It runs _exit_callback and then clears
+    /// processInitialized. Only if cexitOwed is set does it call _cexit, return
+    /// __native_startup_state to __uninitialized and clear cexitOwed, so a second call skips
+    /// _cexit. domainInitialized is cleared last in either case.
     /// </summary>
-    internal unsafe static System.Int32 mt(void* cookie)
+    internal unsafe static System.Int32 uninitializeDefaultDomain(void* cookie)
     {
         _exit_callback();
-        dr = false;
-        if (ec)
+        processInitialized = false;
+        if (cexitOwed)
         {
             _cexit();
             __native_startup_state = __enative_startup_state.__uninitialized;
-            ec = false;
+            cexitOwed = false;
         }
 
-        dt = false;
+        domainInitialized = false;
         return 0;
     }
 
     /// <summary>
     /// Prepared ahead of time and marked as not corrupting state, so it can run as an unload
-    /// handler under constrained execution. It acts only if di is nonzero and this call is the
-    /// first to swap cy from 0 to 1. It then drops du by one, runs _app_exit_callback, and calls mu
-    /// only if the count reached 0. Example: with du at 2 the count falls to 1 and mu is skipped;
-    /// with du at 1 it reaches 0 and mu runs after the callback.
+    /// handler under constrained execution. It acts only if unloadEnabled is nonzero and this call
+    /// is the first to swap unloadLatch from 0 to 1. It then drops domainCount by one, runs
+    /// _app_exit_callback, and calls onLastDomainUnloaded only if the count reached 0. Example:
+    /// with domainCount at 2 the count falls to 1 and onLastDomainUnloaded is skipped; with
+    /// domainCount at 1 it reaches 0 and onLastDomainUnloaded runs after the callback.
     /// </summary>
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [PrePrepareMethod()]
-    internal static void mv(object source, EventArgs arguments)
+    internal static void domainUnload(object source, EventArgs arguments)
     {
-        if (di != 0 && System.Threading.Interlocked.Exchange(ref cy, 1) == 0)
+        if (unloadEnabled != 0 && System.Threading.Interlocked.Exchange(ref unloadLatch, 1) == 0)
         {
             bool lastUser;
             // The decrement happens before the callback, so the last-user result is fixed even if
-            // _app_exit_callback throws and mu is never reached.
-            lastUser = System.Threading.Interlocked.Decrement(ref du) == 0;
+            // _app_exit_callback throws and onLastDomainUnloaded is never reached.
+            lastUser = System.Threading.Interlocked.Decrement(ref domainCount) == 0;
             _app_exit_callback();
             if (lastUser)
             {
-                mu();
+                onLastDomainUnloaded();
             }
         }
     }
 
     /// <summary>
-    /// Undo path for a startup that already incremented du. It drops the count, runs the exit
-    /// callback through ms and calls mu if this was the last user. Exceptions from that cleanup are
-    /// caught and handed to pn along with innerException, so they do not escape and mx still
-    /// reports its original failure afterwards. b is not used.
+    /// Undo path for a startup that already incremented domainCount. It drops the count, runs the
+    /// exit callback through callAppExitCallback and calls onLastDomainUnloaded if this was the
+    /// last user. Exceptions from that cleanup are caught and handed to reportCleanupFailure along
+    /// with innerException, so they do not escape and initializeModule still reports its original
+    /// failure afterwards. b is not used.
     /// </summary>
     [DebuggerStepThrough()]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-    internal unsafe static void mw(d.LanguageSupport* b, System.Exception innerException)
+    internal unsafe static void cleanupAfterFailure(d.LanguageSupport* b, System.Exception innerException)
     {
         try
         {
             bool lastUser;
-            lastUser = System.Threading.Interlocked.Decrement(ref du) == 0;
-            ms();
+            lastUser = System.Threading.Interlocked.Decrement(ref domainCount) == 0;
+            callAppExitCallback();
             if (lastUser)
             {
-                mu();
+                onLastDomainUnloaded();
             }
         }
         catch (System.Exception ex)
         {
-            pn(innerException, ex);
+            reportCleanupFailure(innerException, ex);
         }
         catch
         {
             // A catch with no type also takes non-CLS exceptions, which have no System.Exception
             // object, so null goes in their place.
-            pn(innerException, (System.Exception)null);
+            reportCleanupFailure(innerException, (System.Exception)null);
         }
     }
 
     /// <summary>
-    /// Module startup with failure handling. dq records whether du was incremented, so the catch
-    /// blocks undo the increment through mw only when it really happened. They then report through
-    /// pl, using the message nd reads back from b, which is the last text any nc call stored there
-    /// before the failure.
+    /// Module startup with failure handling. executed records whether domainCount was incremented,
+    /// so the catch blocks undo the increment through cleanupAfterFailure only when it really
+    /// happened. They then report through reportLoadFailure, using the message getMessage reads
+    /// back from b, which is the last text any setMessage call stored there before the failure.
     /// </summary>
     [DebuggerStepThrough()]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-    internal unsafe static void mx(d.LanguageSupport* b)
+    internal unsafe static void initializeModule(d.LanguageSupport* b)
     {
-        bool dq;
-        dq = false;
+        bool executed;
+        executed = false;
         RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
             // The generic text is stored first, so a failure that happens before any more specific
-            // message is set is still reported with something. nc requires b to already hold a
-            // handle from na.
-            nc((h*)b, "The C++ module failed to load.\n");
-            // The increment and the setting of dq sit in the finally of an empty try under
-            // PrepareConstrainedRegions, so a thread abort cannot land between them and leave du
-            // raised while dq is still false.
+            // message is set is still reported with something. setMessage requires b to already
+            // hold a handle from allocMessageHandle.
+            setMessage((h*)b, "The C++ module failed to load.\n");
+            // The increment and the setting of executed sit in the finally of an empty try under
+            // PrepareConstrainedRegions, so a thread abort cannot land between them and leave
+            // domainCount raised while executed is still false.
             RuntimeHelpers.PrepareConstrainedRegions();
             try
             {
@@ -1331,61 +1339,62 @@ internal class Module1
 
             finally
             {
-                System.Threading.Interlocked.Increment(ref du);
-                dq = true;
+                System.Threading.Interlocked.Increment(ref domainCount);
+                executed = true;
             }
 
-            // mr runs only after du counts this user, so any exception from it reaches the catch
-            // blocks, which lower the count again through mw.
-            mr(b);
+            // runLoadSteps runs only after domainCount counts this user, so any exception from it
+            // reaches the catch blocks, which lower the count again through cleanupAfterFailure.
+            runLoadSteps(b);
         }
         catch (System.Exception ex)
         {
-            // If the exception came before the increment, dq is still false and du is left alone.
-            if (dq)
+            // If the exception came before the increment, executed is still false and domainCount
+            // is left alone.
+            if (executed)
             {
-                mw(b, ex);
+                cleanupAfterFailure(b, ex);
             }
 
-            pl(nd((h*)b), ex);
+            reportLoadFailure(getMessage((h*)b), ex);
         }
         catch
         {
-            if (dq)
+            if (executed)
             {
-                mw(b, (System.Exception)null);
+                cleanupAfterFailure(b, (System.Exception)null);
             }
 
-            pl(nd((h*)b), (System.Exception)null);
+            reportLoadFailure(getMessage((h*)b), (System.Exception)null);
         }
     }
 
     /// <summary>
-    /// Constructor-style: gives b a fresh GC handle through na and returns the same pointer. mz is
-    /// the matching release.
+    /// Constructor-style: gives b a fresh GC handle through allocMessageHandle and returns the same
+    /// pointer. destroyLanguageSupport is the matching release.
     /// </summary>
-    internal unsafe static d.LanguageSupport* my(d.LanguageSupport* b)
+    internal unsafe static d.LanguageSupport* constructLanguageSupport(d.LanguageSupport* b)
     {
-        na((h*)b);
+        allocMessageHandle((h*)b);
         return b;
     }
 
     /// <summary>
-    /// Frees the handle that my created; b's slot reads 0 afterwards.
+    /// Frees the handle that constructLanguageSupport created; b's slot reads 0 afterwards.
     /// </summary>
-    internal unsafe static void mz(d.LanguageSupport* b)
+    internal unsafe static void destroyLanguageSupport(d.LanguageSupport* b)
     {
-        nb((h*)b);
+        freeMessageHandle((h*)b);
     }
 
     /// <summary>
     /// Allocates a normal GC handle with no target and stores it as a 32-bit int in the first four
-    /// bytes of b. nb, nc and nd all read the handle back from there, so b must point to at least
-    /// four writable bytes. ToInt32 throws OverflowException if the handle value does not fit in 32
-    /// bits.
+    /// bytes of b. freeMessageHandle, setMessage and getMessage all read the handle back from
+    /// there, so b must point to at least four writable bytes. ToInt32 throws OverflowException if
+    /// the handle value does not fit in 32 bits.
     /// </summary>
     [DebuggerStepThrough()]
-    internal unsafe static h* na(h* b)
+    internal unsafe static h* allocMessageHandle(h* b)
     {
         System.IntPtr iptr;
         iptr = (IntPtr)GCHandle.Alloc(null);
@@ -1395,10 +1404,10 @@ internal class Module1
 
     /// <summary>
     /// Frees the handle stored in b and writes 0 back, so the string it held can be collected. Call
-    /// it once per na; on a second call the stored 0 is no longer a valid handle.
+    /// it once per allocMessageHandle; on a second call the stored 0 is no longer a valid handle.
     /// </summary>
     [DebuggerStepThrough()]
-    internal unsafe static void nb(h* b)
+    internal unsafe static void freeMessageHandle(h* b)
     {
         System.IntPtr iptr;
         System.Runtime.InteropServices.GCHandle handle;
@@ -1410,10 +1419,11 @@ internal class Module1
 
     /// <summary>
     /// Replaces the handle's target with t and returns b so calls can be chained. The handle keeps
-    /// t alive until the next nc or nb. Example: after na and then nc(b, "x"), nd(b) returns "x".
+    /// t alive until the next setMessage or freeMessageHandle. Example: after allocMessageHandle
+    /// and then setMessage(b, "x"), getMessage(b) returns "x".
     /// </summary>
     [DebuggerStepThrough()]
-    internal unsafe static h* nc(h* b, string t)
+    internal unsafe static h* setMessage(h* b, string t)
     {
         System.IntPtr iptr;
         iptr = new IntPtr(*(int*)b);
@@ -1423,10 +1433,10 @@ internal class Module1
     }
 
     /// <summary>
-    /// Returns the handle's current target as a string. Right after na, before any nc, that target
-    /// is null.
+    /// Returns the handle's current target as a string. Right after allocMessageHandle, before any
+    /// setMessage, that target is null.
     /// </summary>
-    internal unsafe static System.String nd(h* b)
+    internal unsafe static System.String getMessage(h* b)
     {
         System.IntPtr iptr;
         iptr = new IntPtr(*(int*)b);
@@ -1434,48 +1444,51 @@ internal class Module1
     }
 
     /// <summary>
-    /// Hands the address of nk to _atexit_m_appdomain. Taking &amp;nk requires nk to be a static
-    /// method whose signature matches the function-pointer type that call expects.
+    /// Hands the address of resetProgress to _atexit_m_appdomain. Taking &amp;resetProgress
+    /// requires resetProgress to be a static method whose signature matches the function-pointer
+    /// type that call expects.
     /// </summary>
-    internal unsafe static void nj()
+    internal unsafe static void registerProgressReset()
     {
-        _atexit_m_appdomain(&nk);
+        _atexit_m_appdomain(&resetProgress);
     }
 
     /// <summary>
-    /// Runs nf only when ng reports false, then asks ng again, so the result says whether
-    /// initialization holds after this call. Once ng is true, later calls skip nf.
+    /// Runs markInitialized only when isInitialized reports false, then asks isInitialized again,
+    /// so the result says whether initialization holds after this call. Once isInitialized is true,
+    /// later calls skip markInitialized.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     [DebuggerStepThrough()]
-    internal static bool nn()
+    internal static bool ensureInitialized()
     {
-        if (!ng())
+        if (!isInitialized())
         {
-            nf();
+            markInitialized();
         }
 
-        return ng();
+        return isInitialized();
     }
 
     /// <summary>
-    /// Acts only when nn succeeds. It takes 128 bytes of unmanaged memory, stores the encoded
-    /// address in ej, sets ek equal to it to mark an empty table, and sets ei to 32 entries (128 /
-    /// 4 bytes). It returns 1 in that case and 0 otherwise. The buffer is not freed here, and
-    /// AllocHGlobal throws OutOfMemoryException rather than returning 0.
+    /// Acts only when ensureInitialized succeeds. It takes 128 bytes of unmanaged memory, stores
+    /// the encoded address in __onexitbegin_m, sets __onexitend_m equal to it to mark an empty
+    /// table, and sets __exit_list_size_m to 32 entries (128 / 4 bytes). It returns 1 in that case
+    /// and 0 otherwise. The buffer is not freed here, and AllocHGlobal throws OutOfMemoryException
+    /// rather than returning 0.
     /// </summary>
     [DebuggerStepThrough()]
     internal unsafe static System.Int32 _initatexit_m()
     {
         int Res;
         Res = 0;
-        if (nn() == true)
+        if (ensureInitialized() == true)
         {
             System.IntPtr landingZone;
             landingZone = Marshal.AllocHGlobal(128);
-            ej = (delegate*<void>*)_encode_pointer(landingZone.ToPointer());
-            ek = ej;
-            ei = 32;
+            __onexitbegin_m = (delegate*<void>*)_encode_pointer(landingZone.ToPointer());
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size_m = 32;
             Res = 1;
         }
 
@@ -1484,13 +1497,13 @@ internal class Module1
 
     /// <summary>
     /// Does the same setup as _initatexit_m but for the __onexit*_app_domain fields. It returns 1
-    /// even when nn fails and nothing is allocated, so its result cannot tell those two cases
-    /// apart.
+    /// even when ensureInitialized fails and nothing is allocated, so its result cannot tell those
+    /// two cases apart.
     /// </summary>
     [DebuggerStepThrough()]
     internal unsafe static System.Int32 _initatexit_app_domain()
     {
-        if (nn() == true)
+        if (ensureInitialized() == true)
         {
             System.IntPtr landingZone;
             landingZone = Marshal.AllocHGlobal(128);
@@ -1503,14 +1516,14 @@ internal class Module1
     }
 
     /// <summary>
-    /// Zeroes the handle slot before ns runs, so ns starts from the empty value 0 rather than
-    /// whatever the memory held.
+    /// Zeroes the handle slot before storeObjectHandle runs, so storeObjectHandle starts from the
+    /// empty value 0 rather than whatever the memory held.
     /// </summary>
     [DebuggerStepThrough()]
-    internal unsafe static void no(d.m* b, object value)
+    internal unsafe static void initObjectHandle(d.m* b, object value)
     {
         *(int*)b = 0;
-        ns(b, value);
+        storeObjectHandle(b, value);
     }
 
     /// <summary>
@@ -1519,7 +1532,7 @@ internal class Module1
     /// GCHandle to reach the target.
     /// </summary>
     [DebuggerStepThrough()]
-    internal unsafe static System.ValueType nr(d.m* b)
+    internal unsafe static System.ValueType getObjectHandle(d.m* b)
     {
         UInt32 handleValue = (uint)(*(int*)b);
         if (handleValue != 0)
@@ -1532,10 +1545,11 @@ internal class Module1
     }
 
     /// <summary>
-    /// Module handle of the module that defines d.ThisModule; nu resolves method tokens against it.
+    /// Module handle of the module that defines d.ThisModule; resolveMethodToken resolves method
+    /// tokens against it.
     /// </summary>
     [DebuggerStepThrough()]
-    internal static System.ModuleHandle nt()
+    internal static System.ModuleHandle getThisModuleHandle()
     {
         return typeof(d.ThisModule).Module.ModuleHandle;
     }
@@ -1546,11 +1560,11 @@ internal class Module1
     /// pointer. A value that is not a method token of this module makes ResolveMethodHandle throw.
     /// </summary>
     [DebuggerStepThrough()]
-    internal unsafe static delegate*<void*> nu(delegate*<void*> methodToken)
+    internal unsafe static delegate*<void*> resolveMethodToken(delegate*<void*> methodToken)
     {
         System.IntPtr ptr;
         System.RuntimeMethodHandle handle;
-        System.ModuleHandle modHandle = nt();
+        System.ModuleHandle modHandle = getThisModuleHandle();
         handle = modHandle.ResolveMethodHandle((int)methodToken);
         ptr = handle.GetFunctionPointer();
         return (delegate*<void*>)ptr.ToPointer();
@@ -2017,90 +2031,84 @@ internal class Module1
     [FixedAddressValueType()]
     internal static __enative_startup_state __native_startup_state;
     /// <summary>
-    /// dr: the module's per-process part is set up; dt: its per-domain part; ds: nf has run; ec:
-    /// _cexit is owed.
+    /// processInitialized: the module's per-process part is set up; domainInitialized: its
+    /// per-domain part; initialized: markInitialized has run; cexitOwed: _cexit is owed.
     /// </summary>
     [FixedAddressValueType()]
-    internal static bool dr, dt, ds, ec;
+    internal static bool processInitialized, domainInitialized, initialized, cexitOwed;
     /// <summary>
     /// Number of application domains that loaded the module.
     /// </summary>
     [FixedAddressValueType()]
-    internal static int du;
+    internal static int domainCount;
     /// <summary>
     /// The module's exit table: capacity, start and end, encoded as __onexitbegin_app_domain is.
     /// </summary>
     [FixedAddressValueType()]
-    internal static UInt32 ei;
+    internal static UInt32 __exit_list_size_m;
     [FixedAddressValueType()]
-    internal unsafe static delegate*<void>* ej;
+    internal unsafe static delegate*<void>* __onexitbegin_m;
     [FixedAddressValueType()]
-    internal unsafe static delegate*<void>* ek;
+    internal unsafe static delegate*<void>* __onexitend_m;
 
     /// <summary>
     /// The module was loaded through DllMain.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool lz()
+    internal static bool loadedThroughDllMain()
     {
-        return lt();
+        return isInDllMain();
     }
 
     /// <summary>
     /// The module was loaded through the CLR's initialisation of mixed code.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool ma()
+    internal static bool loadedThroughVcclrit()
     {
-        return lw();
+        return isInVcclrit();
     }
 
     /// <summary>
     /// Sets up the default application domain: native start-up is done, and _cexit is owed.
     /// </summary>
-    internal static void md()
+    internal static void setUpDefaultDomain()
     {
         __native_startup_state = __enative_startup_state.__initialized;
-        dr = true;
-        ec = true;
+        processInitialized = true;
+        cexitOwed = true;
     }
 
     /// <summary>
-    /// The load steps that mx guards: the default domain, then the unload events.
+    /// The load steps that initializeModule guards: the default domain, then the unload events.
     /// </summary>
-    internal unsafe static void mr(d.LanguageSupport* b)
+    internal unsafe static void runLoadSteps(d.LanguageSupport* b)
     {
-        mm(b);
-        mq(b);
-        dt = true;
+        initializeDefaultAppDomain(b);
+        registerUnloadEvents(b);
+        domainInitialized = true;
     }
 
     /// <summary>
     /// The last domain has gone: the process-wide exit callbacks run.
     /// </summary>
-    internal static void mu()
+    internal static void onLastDomainUnloaded()
     {
         unsafe
         {
-            mt(null);
+            uninitializeDefaultDomain(null);
         }
     }
 
-    internal static void nf()
+    internal static void markInitialized()
     {
-        ds = true;
-    }
-
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool ng()
-    {
-        return ds;
+        initialized = true;
     }
 
     /// <summary>
-    /// Registered by nj: puts the progress states back when the domain exits.
+    /// Registered by registerProgressReset: puts the progress states back when the domain exits.
     /// </summary>
-    internal static void nk()
+    internal static void resetProgress()
     {
         mk();
         mi();
@@ -2111,7 +2119,7 @@ internal class Module1
     /// <summary>
     /// Stores a new GC handle to value in b's first four bytes.
     /// </summary>
-    internal unsafe static void ns(d.m* b, object value)
+    internal unsafe static void storeObjectHandle(d.m* b, object value)
     {
         *(int*)b = ((IntPtr)GCHandle.Alloc(value)).ToInt32();
     }
@@ -2138,7 +2146,7 @@ internal class Module1
     /// </summary>
     internal unsafe static void _exit_callback()
     {
-        runExitTable(ref ej, ref ek);
+        runExitTable(ref __onexitbegin_m, ref __onexitend_m);
     }
 
     /// <summary>
