@@ -189,7 +189,7 @@ internal partial class Module1
     /// <summary>
     /// The load steps that initializeModule guards: the default domain, then the unload events.
     /// </summary>
-    internal static unsafe void runLoadSteps(b.LanguageSupport* support)
+    internal static unsafe void runLoadSteps(CrtImplementationDetails.LanguageSupport* support)
     {
         initializeDefaultAppDomain(support);
         registerUnloadEvents(support);
@@ -223,7 +223,7 @@ internal partial class Module1
     /// <summary>
     /// Stores a new GC handle to value in the slot's first four bytes.
     /// </summary>
-    internal static unsafe void storeObjectHandle(b.j* nativeThis, object value)
+    internal static unsafe void storeObjectHandle(CrtImplementationDetails.ObjectHandle* nativeThis, object value)
     {
         *(int*)nativeThis = ((IntPtr)GCHandle.Alloc(value)).ToInt32();
     }
@@ -231,7 +231,7 @@ internal partial class Module1
     /// <summary>
     /// Gives the element array room for count 32-byte elements at +4 and sets its count at +8.
     /// </summary>
-    internal static unsafe void sp(ba* _this_arg, int count, int growBy)
+    internal static unsafe void sp(ElemPosArray* _this_arg, int count, int growBy)
     {
         *(int*)((byte*)_this_arg + 4) = (int)Marshal.AllocHGlobal(count * 32).ToInt64();
         *(int*)((byte*)_this_arg + 8) = count;

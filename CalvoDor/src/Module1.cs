@@ -32,11 +32,11 @@ internal partial class Module1
     internal static int unloadLatch;
 
     /// <summary>
-    /// Progress state that py clears to 0; in this class the b.Progress.State fields are only ever
-    /// reset, never read.
+    /// Progress state that py clears to 0; in this class the
+    /// CrtImplementationDetails.Progress.State fields are only ever reset, never read.
     /// </summary>
     [System.Runtime.CompilerServices.FixedAddressValueType()]
-    internal static b.Progress.State ds;
+    internal static CrtImplementationDetails.Progress.State ds;
 
     /// <summary>
     /// Flag that pu clears to false.
@@ -48,7 +48,7 @@ internal partial class Module1
     /// Progress state that pw clears to 0.
     /// </summary>
     [System.Runtime.CompilerServices.FixedAddressValueType()]
-    internal static b.Progress.State dx;
+    internal static CrtImplementationDetails.Progress.State dx;
 
     /// <summary>
     /// domainUnload does nothing while this is 0, so it decides whether unload events are acted on;
@@ -61,13 +61,13 @@ internal partial class Module1
     /// Progress state that pv clears to 0.
     /// </summary>
     [System.Runtime.CompilerServices.FixedAddressValueType()]
-    internal static b.Progress.State ec;
+    internal static CrtImplementationDetails.Progress.State ec;
 
     /// <summary>
     /// Progress state that px clears to 0.
     /// </summary>
     [System.Runtime.CompilerServices.FixedAddressValueType()]
-    internal static b.Progress.State ef;
+    internal static CrtImplementationDetails.Progress.State ef;
 
     /// <summary>
     /// Capacity of the appdomain exit list in entries, not bytes; _initatexit_app_domain sets it to
@@ -77,11 +77,11 @@ internal partial class Module1
     internal static uint __exit_list_size_app_domain;
 
     /// <summary>
-    /// Same b.j layout that initObjectHandle and getObjectHandle read and write: a 32-bit GCHandle
-    /// value in its first four bytes.
+    /// Same CrtImplementationDetails.ObjectHandle layout that initObjectHandle and getObjectHandle
+    /// read and write: a 32-bit GCHandle value in its first four bytes.
     /// </summary>
     [System.Runtime.CompilerServices.FixedAddressValueType()]
-    internal static b.j ew;
+    internal static CrtImplementationDetails.ObjectHandle ew;
 
     /// <summary>
     /// Start of the appdomain exit list. It holds a value made by _encode_pointer, so it is not a
@@ -2278,9 +2278,9 @@ internal partial class Module1
     /// if setUpDefaultDomain throws, the text that initializeModule reads back with getMessage
     /// names this stage rather than the generic load message.
     /// </summary>
-    internal static unsafe void initializeDefaultAppDomain(b.LanguageSupport* support)
+    internal static unsafe void initializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* support)
     {
-        setMessage((f*)support, (string)("The C++ module failed to load while attempting to initialize the default appdomain.\n"));
+        setMessage((StringHandle*)support, (string)("The C++ module failed to load while attempting to initialize the default appdomain.\n"));
         setUpDefaultDomain();
     }
     /// <summary>
@@ -2289,9 +2289,9 @@ internal partial class Module1
     /// message.
     /// </summary>
     [DebuggerStepThrough]
-    internal static unsafe void registerUnloadEvents(b.LanguageSupport* support)
+    internal static unsafe void registerUnloadEvents(CrtImplementationDetails.LanguageSupport* support)
     {
-        setMessage((f*)support, (string)("The C++ module failed to load during registration for the unload events.\n"));
+        setMessage((StringHandle*)support, (string)("The C++ module failed to load during registration for the unload events.\n"));
         registerUnloadHandler(new EventHandler(domainUnload));
     }
     /// <summary>
@@ -2351,7 +2351,7 @@ internal partial class Module1
     /// </summary>
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [DebuggerStepThrough]
-    internal static unsafe void cleanupAfterFailure(b.LanguageSupport* support, Exception innerException)
+    internal static unsafe void cleanupAfterFailure(CrtImplementationDetails.LanguageSupport* support, Exception innerException)
     {
         try
         {
@@ -2377,7 +2377,7 @@ internal partial class Module1
     /// </summary>
     [DebuggerStepThrough]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-    internal static unsafe void initializeModule(b.LanguageSupport* support)
+    internal static unsafe void initializeModule(CrtImplementationDetails.LanguageSupport* support)
     {
         bool executed = false;
         // Marks the try block as a constrained region, so the runtime prepares its handlers before
@@ -2385,7 +2385,7 @@ internal partial class Module1
         RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
-            setMessage((f*)support, (string)("The C++ module failed to load.\n"));
+            setMessage((StringHandle*)support, (string)("The C++ module failed to load.\n"));
             RuntimeHelpers.PrepareConstrainedRegions();
             try
             {
@@ -2408,13 +2408,13 @@ internal partial class Module1
             if (executed)
                 cleanupAfterFailure(support, underlyingException);
             // getMessage returns whichever message was stored last before the failure.
-            reportLoadFailure(getMessage((f*)support), underlyingException);
+            reportLoadFailure(getMessage((StringHandle*)support), underlyingException);
         }
         catch
         {
             if (executed)
                 cleanupAfterFailure(support, null);
-            reportLoadFailure(getMessage((f*)support), (Exception)null);
+            reportLoadFailure(getMessage((StringHandle*)support), (Exception)null);
         }
     }
     /// <summary>
@@ -2422,21 +2422,21 @@ internal partial class Module1
     /// pointer. setMessage and getMessage work on the block only after this call and until
     /// destroyLanguageSupport frees the handle.
     /// </summary>
-    internal static unsafe b.LanguageSupport* constructLanguageSupport(b.LanguageSupport* support)
+    internal static unsafe CrtImplementationDetails.LanguageSupport* constructLanguageSupport(CrtImplementationDetails.LanguageSupport* support)
     {
-        allocMessageHandle((f*)support);
+        allocMessageHandle((StringHandle*)support);
         return support;
     }
     /// <summary>
     /// Frees the handle and zeroes the slot, so any later setMessage or getMessage on the block
     /// throws.
     /// </summary>
-    internal static unsafe void destroyLanguageSupport(b.LanguageSupport* support)
+    internal static unsafe void destroyLanguageSupport(CrtImplementationDetails.LanguageSupport* support)
     {
-        freeMessageHandle((f*)support);
+        freeMessageHandle((StringHandle*)support);
     }
     [DebuggerStepThrough]
-    internal static unsafe f* allocMessageHandle(f* storage)
+    internal static unsafe StringHandle* allocMessageHandle(StringHandle* storage)
     {
         // GCHandle.Alloc(null) gives a Normal handle with no target; setMessage sets the target
         // later. Its value is kept as a 32-bit int in the first four bytes of storage.
@@ -2450,7 +2450,7 @@ internal partial class Module1
     /// throws InvalidOperationException.
     /// </summary>
     [DebuggerStepThrough]
-    internal static unsafe void freeMessageHandle(f* handleStorage)
+    internal static unsafe void freeMessageHandle(StringHandle* handleStorage)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)handleStorage);
         handle.Free();
@@ -2461,7 +2461,7 @@ internal partial class Module1
     /// survives; earlier text is dropped. Returns data so calls can be chained.
     /// </summary>
     [DebuggerStepThrough]
-    internal static unsafe f* setMessage(f* data, string value)
+    internal static unsafe StringHandle* setMessage(StringHandle* data, string value)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)data);
         handle.Target = value;
@@ -2471,7 +2471,7 @@ internal partial class Module1
     /// Returns the handle's target as a string; the result is null if nothing has been stored since
     /// allocMessageHandle.
     /// </summary>
-    internal static unsafe string getMessage(f* data)
+    internal static unsafe string getMessage(StringHandle* data)
     {
         GCHandle handle = (GCHandle)new IntPtr(*(int*)data);
         return (string)handle.Target;
@@ -2540,7 +2540,7 @@ internal partial class Module1
     /// storeObjectHandle starts from an empty slot and not from whatever the native memory held.
     /// </summary>
     [DebuggerStepThrough]
-    internal static unsafe void initObjectHandle(b.j* nativeThis, object value)
+    internal static unsafe void initObjectHandle(CrtImplementationDetails.ObjectHandle* nativeThis, object value)
     {
         *(int*)nativeThis = 0;
         storeObjectHandle(nativeThis, value);
@@ -2550,7 +2550,7 @@ internal partial class Module1
     /// a ValueType, not the handle's target; a zero slot returns null.
     /// </summary>
     [DebuggerStepThrough]
-    internal static unsafe ValueType getObjectHandle(b.j* data)
+    internal static unsafe ValueType getObjectHandle(CrtImplementationDetails.ObjectHandle* data)
     {
         uint handleAsInt = (uint)(*(int*)data);
         if (handleAsInt != 0)
@@ -2561,13 +2561,13 @@ internal partial class Module1
         return null;
     }
     /// <summary>
-    /// Handle of the module that defines b.ThisModule; resolveMethodToken resolves method tokens
-    /// against it.
+    /// Handle of the module that defines CrtImplementationDetails.ThisModule; resolveMethodToken
+    /// resolves method tokens against it.
     /// </summary>
     [DebuggerStepThrough]
     internal static ModuleHandle getThisModuleHandle()
     {
-        return typeof(b.ThisModule).Module.ModuleHandle;
+        return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
     }
     /// <summary>
     /// Treats the pointer value as a metadata token, resolves it to a method of this module and
@@ -2778,7 +2778,7 @@ internal partial class Module1
     /// from the table at offset 4. With it set, ub's result goes to sp with -1 and yh fills the
     /// table; 5 elements move 160 bytes.
     /// </summary>
-    internal static unsafe void sn(ba* _this_arg, XArchive* ar)
+    internal static unsafe void sn(ElemPosArray* _this_arg, XArchive* ar)
     {
         if ((0 == (*(int*)((byte*)ar + 24) & 1)))
         {
@@ -2897,13 +2897,13 @@ internal partial class Module1
     /// stores a handle to p1 instead.
     /// </summary>
     [DebuggerStepThrough]
-    internal static unsafe ay* tf(ay* nativeThis)
+    internal static unsafe FormHandle* tf(FormHandle* nativeThis)
     {
         IntPtr nativeThisHandle = (IntPtr)GCHandle.Alloc(null);
         *(int*)nativeThis = nativeThisHandle.ToInt32();
         return nativeThis;
     }
-    internal static unsafe ay* tf(ay* nativeThis, System.Windows.Forms.Form p1)
+    internal static unsafe FormHandle* tf(FormHandle* nativeThis, System.Windows.Forms.Form p1)
     {
         // A Normal handle to p1 keeps the Form reachable until tg frees it, even if no other
         // managed reference remains.
@@ -2916,7 +2916,7 @@ internal partial class Module1
     /// references it.
     /// </summary>
     [DebuggerStepThrough]
-    internal static unsafe void tg(ay* nativeThis)
+    internal static unsafe void tg(FormHandle* nativeThis)
     {
         GCHandle gcHandle = (GCHandle)new IntPtr(*(int*)nativeThis);
         gcHandle.Free();
@@ -2927,7 +2927,7 @@ internal partial class Module1
     /// holder's own handle. Both holders then refer to the same Form, but each still frees only its
     /// own handle, and both must already hold allocated handles.
     /// </summary>
-    internal static unsafe ay* th(ay* nativeThis, ay* source)
+    internal static unsafe FormHandle* th(FormHandle* nativeThis, FormHandle* source)
     {
         GCHandle sourceHandle = (GCHandle)new IntPtr(*(int*)source);
         System.Windows.Forms.Form tmp = (System.Windows.Forms.Form)sourceHandle.Target;
@@ -2940,7 +2940,7 @@ internal partial class Module1
     /// something sets it.
     /// </summary>
     [DebuggerStepThrough]
-    internal static unsafe az* ti(az* nativeThis)
+    internal static unsafe WebBrowserHandle* ti(WebBrowserHandle* nativeThis)
     {
         IntPtr nativeThisHandle = (IntPtr)GCHandle.Alloc(null);
         *(int*)nativeThis = nativeThisHandle.ToInt32();
@@ -2950,7 +2950,7 @@ internal partial class Module1
     /// Frees the WebBrowser holder's handle and writes 0 back, as tg does for Forms.
     /// </summary>
     [DebuggerStepThrough]
-    internal static unsafe void tj(az* nativeThis)
+    internal static unsafe void tj(WebBrowserHandle* nativeThis)
     {
         GCHandle gcHandle = (GCHandle)new IntPtr(*(int*)nativeThis);
         gcHandle.Free();
@@ -2960,7 +2960,7 @@ internal partial class Module1
     /// Returns the holder's target cast to WebBrowser; a null target gives null, and a target of
     /// another type throws InvalidCastException.
     /// </summary>
-    internal static unsafe System.Windows.Forms.WebBrowser tk(az* holderStorage)
+    internal static unsafe System.Windows.Forms.WebBrowser tk(WebBrowserHandle* holderStorage)
     {
         GCHandle holder = (GCHandle)new IntPtr(*(int*)holderStorage);
         return (System.Windows.Forms.WebBrowser)holder.Target;
@@ -2968,7 +2968,7 @@ internal partial class Module1
     /// <summary>
     /// Form counterpart of tk, with the same null and cast behaviour.
     /// </summary>
-    internal static unsafe System.Windows.Forms.Form tl(ay* holderStorage)
+    internal static unsafe System.Windows.Forms.Form tl(FormHandle* holderStorage)
     {
         GCHandle holder = (GCHandle)new IntPtr(*(int*)holderStorage);
         return (System.Windows.Forms.Form)holder.Target;

@@ -1,7 +1,8 @@
 /*
  * The native types that only CalvoDor names, each an opaque block of its native size, the Winsock
  * types that the internal server fills in by byte offset, and the C++/CLI runtime's own start-up
- * types (namespace b, the holders f, ay and az, __enative_startup_state).
+ * types (namespace CrtImplementationDetails, the holders StringHandle, FormHandle and
+ * WebBrowserHandle, __enative_startup_state).
  */
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
@@ -160,7 +161,7 @@ internal struct in_addr
 [NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
-internal struct ba
+internal struct ElemPosArray
 {
 }
 
@@ -171,7 +172,7 @@ internal struct ba
 [NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
-internal struct f
+internal struct StringHandle
 {
 }
 
@@ -182,7 +183,7 @@ internal struct f
 [NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
-internal struct ay
+internal struct FormHandle
 {
 }
 
@@ -193,7 +194,7 @@ internal struct ay
 [NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
-internal struct az
+internal struct WebBrowserHandle
 {
 }
 
@@ -210,7 +211,7 @@ internal enum __enative_startup_state
     __initialized
 }
 
-namespace b
+namespace CrtImplementationDetails
 {
     internal class Progress
     {
@@ -238,7 +239,7 @@ namespace b
     [NativeCppClass]
     [MiscellaneousBits(64)]
     [DebugInfoInPDB]
-    internal struct j
+    internal struct ObjectHandle
     {
     }
 }

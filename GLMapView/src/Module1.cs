@@ -39,11 +39,11 @@ internal class Module1
     /// with mi, mh and mj.
     /// </summary>
     [FixedAddressValueType()]
-    internal static d.Progress.State db;
+    internal static CrtImplementationDetails.Progress.State db;
     [FixedAddressValueType()]
     internal static bool dd;
     [FixedAddressValueType()]
-    internal static d.Progress.State dg;
+    internal static CrtImplementationDetails.Progress.State dg;
     /// <summary>
     /// Gate for domainUnload: while it is 0, domainUnload returns without doing anything.
     /// ignoreUnloadEvents sets it to 0, so calling ignoreUnloadEvents before an unload event turns
@@ -52,9 +52,9 @@ internal class Module1
     [FixedAddressValueType()]
     internal static int unloadEnabled;
     [FixedAddressValueType()]
-    internal static d.Progress.State dl;
+    internal static CrtImplementationDetails.Progress.State dl;
     [FixedAddressValueType()]
-    internal static d.Progress.State dp;
+    internal static CrtImplementationDetails.Progress.State dp;
     /// <summary>
     /// Capacity of the exit table in entries. _initatexit_app_domain sets it to 32 for a 128-byte
     /// buffer, which is 128 divided by 4 bytes per 32-bit function pointer.
@@ -62,11 +62,12 @@ internal class Module1
     [FixedAddressValueType()]
     internal static UInt32 __exit_list_size_app_domain;
     /// <summary>
-    /// A d.m slot kept at a fixed address. initObjectHandle and getObjectHandle reach such slots
-    /// only through their first four bytes, which hold either a GC handle value or 0.
+    /// A CrtImplementationDetails.ObjectHandle slot kept at a fixed address. initObjectHandle and
+    /// getObjectHandle reach such slots only through their first four bytes, which hold either a GC
+    /// handle value or 0.
     /// </summary>
     [FixedAddressValueType()]
-    internal static d.m eg;
+    internal static CrtImplementationDetails.ObjectHandle eg;
 
     /// <summary>
     /// Start of the exit-callback table. It holds the value returned by _encode_pointer, not the
@@ -1179,22 +1180,22 @@ internal class Module1
 
     internal static void mh()
     {
-        dl = d.Progress.State.NotStarted;
+        dl = CrtImplementationDetails.Progress.State.NotStarted;
     }
 
     internal static void mi()
     {
-        dg = d.Progress.State.NotStarted;
+        dg = CrtImplementationDetails.Progress.State.NotStarted;
     }
 
     internal static void mj()
     {
-        dp = d.Progress.State.NotStarted;
+        dp = CrtImplementationDetails.Progress.State.NotStarted;
     }
 
     internal static void mk()
     {
-        db = d.Progress.State.NotStarted;
+        db = CrtImplementationDetails.Progress.State.NotStarted;
     }
 
     /// <summary>
@@ -1202,9 +1203,9 @@ internal class Module1
     /// up from b's first four bytes. The message is set before setUpDefaultDomain runs, so if
     /// setUpDefaultDomain fails, getMessage on the same b returns this default-appdomain text.
     /// </summary>
-    internal unsafe static void initializeDefaultAppDomain(d.LanguageSupport* b)
+    internal unsafe static void initializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* b)
     {
-        setMessage((h*)b, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        setMessage((StringHandle*)b, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         setUpDefaultDomain();
     }
 
@@ -1215,9 +1216,9 @@ internal class Module1
     /// is nonzero.
     /// </summary>
     [DebuggerStepThrough()]
-    internal unsafe static void registerUnloadEvents(d.LanguageSupport* b)
+    internal unsafe static void registerUnloadEvents(CrtImplementationDetails.LanguageSupport* b)
     {
-        setMessage((h*)b, "The C++ module failed to load during registration for the unload events.\n");
+        setMessage((StringHandle*)b, "The C++ module failed to load during registration for the unload events.\n");
         registerUnloadHandler(new EventHandler(domainUnload));
     }
 
@@ -1286,7 +1287,7 @@ internal class Module1
     /// </summary>
     [DebuggerStepThrough()]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-    internal unsafe static void cleanupAfterFailure(d.LanguageSupport* b, System.Exception innerException)
+    internal unsafe static void cleanupAfterFailure(CrtImplementationDetails.LanguageSupport* b, System.Exception innerException)
     {
         try
         {
@@ -1318,7 +1319,7 @@ internal class Module1
     /// </summary>
     [DebuggerStepThrough()]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-    internal unsafe static void initializeModule(d.LanguageSupport* b)
+    internal unsafe static void initializeModule(CrtImplementationDetails.LanguageSupport* b)
     {
         bool executed;
         executed = false;
@@ -1328,7 +1329,7 @@ internal class Module1
             // The generic text is stored first, so a failure that happens before any more specific
             // message is set is still reported with something. setMessage requires b to already
             // hold a handle from allocMessageHandle.
-            setMessage((h*)b, "The C++ module failed to load.\n");
+            setMessage((StringHandle*)b, "The C++ module failed to load.\n");
             // The increment and the setting of executed sit in the finally of an empty try under
             // PrepareConstrainedRegions, so a thread abort cannot land between them and leave
             // domainCount raised while executed is still false.
@@ -1356,7 +1357,7 @@ internal class Module1
                 cleanupAfterFailure(b, ex);
             }
 
-            reportLoadFailure(getMessage((h*)b), ex);
+            reportLoadFailure(getMessage((StringHandle*)b), ex);
         }
         catch
         {
@@ -1365,7 +1366,7 @@ internal class Module1
                 cleanupAfterFailure(b, (System.Exception)null);
             }
 
-            reportLoadFailure(getMessage((h*)b), (System.Exception)null);
+            reportLoadFailure(getMessage((StringHandle*)b), (System.Exception)null);
         }
     }
 
@@ -1373,18 +1374,18 @@ internal class Module1
     /// Constructor-style: gives b a fresh GC handle through allocMessageHandle and returns the same
     /// pointer. destroyLanguageSupport is the matching release.
     /// </summary>
-    internal unsafe static d.LanguageSupport* constructLanguageSupport(d.LanguageSupport* b)
+    internal unsafe static CrtImplementationDetails.LanguageSupport* constructLanguageSupport(CrtImplementationDetails.LanguageSupport* b)
     {
-        allocMessageHandle((h*)b);
+        allocMessageHandle((StringHandle*)b);
         return b;
     }
 
     /// <summary>
     /// Frees the handle that constructLanguageSupport created; b's slot reads 0 afterwards.
     /// </summary>
-    internal unsafe static void destroyLanguageSupport(d.LanguageSupport* b)
+    internal unsafe static void destroyLanguageSupport(CrtImplementationDetails.LanguageSupport* b)
     {
-        freeMessageHandle((h*)b);
+        freeMessageHandle((StringHandle*)b);
     }
 
     /// <summary>
@@ -1394,7 +1395,7 @@ internal class Module1
     /// the handle value does not fit in 32 bits.
     /// </summary>
     [DebuggerStepThrough()]
-    internal unsafe static h* allocMessageHandle(h* b)
+    internal unsafe static StringHandle* allocMessageHandle(StringHandle* b)
     {
         System.IntPtr iptr;
         iptr = (IntPtr)GCHandle.Alloc(null);
@@ -1407,7 +1408,7 @@ internal class Module1
     /// it once per allocMessageHandle; on a second call the stored 0 is no longer a valid handle.
     /// </summary>
     [DebuggerStepThrough()]
-    internal unsafe static void freeMessageHandle(h* b)
+    internal unsafe static void freeMessageHandle(StringHandle* b)
     {
         System.IntPtr iptr;
         System.Runtime.InteropServices.GCHandle handle;
@@ -1423,7 +1424,7 @@ internal class Module1
     /// and then setMessage(b, "x"), getMessage(b) returns "x".
     /// </summary>
     [DebuggerStepThrough()]
-    internal unsafe static h* setMessage(h* b, string t)
+    internal unsafe static StringHandle* setMessage(StringHandle* b, string t)
     {
         System.IntPtr iptr;
         iptr = new IntPtr(*(int*)b);
@@ -1436,7 +1437,7 @@ internal class Module1
     /// Returns the handle's current target as a string. Right after allocMessageHandle, before any
     /// setMessage, that target is null.
     /// </summary>
-    internal unsafe static System.String getMessage(h* b)
+    internal unsafe static System.String getMessage(StringHandle* b)
     {
         System.IntPtr iptr;
         iptr = new IntPtr(*(int*)b);
@@ -1520,7 +1521,7 @@ internal class Module1
     /// empty value 0 rather than whatever the memory held.
     /// </summary>
     [DebuggerStepThrough()]
-    internal unsafe static void initObjectHandle(d.m* b, object value)
+    internal unsafe static void initObjectHandle(CrtImplementationDetails.ObjectHandle* b, object value)
     {
         *(int*)b = 0;
         storeObjectHandle(b, value);
@@ -1532,7 +1533,7 @@ internal class Module1
     /// GCHandle to reach the target.
     /// </summary>
     [DebuggerStepThrough()]
-    internal unsafe static System.ValueType getObjectHandle(d.m* b)
+    internal unsafe static System.ValueType getObjectHandle(CrtImplementationDetails.ObjectHandle* b)
     {
         UInt32 handleValue = (uint)(*(int*)b);
         if (handleValue != 0)
@@ -1545,13 +1546,13 @@ internal class Module1
     }
 
     /// <summary>
-    /// Module handle of the module that defines d.ThisModule; resolveMethodToken resolves method
-    /// tokens against it.
+    /// Module handle of the module that defines CrtImplementationDetails.ThisModule;
+    /// resolveMethodToken resolves method tokens against it.
     /// </summary>
     [DebuggerStepThrough()]
     internal static System.ModuleHandle getThisModuleHandle()
     {
-        return typeof(d.ThisModule).Module.ModuleHandle;
+        return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
     }
 
     /// <summary>
@@ -1895,12 +1896,12 @@ internal class Module1
     }
 
     /// <summary>
-    /// Moves bn's array of 32-byte elements through the archive c, and bit 0 of the int at offset
-    /// 24 of c picks the direction. When the bit is clear, qg sends the count from offset 8 of b.
-    /// When it is set, qf supplies a count that is passed to ph with -1. The count and array
-    /// pointer are read only after that, and uk or uj then moves count times 32 bytes.
+    /// Moves ElemPosArray's array of 32-byte elements through the archive c, and bit 0 of the int
+    /// at offset 24 of c picks the direction. When the bit is clear, qg sends the count from offset
+    /// 8 of b. When it is set, qf supplies a count that is passed to ph with -1. The count and
+    /// array pointer are read only after that, and uk or uj then moves count times 32 bytes.
     /// </summary>
-    internal unsafe static void pf(bn* b, XArchive* c)
+    internal unsafe static void pf(ElemPosArray* b, XArchive* c)
     {
         CMarkup.ElemPos* pRoot1;
         System.Int32 count1;
@@ -2082,7 +2083,7 @@ internal class Module1
     /// <summary>
     /// The load steps that initializeModule guards: the default domain, then the unload events.
     /// </summary>
-    internal unsafe static void runLoadSteps(d.LanguageSupport* b)
+    internal unsafe static void runLoadSteps(CrtImplementationDetails.LanguageSupport* b)
     {
         initializeDefaultAppDomain(b);
         registerUnloadEvents(b);
@@ -2119,7 +2120,7 @@ internal class Module1
     /// <summary>
     /// Stores a new GC handle to value in b's first four bytes.
     /// </summary>
-    internal unsafe static void storeObjectHandle(d.m* b, object value)
+    internal unsafe static void storeObjectHandle(CrtImplementationDetails.ObjectHandle* b, object value)
     {
         *(int*)b = ((IntPtr)GCHandle.Alloc(value)).ToInt32();
     }
@@ -2127,7 +2128,7 @@ internal class Module1
     /// <summary>
     /// Gives the element array room for count 32-byte elements at +4 and sets its count at +8.
     /// </summary>
-    internal unsafe static void ph(bn* b, System.Int32 count, System.Int32 growBy)
+    internal unsafe static void ph(ElemPosArray* b, System.Int32 count, System.Int32 growBy)
     {
         *(int*)((uint)b + 4) = (int)Marshal.AllocHGlobal(count * 32).ToInt64();
         *(int*)((uint)b + 8) = count;

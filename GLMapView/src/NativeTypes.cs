@@ -1,6 +1,7 @@
 /*
  * The native types that only GLMapView names, each an opaque block of its native size, and the
- * C++/CLI runtime's own start-up types (namespace d, the holder h, __enative_startup_state).
+ * C++/CLI runtime's own start-up types (namespace CrtImplementationDetails, the holder
+ * StringHandle, __enative_startup_state).
  */
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
@@ -145,7 +146,7 @@ internal struct XRect
 [NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
-internal struct bn
+internal struct ElemPosArray
 {
 }
 
@@ -156,7 +157,7 @@ internal struct bn
 [NativeCppClass]
 [MiscellaneousBits(64)]
 [DebugInfoInPDB]
-internal struct h
+internal struct StringHandle
 {
 }
 
@@ -175,7 +176,7 @@ internal enum __enative_startup_state
     __initialized
 }
 
-namespace d
+namespace CrtImplementationDetails
 {
     internal class Progress
     {
@@ -203,7 +204,7 @@ namespace d
     [NativeCppClass]
     [MiscellaneousBits(64)]
     [DebugInfoInPDB]
-    internal struct m
+    internal struct ObjectHandle
     {
     }
 }
