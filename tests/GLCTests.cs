@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// GLC's own jobs: its view, drawing, what it shows, print, keys, profile and GPS unit maps.
+    /// What GLC itself does: its view, drawing, what it shows, print, keys, profile and GPS unit maps.
     /// </summary>
     public unsafe class GLCTests
     {

@@ -5,7 +5,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// IXTopo's trip jobs, on a trip filled from the stand-in receiver.
+    /// IXTopo's trip calls, on a trip filled from the stand-in receiver.
     /// </summary>
     public class IXTopoTests
     {

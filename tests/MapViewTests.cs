@@ -6,7 +6,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// MVControl's jobs, run through GLC.
+    /// What MVControl does, run through GLC.
     /// </summary>
     public class MapViewTests
     {
