@@ -89,7 +89,7 @@ namespace GLMapView
 		{
 			int level = Module1.getZoomLevel(-1);
 			double width = Size.Width;
-			// The x fraction is multiplied by the width again below, so the screen x is just x +
+			// The x fraction is multiplied by the width again below, so the map x is just x +
 			// left.
 			double xFraction = x / width;
 			int height = Size.Height;
